@@ -1,0 +1,8 @@
+using WUL.Ctrls;
+
+namespace ZALRELIN.UI.AntiPiracy
+{
+    public partial class PiracyTipForm : GHostForm
+    {
+    }
+}

@@ -1,0 +1,115 @@
+namespace GALTENEX.UI.iOS.SpaceClean
+{
+    partial class LargeFileCleaningForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// This method is required for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.pnlExporting = new WUL.Ctrls.GPanel();
+            this.progressBarValue = new WUL.Ctrls.GProgressBar();
+            this.lbDeleting = new WUL.Ctrls.GLabel();
+            this.btnExportCancel = new WUL.Ctrls.GButton();
+            this.lbStatus = new WUL.Ctrls.GLabel();
+            this.pnlExporting.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // pnlExporting
+            // 
+            this.pnlExporting.BackColor = System.Drawing.Color.White;
+            this.pnlExporting.GControls.Add(this.progressBarValue);
+            this.pnlExporting.GControls.Add(this.lbStatus);
+            this.pnlExporting.GControls.Add(this.lbDeleting);
+            this.pnlExporting.GControls.Add(this.btnExportCancel);
+            this.pnlExporting.Location = new System.Drawing.Point(18, 17);
+            this.pnlExporting.Name = "pnlExporting";
+            this.pnlExporting.Size = new System.Drawing.Size(639, 82);
+            this.pnlExporting.TabIndex = 6;
+            // 
+            // progressBarValue
+            // 
+            this.progressBarValue.Location = new System.Drawing.Point(13, 35);
+            this.progressBarValue.Name = "progressBarValue";
+            this.progressBarValue.Size = new System.Drawing.Size(501, 16);
+            this.progressBarValue.TabStop = false;
+            // 
+            // lbDeleting
+            // 
+            this.lbDeleting.AutoSize = true;
+            this.lbDeleting.Font = new System.Drawing.Font("Tahoma", 10F);
+            this.lbDeleting.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
+            this.lbDeleting.Location = new System.Drawing.Point(10, 12);
+            this.lbDeleting.Name = "lbDeleting";
+            this.lbDeleting.Size = new System.Drawing.Size(142, 17);
+            this.lbDeleting.TabIndex = 1;
+            this.lbDeleting.Text = "Deleting, Please wait...";
+            // 
+            // btnExportCancel
+            // 
+            this.btnExportCancel.BackgroundSkin = "WhiteSmallButton";
+            this.btnExportCancel.Location = new System.Drawing.Point(539, 29);
+            this.btnExportCancel.Name = "btnExportCancel";
+            this.btnExportCancel.Size = new System.Drawing.Size(88, 22);
+            this.btnExportCancel.Text = "Cancel";
+            // 
+            // lbStatus
+            // 
+            this.lbStatus.Font = new System.Drawing.Font("Tahoma", 10F);
+            this.lbStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
+            this.lbStatus.Location = new System.Drawing.Point(256, 12);
+            this.lbStatus.Name = "lbStatus";
+            this.lbStatus.Size = new System.Drawing.Size(258, 17);
+            this.lbStatus.TabIndex = 1;
+            this.lbStatus.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // LargeFileCleaningForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.ClientSize = new System.Drawing.Size(674, 111);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.FullSkin = true;
+            this.GControls.Add(this.pnlExporting);
+            this.Location = new System.Drawing.Point(613, 347);
+            this.Name = "LargeFileCleaningForm";
+            this.ShowInTaskbar = false;
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = " ";
+            this.pnlExporting.ResumeLayout(false);
+            this.pnlExporting.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private WUL.Ctrls.GPanel pnlExporting;
+        private WUL.Ctrls.GProgressBar progressBarValue;
+        private WUL.Ctrls.GLabel lbDeleting;
+        private WUL.Ctrls.GButton btnExportCancel;
+        private WUL.Ctrls.GLabel lbStatus;
+    }
+}

@@ -1,0 +1,12 @@
+namespace GALTENEX.UI.iOSErase
+{
+    /// <summary>
+    /// Selects full, partial or private-data wipe.
+    /// </summary>
+    public enum FunctionType
+    {
+        iOSFullWipe,
+        PartWipe,
+        PrivacyWipe
+    }
+}

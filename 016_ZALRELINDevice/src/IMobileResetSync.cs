@@ -1,0 +1,10 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// Resets the resource's loaded state.
+    /// </summary>
+    public interface IMobileResetSync
+    {
+        void Reset();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// Entry point to the reminder list.
+    /// </summary>
+    public interface IReminderManager : IMobileResManager
+    {
+        IReminderList Reminders { get; }
+    }
+}

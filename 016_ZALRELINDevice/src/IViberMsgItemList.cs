@@ -1,0 +1,10 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// Viber messages, found by integer id.
+    /// </summary>
+    public interface IViberMsgItemList : IMsgItemList
+    {
+        IViberMsgItem Find(int id);
+    }
+}

@@ -1,0 +1,14 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// Why a prepare-load check is made.
+    /// </summary>
+    public enum PurposeOfPrepareLoad
+    {
+        PreLoad = 0,
+        Backup,
+        ExportByItunes,
+        Migrate
+    }
+
+}

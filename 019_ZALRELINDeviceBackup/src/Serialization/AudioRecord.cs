@@ -1,0 +1,6 @@
+namespace ZALRELIN.Device.Backup.Serialization
+{
+    internal class AudioRecord : PlayableMediaRecord
+    {
+    }
+}
