@@ -42,6 +42,10 @@ namespace ZALRELIN.Device
 		/// changed state
 		/// </summary>
 		Changed = 0x0E,
+
+		// Spellings the parts use for the same states.
+		Saved = Unchanged, Loaded = Unchanged, LoadSuccess = Unchanged, Done = Unchanged, Sync = Unchanged, Sleeped = Unchanged,
+		Add = Added, Updated = Modified, Removed = Deleted,
 	}
 
 	/// <summary>
@@ -68,6 +72,15 @@ namespace ZALRELIN.Device
 		/// replace value
 		/// </summary>
 		Replaced,
+
+		/// <summary>
+		/// whole list reset, item committed, deleted item brought back
+		/// </summary>
+		Reset, Commit, ReverseDelete,
+
+		// Spellings the parts use for the same actions.
+		Add = Inserted, Added = Inserted, Create = Inserted, Remove = Removed, Delete = Removed,
+		Update = Assigned, Change = Assigned, Changed = Assigned, ElementModify = Assigned, Move = Replaced,
 	}
 
 	/// <summary>

@@ -34,7 +34,13 @@ namespace ZALRELIN.Device
 		///<summary>
 		/// USB
 		///</summary>
-		USB
+		USB,
+		// Members below merged from StoreMedium.cs and the parts' spellings; aliases share a value.
+		Unknown = -1,
+		Memory = Flash, Phone = Flash, Device = Flash, Internal = Flash, InternalMemory = Flash, ReadWrite = Flash,
+		SDCard = SD, Card = SD, StorageCard = SD,
+		ExternalCard = 5, TF = ExternalCard, Removable = ExternalCard,
+		BuiltinCard = 6, Fixed = BuiltinCard, Local = 7, Cloud = 8, Root = 9
 	}
 
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Xml.Serialization;
-using ZALRELIN.Device.UI;
 
 namespace ZALRELIN.Device
 {

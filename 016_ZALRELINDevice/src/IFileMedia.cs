@@ -32,7 +32,16 @@ namespace ZALRELIN.Device
 		/// <summary>
 		///	File should be archived. Applications use this attribute to mark files for backup or removal
 		/// </summary>
-		Archive				= 0x10
+		Archive				= 0x10,
+		// Members below merged from MediaAttributes.cs and the parts' spellings; aliases share a value.
+		None = Normal, Readonly = ReadOnly,
+		CanRemove = 0x20, CanRename = 0x40, CanModify = 0x80, CanAdd = 0x100, CanDelete = 0x200,
+		CanAll = CanRemove | CanRename | CanModify | CanAdd | CanDelete,
+		Removable = CanRemove, Editable = CanModify, Writable = CanModify, Deletable = CanDelete,
+		NeedDaemonAdd = 0x400, NewAdded = 0x800, New = NewAdded, NewAdd = NewAdded,
+		IsUploading = 0x1000, IsDeleteting = 0x2000, IsMovingPlace = 0x4000, CanParallelRead = 0x8000,
+		Readable = 0x10000, Shareable = 0x20000, Protectable = 0x40000, Detachable = 0x80000,
+		Transferabled = 0x100000, HeSupport = 0x200000, NormalLoad = 0x400000
 	}
 
 	/// <summary>

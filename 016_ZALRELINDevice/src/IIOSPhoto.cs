@@ -35,7 +35,9 @@ namespace ZALRELIN.Device
 		/// <summary>
 		/// jpg & mov photo
 		/// </summary>
-		All = 0xFF
+		All = 0xFF,
+		// Merged from IOSPhoto.cs.
+		Live = LivePhoto, OriginalOrJPEG = 0x20, AdjustmentOrOriginal = 0x40
 	}     
    
 	/// <summary>
@@ -53,6 +55,9 @@ namespace ZALRELIN.Device
 		LivePhoto = IOSPhotoFileType.LivePhoto,
 		HeifPhoto = IOSPhotoFileType.HeifPhoto,
 		RawPhoto = IOSPhotoFileType.RawHeader,
+		// Merged from IOSPhoto.cs.
+		Adjustment = IOSPhotoFileType.Adjustment, Live = LivePhoto, HEIF = HeifPhoto, Raw = RawPhoto,
+		HDR = 0x20, Portrait = 0x40, Favorited = 0x80, BurstCover = 0x100,
 	}
 	
 	/// <summary>

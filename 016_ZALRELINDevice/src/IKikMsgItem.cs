@@ -11,7 +11,9 @@ namespace ZALRELIN.Device
         Invalid = 0x00,
         Test = 0x01,
         Text = 0x02,
-        Web = 0x03
+        Web = 0x03,
+        // Merged from KikMsgType.cs (direction and system tips).
+        Sent = 0x10, Recv = 0x11, SystemTip = 0x12, SystemTip4 = 0x13
     }
     /// <summary>
     /// IKikMsgItem class. 

@@ -6,5 +6,9 @@ namespace ZALRELIN.Device
     public interface IPlayableMedia : IMedia, IObjectIdKeyDataItem
     {
         double Duration { get; }
+        string Artist { get; }
+        string Album { get; }
+        string Genre { get; }
+        int Year { get; }
     }
 }

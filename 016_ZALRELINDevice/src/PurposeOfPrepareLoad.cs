@@ -8,7 +8,10 @@ namespace ZALRELIN.Device
         PreLoad = 0,
         Backup,
         ExportByItunes,
-        Migrate
+        Migrate,
+        // Merged from PurposeOfPrepareLoad.2.cs.
+        Load = PreLoad,
+        RestoreLoad = 4
     }
 
 }

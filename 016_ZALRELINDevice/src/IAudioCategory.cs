@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// An artist, album or genre of the music library.
+    /// </summary>
+    public interface IAudioCategory : ITitledObject, ILongIdKeyDataItem
+    {
+    }
+}

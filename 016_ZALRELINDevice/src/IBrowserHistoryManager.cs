@@ -1,0 +1,10 @@
+namespace ZALRELIN.Device
+{
+	/// <summary>
+	/// Browser history manager
+	/// </summary>
+	public interface IBrowserHistoryManager : IMobileResManager, IMobilePrepareSaveSync, IMobileStatistics
+	{
+		IBrowserHistoryList Histories { get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// A file: a file-system object with a length.
+    /// </summary>
+    public interface IFileInfo : IFileSystemInfo, IFileSystemInfoLength
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+	/// <summary>
+	/// A Kik conversation
+	/// </summary>
+	public interface IKikThread : IMsgThread, IIntIdKeyDataItem
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// A voice recording (voice memo).
+    /// </summary>
+    public interface IRecordingMedia : IPlayableMedia
+    {
+    }
+}

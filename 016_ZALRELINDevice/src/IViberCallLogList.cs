@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+	/// <summary>
+	/// Viber call log; its entries are call items
+	/// </summary>
+	public interface IViberCallLogList : ICallItemList
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+	/// <summary>
+	/// A Viber conversation
+	/// </summary>
+	public interface IViberThread : IMsgThread, IIntIdKeyDataItem
+	{
+	}
+}
