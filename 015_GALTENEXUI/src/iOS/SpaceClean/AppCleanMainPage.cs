@@ -16,7 +16,6 @@ using WUL.Resource;
 using GALTENEX.UI.Main;
 using System.Threading;
 using GALTENEX.UI.Utils;
-using WUL.Ctrls.GCustomListBox;
 
 namespace GALTENEX.UI.iOS.SpaceClean
 {

@@ -1,0 +1,18 @@
+// Replacement for the outside WUL.Ctrls.GControlToolTipEventArgs and GControlToolTipHandler: the GetToolTip event of G controls.
+using System.ComponentModel;
+
+namespace WUL.Ctrls
+{
+    public delegate void GControlToolTipHandler(object sender, GControlToolTipEventArgs e);
+
+    /// <summary>Raised before a G control shows its tool tip: the text may be changed, or the tip cancelled.</summary>
+    public class GControlToolTipEventArgs : CancelEventArgs
+    {
+        public GControlToolTipEventArgs(string toolTip)
+        {
+            ToolTip = toolTip;
+        }
+
+        public string ToolTip { get; set; }
+    }
+}
