@@ -365,7 +365,7 @@ namespace GALTENEX.UI.Configs
             public SEDriversSection(ZalrelinConfig config)
                 : base(config, "Drivers")
             {
-                string appPath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+                string appPath = Path.GetDirectoryName(global::System.Windows.Forms.Application.ExecutablePath);
                 // DriversPath depends on MyAppDataPath, so IsDrFone must be set before this
                 // section is constructed for the drivers path to follow it.
                 string driversPath = DriversPath;

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using ZALRELIN.Device;
-using WAF.Trial;
+using Syromex.AppFramework.Trial;
 using System.Windows.Forms;
 using Syromex.AppFramework.Foundation;
 using WUL.Ctrls;

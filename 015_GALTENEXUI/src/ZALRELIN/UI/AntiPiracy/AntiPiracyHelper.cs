@@ -9,7 +9,7 @@ using WUL.Localization;
 using ZALRELIN.Common;
 using ZALRELIN.Configuration;
 using Syromex.AntiPiracy;
-using Syromex.AppFramework.Foundation.WAF;
+using static Syromex.AppFramework.Foundation.WAF;
 using Syromex.DrFone.Common.GATracker;
 using Syromex.DrFone.Common.MsgBox;
 using GALTENEX.UI.Configs;
