@@ -7,7 +7,7 @@ namespace ZALRELIN.Device
 	/// 
 	/// <para />Result of CallManager's CallLog property.
 	/// </summary>
-	public interface ICallItemList : System.Collections.ICollection, IMobileListSync, IDataItemList
+	public interface ICallItemList : System.Collections.ICollection, IMobileListSync, IDataItemList, System.Collections.Generic.IEnumerable<ICallItem>
 	{
 		/// <summary>
 		/// Add a call log

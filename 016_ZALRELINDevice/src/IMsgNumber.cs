@@ -11,6 +11,14 @@ namespace ZALRELIN.Device
         String Number { get; }
         String UnCanonNumber { get; }
         String Country { get; }
+        /// <summary>
+        /// Name of the contact the number belongs to; empty when none matches.
+        /// </summary>
+        String ContactName { get; }
+        /// <summary>
+        /// The contact's picture; null when there is none.
+        /// </summary>
+        IThumbnailMedia HeadImage { get; }
     }
 
     /// <summary>

@@ -14,6 +14,11 @@ namespace ZALRELIN.Device
         String[] Numbers { get; }
 
         /// <summary>
+        /// The participants' numbers with their contact names and head images.
+        /// </summary>
+        IMsgNumberList NumberInfos { get; }
+
+        /// <summary>
         /// Thread Contacts Names
         /// </summary>
         SmsContactName[] Names { get; }

@@ -3,11 +3,10 @@ using System;
 namespace ZALRELIN.Device
 {
     /// <summary>
-    /// Thread variant that adds per-number details and a UID.
+    /// Thread variant that adds a UID (its per-number details are IMsgThread.NumberInfos).
     /// </summary>
     public interface ISmsThread2 : ISmsThread
     {
-        IMsgNumberList NumberInfos { get; }
         String UID { get; set; }
     }
 }

@@ -32,6 +32,10 @@ namespace ZALRELIN.Device
         [Obfuscation]
         Local,
         [Obfuscation]
-        iCloud
+        iCloud,
+        /// <summary>A folder the user made (an album), not one the system keeps.</summary>
+        Custom,
+        // Other spellings: Photo is the camera folder.
+        Undefine = None, Generic = Custom, Photo = Camera
     }
 }

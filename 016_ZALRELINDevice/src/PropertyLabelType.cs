@@ -49,6 +49,10 @@ namespace ZALRELIN.Device
         /// 65535 sets all low 16 bits, including the unused 16.
         /// </summary>
         [Obfuscation]
-        All = 65535
+        All = 65535,
+        // The UI's spellings; each aliases the member above with the same meaning.
+        Phone = Number, PHONE = Number, EMAIL = Email, IMAddress = Im, ADDRESS = Address,
+        Sip = SipAddress, Url = WebSites, WEBSITE = WebSites, Date = Dates,
+        Nickname = NickName, NICKNAME = NickName, NOTE = Note, RelatedNames = RelatedName
     }
 }

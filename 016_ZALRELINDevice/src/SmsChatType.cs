@@ -11,5 +11,12 @@ namespace ZALRELIN.Device
         News = 3,
         Subscription = 4,
         Status = 5,
+        // Other spellings. SmsChat is the status thread WhatsApp keeps beside the chats.
+        Unknown = -1,
+        Single = Chat,
+        Group = GroupChat,
+        ReceiveGroup = GroupChat,
+        BroadCast = BroadcastChat,
+        SmsChat = Status,
     }
 }

@@ -20,6 +20,10 @@ namespace ZALRELIN.Device
         [Obfuscation]
         Fail,
         [Obfuscation]
-        Sending
+        Sending,
+        // Other spellings of the same states (iOS send states, chat-app states).
+        Failed = Fail, SendFail = Fail, SendState_Failed = Fail, SendState_SacToFailed = Fail,
+        SendState_SmtpSending = Sending, SendSuccess = Sent, SendState_SendSuccess = Sent,
+        Unsent = Pending, SendState_ReadyToSend = Pending
     }
 }

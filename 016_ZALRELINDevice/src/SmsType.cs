@@ -14,6 +14,7 @@ namespace ZALRELIN.Device
         [Obfuscation]
         iMessage = 2,
         [Obfuscation]
-        Unknown = -1
+        Unknown = -1,
+        SMS_Type_IMAGE = MMS
     }
 }

@@ -1,4 +1,5 @@
 using Apple = ZALRELIN.Device;
+using static ZALRELIN.Device.IRecoveryDataItemHelper;
 using LOC = WUL.Localization;
 using System;
 using System.Collections.Generic;

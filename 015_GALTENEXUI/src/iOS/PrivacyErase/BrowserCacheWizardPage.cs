@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using WUL.Ctrls;
 using ZALRELIN.Device;
 using System.Drawing;
-using DataEraser;
+using ZALRELIN.Device.DataEraser;
 using GALTENEX.UI.Utils;
 
 namespace GALTENEX.UI.iOS.PrivacyErase

@@ -172,25 +172,25 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             string callType = "";
 			switch(type)
 			{
-				case CallType.kCallRecord_Incoming:
+				case ZALRELIN.Device.CallType.kCallRecord_Incoming:
 					callType = ML.GetText("INF_CallIncoming", "Incoming");
 					break;
 
-				case CallType.kCallRecord_Outgoing:
+				case ZALRELIN.Device.CallType.kCallRecord_Outgoing:
 				// Both spellings of the outgoing value map to the same text.
-				case CallType.kCallRecord_OutGoing:
+				case ZALRELIN.Device.CallType.kCallRecord_OutGoing:
 					callType = ML.GetText("INF_CallOutgoing", "Outgoing");
 					break;
 
-				case CallType.kCallRecord_Missed:
+				case ZALRELIN.Device.CallType.kCallRecord_Missed:
 					callType = ML.GetText("INF_CallMissed", "Missed");
 					break;
 
-				case CallType.kCallRecord_Unknow:
+				case ZALRELIN.Device.CallType.kCallRecord_Unknow:
 					callType = ML.GetText("INF_CallUnknown", "Unknown");
 					break;
 
-				case CallType.kCallRecord_Rejected:
+				case ZALRELIN.Device.CallType.kCallRecord_Rejected:
 					callType = ML.GetText("INF_CallRejected", "Rejected");
 					break;
 

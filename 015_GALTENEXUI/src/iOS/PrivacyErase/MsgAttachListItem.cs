@@ -9,7 +9,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 	
 	using Ctrls = WUL.Ctrls;
 	using Forms = WUL.Forms;
-	using ZALRELIN = GALTENEX.ZALRELIN;
+	using ZALRELIN = global::ZALRELIN;
 	
 	using GALTENEX.UI.Utils;
 	

@@ -8,7 +8,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 	
 	using Ctrls = WUL.Ctrls;
 	using Forms = WUL.Forms;
-	using ZALRELIN = GALTENEX.ZALRELIN;
+	using ZALRELIN = global::ZALRELIN;
 	using WUL.Localization;
 	
 	using GALTENEX.UI.Utils;

@@ -6,13 +6,14 @@ using GALTENEX.UI.Controls;
 using GALTENEX.UI.Utils;
 
 using WML = WUL.Localization.ML;
-using ZALRELIN = ZALRELIN.Device;
 
 
 
 
 namespace GALTENEX.UI.iOS.PrivacyErase
 {
+    using ZALRELIN = ZALRELIN.Device;
+
     [ToolboxItem(false)]
     public partial class PrivacyEraseStepListItem : WUL.Ctrls.GUserControl
     {

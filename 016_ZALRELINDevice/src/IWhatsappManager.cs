@@ -1,0 +1,9 @@
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// The WhatsApp chats of a phone: Threads holds IWhatsappThread items.
+    /// </summary>
+    public interface IWhatsappManager : IMsgResManager
+    {
+    }
+}
