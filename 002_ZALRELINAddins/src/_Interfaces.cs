@@ -542,7 +542,9 @@ namespace ZALRELIN.Addins {
         Auto,
         Embed,
         Modal,
-        Process
+        Process,
+        // The spelling of add-ins that run as a program of their own.
+        External = Process
     }
 
     public enum CustomizeType {

@@ -9,5 +9,6 @@ namespace GALTENEX.UI.Controls
         Wiping,
         Success,
         Failed,
+        NotStart = Waiting,
     }
 }

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ZALRELIN.Common;
 using ZALRELIN.Device;
-using GALTENEX.UI.Configs.ZalrelinConfig;
+using static GALTENEX.UI.Configs.ZalrelinConfig;
 using GALTENEX.UI.Core;
 using GALTENEX.UI.Core.ExUserInterface;
 using GALTENEX.UI.Views;

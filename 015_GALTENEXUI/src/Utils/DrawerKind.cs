@@ -6,6 +6,8 @@ namespace GALTENEX.UI.Utils
 	public enum DrawerKind
 	{
 		PullOut,
-		PushInto
+		PushInto,
+		// DrawerAnimation's name for the kind that shrinks the pull controls.
+		Open = PullOut
 	}
 }

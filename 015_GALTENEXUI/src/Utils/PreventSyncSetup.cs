@@ -91,7 +91,7 @@ namespace GALTENEX.UI.Utils
                 // only the first matching process is handled.
                 if (String.Compare("itunes", myP.ProcessName.ToLower()) == 0)
                 {
-                    if (MsgBox.Show(owner, MainConstant.PreventSyncStr, MsgBoxType.OKCancel, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MsgBox.Show(owner, MainConstant.PreventSyncStr, MsgBoxType.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
                         myP.Kill();
                     }

@@ -1,6 +1,6 @@
 using System;
 using ZALRELIN.Device;
-using GALTENEX.UI.Configs.ZalrelinConfig;
+using static GALTENEX.UI.Configs.ZalrelinConfig;
 
 namespace GALTENEX.UI.Utils
 {

@@ -1,4 +1,3 @@
-using MsgBox;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -28,7 +28,7 @@ namespace WUL.Localization
             return GetText(key, key);
         }
 
-        public static string GetText(string key, string text)
+        public static string GetText(string key, string defaultValue)
         {
             lock (sync)
             {
@@ -36,7 +36,7 @@ namespace WUL.Localization
                 if (table != null && key != null && table.TryGetValue(key, out value))
                     return value;
             }
-            return text;
+            return defaultValue;
         }
 
         /// <summary>Finds the language files matching <paramref name="pattern"/> beside the program and in its Languages folder.</summary>

@@ -2,7 +2,7 @@ namespace GALTENEX.UI.Android.FullErase
 {
     partial class AndroidFullWipePage
     {
-        private global::System.Windows.Forms.IContainer components = null;
+        private global::System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {

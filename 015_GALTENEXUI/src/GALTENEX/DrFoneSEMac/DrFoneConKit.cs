@@ -4,7 +4,7 @@ using ObjCRuntime;
 using Syromex.DrFoneConnection;
 using Foundation;
 
-namespace GALTENEX.DrFoneSEMac
+namespace SyroMex.DrFoneBackpMac
 {
     /// <summary>
     /// Wraps the bundled DrFoneConnection framework behind static helpers; every call goes through
@@ -64,7 +64,7 @@ namespace GALTENEX.DrFoneSEMac
         /// </summary>
         /// <param name="strFunctionID">String function I.</param>
         /// <param name="bType">Type.</param>
-        public static void BuyClickedFuctionID(string strFunctionID,int bType)
+        public static void BuyClickedFuctionID(string strFunctionID,int bType = 0)
         {
             NSString strFunc = new NSString(strFunctionID);
             WAFKitInstance.buyClickedFuctionID(strFunc, (BuyClickedType)bType);

@@ -635,7 +635,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
         private void btnStop_Click(object sender, EventArgs e)
         {
             Trace.WriteLine("<SE_PP> btnStop_Click...");
-            if (MsgBox.Show(this, GALTENEX.UI.Utils.MainConstant.CancelWipeConfirmStr, MsgBoxType.OKCancel, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (MsgBox.Show(this, GALTENEX.UI.Utils.MainConstant.CancelWipeConfirmStr, MsgBoxType.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
             {
                 return;
             }

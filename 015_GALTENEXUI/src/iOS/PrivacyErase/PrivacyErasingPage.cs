@@ -253,9 +253,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
         {
             DialogResult res = MsgBox.Show(this, MainConstant.CancelWipeConfirmStr, MsgBoxType.YesNo, MessageBoxIcon.Question);
 
-            // This compares with OK although the box is YesNo, so it depends on how MsgBox maps a
-            // Yes answer.
-            if (res == DialogResult.OK)
+            if (res == DialogResult.Yes)
             {
                 try
                 {

@@ -6,8 +6,8 @@ using WUL.Localization;
 namespace Syromex.DrFone.Common.MsgBox
 {
     /// <summary>
-    /// The affirmative button (OK or Yes) answers DialogResult.OK and the other one (Cancel or
-    /// No) or the close box answers DialogResult.Cancel, whatever the MsgBoxType.
+    /// The affirmative button answers DialogResult.OK and the other one or the close box
+    /// DialogResult.Cancel; a YesNo box answers DialogResult.Yes or DialogResult.No.
     /// </summary>
     public static class MsgBox
     {
@@ -18,7 +18,12 @@ namespace Syromex.DrFone.Common.MsgBox
 
         public static DialogResult Show(IWin32Window owner, string text, MsgBoxType type, MessageBoxIcon icon)
         {
-            return Show(owner, Create(text, type, icon));
+            DialogResult result = Show(owner, Create(text, type, icon));
+            if (type == MsgBoxType.YesNo)
+            {
+                return result == DialogResult.OK ? DialogResult.Yes : DialogResult.No;
+            }
+            return result;
         }
 
         /// <summary>
@@ -58,6 +63,7 @@ namespace Syromex.DrFone.Common.MsgBox
                 case MsgBoxType.OKCancel:
                     return new OKCancelMessageForm(text, icon, ML.GetText("INF_OK", "OK"), ML.GetText("INF_Cancel", "Cancel"), true);
                 case MsgBoxType.YesNo:
+                case MsgBoxType.btnYesNo:
                     return new OKCancelMessageForm(text, icon, ML.GetText("INF_Yes", "Yes"), ML.GetText("INF_No", "No"), true);
                 default:
                     return new OkMessageForm(text, icon, ML.GetText("INF_OK", "OK"));

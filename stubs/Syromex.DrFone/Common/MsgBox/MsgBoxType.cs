@@ -1,4 +1,4 @@
-// Replacement for the outside Syromex.DrFone.Common.MsgBox.MsgBoxType: the buttons a message box shows. The UI spells the members several ways; the spellings are equal-valued aliases.
+// Replacement for the outside Syromex.DrFone.Common.MsgBox.MsgBoxType: the buttons a message box shows. The UI spells the members several ways; the spellings of one kind are equal-valued aliases.
 namespace Syromex.DrFone.Common.MsgBox
 {
     public enum MsgBoxType
@@ -21,9 +21,13 @@ namespace Syromex.DrFone.Common.MsgBox
         OKCancelMsgBox = OKCancel,
 
         /// <summary>
-        /// Yes and No buttons.
+        /// Yes and No buttons, answering Yes or No.
         /// </summary>
         YesNo = 2,
-        btnYesNo = YesNo,
+
+        /// <summary>
+        /// Yes and No buttons, answering OK or Cancel.
+        /// </summary>
+        btnYesNo = 3,
     }
 }
