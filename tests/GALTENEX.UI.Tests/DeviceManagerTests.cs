@@ -13,6 +13,7 @@ namespace GALTENEX.UI.Tests
     /// DeviceManager lists and announces the phones the sources report; a connection's
     /// BeginConnect raises its events in order with the steps the subclass announces.
     /// </summary>
+    [Collection("DeviceManager")]
     public class DeviceManagerTests
     {
         /// <summary>

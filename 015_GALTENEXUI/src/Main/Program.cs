@@ -268,6 +268,7 @@ namespace GALTENEX.UI.Main
             // A log larger than 5 MB (5 * 1024 * 1024 = 5,242,880 bytes) is deleted, not trimmed,
             // so the new session starts an empty file.
             AutoTruncLogFile(logFile, 5 * 1024 * 1024);
+            Directory.CreateDirectory(Path.GetDirectoryName(logFile));
             TextWriterTraceListener listener = new TimeTextWriterTraceListener(logFile);
             listener.TraceOutputOptions |= TraceOptions.DateTime;
             Trace.Listeners.Add(listener);
