@@ -171,6 +171,24 @@ namespace WUL.Ctrls
         {
         }
 
+        /// <summary>
+        /// The mouse is let go after a left-button release even when a click handler threw, as
+        /// on Windows; Mono would keep it captured by this control.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_LBUTTONUP = 0x0202;
+            try
+            {
+                base.WndProc(ref m);
+            }
+            finally
+            {
+                if (m.Msg == WM_LBUTTONUP && Capture)
+                    Capture = false;
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
