@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel.Design;
 using System.Runtime.InteropServices.ComTypes;
+using GALTENEX.UI.Main;
 using Xunit;
 using ZALRELIN.Addins;
 
@@ -34,6 +36,48 @@ namespace GALTENEX.UI.Tests {
             provider.Dispose();
             Assert.Equal(1, host.Unadvised);
             Assert.Null(host.Sink);
+        }
+
+        // The program that loads the add-in.
+        private class Host : IAddinHost {
+            public string Id { get { return "host"; } }
+            public string Name { get { return "host"; } }
+            public string Description { get { return "host"; } }
+            public string Version { get { return "1.0"; } }
+            public string MainModulePath { get { return string.Empty; } }
+            public string ActiveLanguage { get; set; }
+            public event EventHandler LanguageChanged;
+            public IAddinForm MainForm { get { return null; } }
+            public IServiceContainer Provider { get { return null; } }
+            public int PID { get { return 1; } }
+            public bool Exit() { return true; }
+            public string StartupPath { get { return string.Empty; } }
+            public string ExecutablePath { get { return string.Empty; } }
+            public string UserAppDataPath { get { return string.Empty; } }
+
+            public void ChangeLanguage(string language) {
+                ActiveLanguage = language;
+                LanguageChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void AddinFollowsTheHostLanguageUntilItExits() {
+            var host = new Host { ActiveLanguage = "ENG" };
+            var addin = new AddinProgram();
+            int exited = 0;
+            addin.ApplicationExit += (s, e) => exited++;
+
+            Assert.True(addin.Start(host, "eraser", string.Empty));
+            Assert.Equal("com.syromex.drfonewin.eraser", addin.Id);
+            Assert.Equal("ENG", addin.ActiveLanguage);
+            host.ChangeLanguage("JPN");
+            Assert.Equal("JPN", addin.ActiveLanguage);
+
+            Assert.True(addin.Exit());
+            Assert.Equal(1, exited);
+            host.ChangeLanguage("CHS");
+            Assert.Equal("JPN", addin.ActiveLanguage);
         }
     }
 }
