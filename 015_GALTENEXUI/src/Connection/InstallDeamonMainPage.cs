@@ -21,8 +21,8 @@ namespace GALTENEX.UI.Connection
         public InstallDeamonMainPage(int vid, string manufacturer)
         {
             InitializeComponent();
-            this.brand = USBDebugMainPage.BrandOf(string.IsNullOrEmpty(manufacturer) ? BrandOfVendor(vid) : manufacturer);
             this.deviceName = string.IsNullOrEmpty(manufacturer) ? BrandOfVendor(vid) : manufacturer;
+            this.brand = USBDebugMainPage.BrandOf(this.deviceName);
             this.imgGuide.SkinName = "InstallDaemonGuide(" + this.brand + ")";
         }
 
