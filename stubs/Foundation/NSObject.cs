@@ -1,4 +1,4 @@
-// Stand-in for the Mac host's Foundation.NSObject: a managed peer of a native object. With no Objective-C runtime here, objects made from managed code have a nil handle and no selector is answered.
+// Stand-in for the Mac host's Foundation.NSObject: a managed peer of a native object of the Objective-C runtime stand-in. Objects of classes that no loaded library defines have a nil handle.
 using System;
 using System.Collections.Generic;
 using ObjCRuntime;
@@ -12,10 +12,16 @@ namespace Foundation
         IntPtr handle;
 
         /// <summary>
-        /// Makes the peer without any native init; the subclass sets the handle.
+        /// Allocates the native object of the bound class, if a loaded library defines it; the
+        /// subclass sends init and takes the handle it returns.
         /// </summary>
         protected NSObject(NSObjectFlag x)
         {
+            IntPtr classHandle = ClassHandle;
+            if (classHandle != IntPtr.Zero)
+            {
+                handle = Messaging.OrNil(() => Messaging.IntPtr_objc_msgSend(classHandle, Selector.GetHandle("alloc")));
+            }
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for the Mac host's ObjCRuntime.Class: there is no Objective-C runtime here, so no class is registered and every class handle is zero.
+// Stand-in for the Mac host's ObjCRuntime.Class: looks the class up in the Objective-C runtime stand-in.
 using System;
 
 namespace ObjCRuntime
@@ -6,12 +6,12 @@ namespace ObjCRuntime
     public class Class
     {
         /// <summary>
-        /// Handle of the named Objective-C class; always IntPtr.Zero here (class not found), so
-        /// messages sent to it go to nil.
+        /// Handle of the named Objective-C class; IntPtr.Zero when no loaded library defines it,
+        /// so messages sent to it go to nil.
         /// </summary>
         public static IntPtr GetHandle(string name)
         {
-            return IntPtr.Zero;
+            return Messaging.OrNil(() => Messaging.objc_getClass(name));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Mac host's ObjCRuntime.Selector: a selector name; with no Objective-C runtime to register it, its handle is zero.
+// Stand-in for the Mac host's ObjCRuntime.Selector: a selector name, registered with the Objective-C runtime stand-in.
 using System;
 
 namespace ObjCRuntime
@@ -16,11 +16,12 @@ namespace ObjCRuntime
         public IntPtr Handle { get; private set; }
 
         /// <summary>
-        /// The registered selector (sel_registerName); IntPtr.Zero here, as nothing can register it.
+        /// The registered selector (sel_registerName); IntPtr.Zero where the runtime is not beside
+        /// the program.
         /// </summary>
         public static IntPtr GetHandle(string name)
         {
-            return IntPtr.Zero;
+            return Messaging.OrNil(() => Messaging.sel_registerName(name));
         }
 
         public override string ToString()
