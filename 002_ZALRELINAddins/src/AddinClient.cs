@@ -27,11 +27,6 @@ namespace ZALRELIN.Addins {
         public string MainModulePath { get { return Assembly.Location; } }
         public string ActiveLanguage { get; set; }
 
-        /// <summary>
-        /// The host that started the module; null before Start and after Exit.
-        /// </summary>
-        public IAddinHost Host { get { return host; } }
-
         private Assembly Assembly { get { return GetType().Assembly; } }
 
         public abstract AddinRunMode RunMode { get; }
@@ -69,18 +64,5 @@ namespace ZALRELIN.Addins {
             ActiveLanguage = host.ActiveLanguage;
         }
 
-        protected void OnAllowQuitChanged() {
-            EventHandler handler = AllowQuitChanged;
-            if (handler != null) {
-                handler(this, EventArgs.Empty);
-            }
-        }
-
-        protected void OnPageChanged() {
-            EventHandler handler = PageChanged;
-            if (handler != null) {
-                handler(this, EventArgs.Empty);
-            }
-        }
     }
 }

@@ -4,13 +4,9 @@ using System.IO;
 
 namespace Foundation
 {
-    public class NSFileManager : NSObject
+    public class NSFileManager
     {
         static readonly NSFileManager defaultManager = new NSFileManager();
-
-        NSFileManager() : base(NSObjectFlag.Empty)
-        {
-        }
 
         public static NSFileManager DefaultManager
         {

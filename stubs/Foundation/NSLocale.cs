@@ -3,12 +3,8 @@ using System.Globalization;
 
 namespace Foundation
 {
-    public class NSLocale : NSObject
+    public static class NSLocale
     {
-        NSLocale() : base(NSObjectFlag.Empty)
-        {
-        }
-
         /// <summary>
         /// Language tags in order of preference (e.g. "en-US", "zh-Hans"); empty when the machine
         /// sets no language.

@@ -18,23 +18,7 @@ namespace System.IO
         /// </summary>
         public static string ReplaceFileNameInvalidChars(string fileName, char replacement = '_')
         {
-            if (string.IsNullOrEmpty(fileName))
-                return fileName;
-            char[] invalid = Path.GetInvalidFileNameChars().Concat(new[] { '/', '\\', ':', '*', '?', '"', '<', '>', '|' }).ToArray();
-            char[] chars = fileName.ToCharArray();
-            for (int i = 0; i < chars.Length; i++)
-                if (chars[i] < ' ' || Array.IndexOf(invalid, chars[i]) >= 0)
-                    chars[i] = replacement;
-            return new string(chars);
-        }
-
-        /// <summary>
-        /// True when the file's extension (with or without dot, any case) is in <paramref name="extensions"/>.
-        /// </summary>
-        public static bool IsSupportFile(Collections.Generic.IEnumerable<string> extensions, string fileName)
-        {
-            string ext = Path.GetExtension(fileName ?? string.Empty).TrimStart('.');
-            return extensions != null && extensions.Any(e => e != null && string.Equals(e.TrimStart('.', '*'), ext, StringComparison.OrdinalIgnoreCase));
+            return UnixPath.ReplaceFileNameInvalidChars(fileName, replacement);
         }
     }
 }

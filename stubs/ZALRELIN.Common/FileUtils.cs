@@ -1,4 +1,4 @@
-// Replacement for the outside ZALRELIN.Common.FileUtils: opens links in the browser and deletes folders with retries.
+// Replacement for the outside ZALRELIN.Common.FileUtils: opens links in the browser.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -38,32 +38,6 @@ namespace ZALRELIN.Common
             {
                 Loger.WriteLine("OpenUrl " + url + ": ", e);
                 return false;
-            }
-        }
-
-        /// <summary>
-        /// Deletes a folder, trying again up to <paramref name="retryCount"/> more times (files may be briefly locked).
-        /// Never throws; true when the folder is gone.
-        /// </summary>
-        public static bool SafeDeleteDirectory(string path, bool recursive, int retryCount)
-        {
-            for (int attempt = 0; ; attempt++)
-            {
-                try
-                {
-                    if (Directory.Exists(path))
-                        Directory.Delete(path, recursive);
-                    return true;
-                }
-                catch (Exception e)
-                {
-                    if (attempt >= retryCount)
-                    {
-                        Loger.WriteLine("SafeDeleteDirectory " + path + ": ", e);
-                        return false;
-                    }
-                    Thread.Sleep(200);
-                }
             }
         }
     }

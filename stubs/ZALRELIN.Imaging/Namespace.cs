@@ -1,4 +1,0 @@
-// Replacement for the outside namespace ZALRELIN.Imaging: the tree's files import it but use none of its types, so it is declared empty.
-namespace ZALRELIN.Imaging
-{
-}
