@@ -3,11 +3,8 @@ namespace ZALRELIN.Common
 {
     public enum LogLevel
     {
-        Verbose = 0, Trace = Verbose,
-        Debug = 1, DEBUG = Debug,
-        Info = 2, Message = Info,
-        Warn = 3,
-        Error = 4, ERROR = Error,
-        LogFileOnly = 5,
+        Trace,
+        Info,
+        Error,
     }
 }

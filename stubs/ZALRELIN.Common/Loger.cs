@@ -1,55 +1,18 @@
 // Replacement for the outside ZALRELIN.Common.Loger: writes log lines to System.Diagnostics.Trace.
 using System;
-using System.Diagnostics;
 
 namespace ZALRELIN.Common
 {
     public static class Loger
     {
-        /// <summary>
-        /// Lowest level written; Verbose and Trace are below Debug.
-        /// </summary>
-        public static LogLevel Level = LogLevel.Debug;
-
-        public static bool Contain(LogLevel level)
-        {
-            return level >= Level;
-        }
-
-        public static void Write(string message, LogLevel level)
-        {
-            if (Contain(level))
-            {
-                System.Diagnostics.Trace.Write(message);
-            }
-        }
-
         public static void WriteLine(string message, LogLevel level)
         {
-            if (Contain(level))
-            {
-                System.Diagnostics.Trace.WriteLine(message, level.ToString());
-            }
-        }
-
-        public static void WriteLine(string message)
-        {
-            WriteLine(message, LogLevel.Info);
+            System.Diagnostics.Trace.WriteLine(message, level.ToString());
         }
 
         public static void WriteLine(string message, Exception error)
         {
             WriteLine(message + error, LogLevel.Error);
-        }
-
-        public static void Write(string message, Exception error)
-        {
-            WriteLine(message, error);
-        }
-
-        public static void Write(Exception error)
-        {
-            WriteLine(string.Empty, error);
         }
 
         public static void Error(string message)

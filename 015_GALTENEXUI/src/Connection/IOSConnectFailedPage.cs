@@ -30,7 +30,7 @@ namespace GALTENEX.UI.Connection
             this.lbTips.Text = ML.GetText("INF_IOSConnectFailTips",
                 "This may be caused by:\n1. A loose connection: unplug the device, then connect it again, or try another USB cable or port;\n2. The device is locked or did not trust this computer: unlock it and tap \"Trust\" when asked;\n3. iTunes (the Apple device driver) is missing or damaged: install it again.");
             this.lkiTunes.Text = ML.GetText("INF_IOSConnectFailiTunes", "Download iTunes");
-            this.btnRetry.Text = ML.GetText("INF_Retry", "Retry");
+            this.btnRetry.Text = MainConstant.RetryBtnStr;
         }
 
         private void btnRetry_Click(object sender, EventArgs e)

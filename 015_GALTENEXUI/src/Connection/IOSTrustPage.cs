@@ -21,7 +21,7 @@ namespace GALTENEX.UI.Connection
         protected override void OnLoadLanguage(EventArgs e)
         {
             base.OnLoadLanguage(e);
-            this.lbTitle.Text = ML.GetText("INF_TrustThisComputer", "Trust this computer");
+            this.lbTitle.Text = MainConstant.iOS7TrustStr;
             // The key holds the trust request and a failure message separated by a semicolon; only
             // the request is shown here.
             this.lbContent.Text = MainConstant.iOS7TrustContentStr.Split(new char[] { ';' }, 2)[0].Trim() + "\n\n" +

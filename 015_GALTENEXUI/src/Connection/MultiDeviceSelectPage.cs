@@ -65,7 +65,6 @@ namespace GALTENEX.UI.Connection
 
         private void OnItemClick(ConnectingDeviceListItem item)
         {
-            item.Checked = true;
             if (this.DeviceItemClickHandler != null)
             {
                 this.DeviceItemClickHandler(item.Device);

@@ -119,7 +119,7 @@ namespace ZALRELIN.Device
 
         public event SyncCompletedHandler Completed;
         public event ProgressChangedEventHandler ProgressChanged;
-        public event AsyncTaskStepEventHandler StepChanged;
+        public event IAsyncTaskStepEventHandler StepChanged;
 
         protected virtual void OnCompleted(SyncCompletedEventArgs e)
         {
@@ -172,7 +172,7 @@ namespace ZALRELIN.Device
         /// </summary>
         protected virtual void OnStepChanged(IAsyncTaskStepEventArgs e)
         {
-            AsyncTaskStepEventHandler handler = StepChanged;
+            IAsyncTaskStepEventHandler handler = StepChanged;
             if (handler != null)
             {
                 handler(this, e);
@@ -434,7 +434,7 @@ namespace ZALRELIN.Device
             {
                 OnProgress(startProgress + (int)(e.ProgressPercentage * progressWeight));
             };
-            AsyncTaskStepEventHandler onStep = delegate(object sender, IAsyncTaskStepEventArgs e)
+            IAsyncTaskStepEventHandler onStep = delegate(object sender, IAsyncTaskStepEventArgs e)
             {
                 OnStepChanged(e);
             };

@@ -29,7 +29,7 @@ namespace ZALRELIN.Device
     /// </summary>
     public interface IAsyncTaskEvents
     {
-        event AsyncTaskStepEventHandler StepChanged;
+        event IAsyncTaskStepEventHandler StepChanged;
         event SyncCompletedHandler Completed;
     }
 
@@ -99,5 +99,5 @@ namespace ZALRELIN.Device
         bool Cancel { get; set; }
     }
 
-    public delegate void AsyncTaskStepEventHandler(object sender, IAsyncTaskStepEventArgs e);
+    public delegate void IAsyncTaskStepEventHandler(object sender, IAsyncTaskStepEventArgs e);
 }

@@ -97,7 +97,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // The backup runs on its own thread. Its callbacks marshal to the UI through
             // SafeBeginInvoke, and the timer started below drives the loading of each kind.
             backupTask = manager.BackupCustomPrivate(nodes, OnBackupItemKindFinished, OnCompleted, null);
-            backupTask.StepChanged += new AsyncTaskStepEventHandler(backupTask_StepChanged);
+            backupTask.StepChanged += new IAsyncTaskStepEventHandler(backupTask_StepChanged);
 
             backupTask.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(task_ProgressChanged);
             string deviceUniqueID = GALTENEX.UI.Main.MainForm.CurrentDevice.DeviceInfo.DeviceInfoDict["UniqueDeviceID"].ToString();
