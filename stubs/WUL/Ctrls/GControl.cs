@@ -213,11 +213,6 @@ namespace WUL.Ctrls
         }
 
         /// <summary>Runs <paramref name="method"/> on the UI thread and waits for it.</summary>
-        public object SafeInvoke(Delegate method, params object[] args)
-        {
-            return SafeInvoker.Invoke(this, method, args);
-        }
-
         public object SafeInvoke(MethodInvoker method)
         {
             return SafeInvoker.Invoke(this, method, null);

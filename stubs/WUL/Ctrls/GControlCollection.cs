@@ -73,11 +73,6 @@ namespace WUL.Ctrls
             return control != null && owner.Controls.Contains(control);
         }
 
-        public int IndexOf(GControl control)
-        {
-            return Snapshot().IndexOf(control);
-        }
-
         /// <summary>Removes every G child (they are not disposed).</summary>
         public void Clear()
         {

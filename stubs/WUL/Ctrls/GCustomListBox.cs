@@ -114,11 +114,6 @@ namespace WUL.Ctrls
             }
         }
 
-        protected bool IsUpdating
-        {
-            get { return updateCount > 0; }
-        }
-
         /// <summary>Places every item again (through a layout pass, so the scroll range follows).</summary>
         protected void LayoutItems()
         {
@@ -240,7 +235,6 @@ namespace WUL.Ctrls
             item.View = view;
             item.SizeChanged += ItemResized;
             item.VisibleChanged += ItemVisibleChanged;
-            OnItemAdded(item);
             LayoutItems();
         }
 
@@ -258,10 +252,6 @@ namespace WUL.Ctrls
                 LayoutItems();
             }
             base.OnControlRemoved(e);
-        }
-
-        protected virtual void OnItemAdded(GCustomListItem item)
-        {
         }
 
         protected virtual void OnItemRemoved(GCustomListItem item)
@@ -537,20 +527,6 @@ namespace WUL.Ctrls
             owner.InsertItem(-1, item);
         }
 
-        public void AddRange(GCustomListItem[] items)
-        {
-            if (items == null) return;
-            owner.BeginUpdate();
-            try
-            {
-                foreach (GCustomListItem item in items) Add(item);
-            }
-            finally
-            {
-                owner.EndUpdate();
-            }
-        }
-
         public void Insert(int index, GCustomListItem item)
         {
             owner.InsertItem(index, item);
@@ -562,24 +538,9 @@ namespace WUL.Ctrls
             owner.RemoveItem(item, true);
         }
 
-        public void RemoveAt(int index)
-        {
-            Remove(this[index]);
-        }
-
         public void Clear()
         {
             owner.ClearItems();
-        }
-
-        public bool Contains(GCustomListItem item)
-        {
-            return owner.itemList.Contains(item);
-        }
-
-        public int IndexOf(GCustomListItem item)
-        {
-            return owner.itemList.IndexOf(item);
         }
 
         public IEnumerator<GCustomListItem> GetEnumerator()
@@ -593,7 +554,7 @@ namespace WUL.Ctrls
         }
     }
 
-    /// <summary>Vertical scroll state of a list: Value is the offset, MaxPosition the largest one.</summary>
+    /// <summary>Vertical scroll state of a list: MaxPosition is the largest scroll offset.</summary>
     public class GScrollInfo
     {
         readonly ScrollableControl owner;
@@ -601,11 +562,6 @@ namespace WUL.Ctrls
         internal GScrollInfo(ScrollableControl owner)
         {
             this.owner = owner;
-        }
-
-        public int Value
-        {
-            get { return Math.Max(0, owner.Padding.Top - owner.DisplayRectangle.Y); }
         }
 
         public int MaxPosition

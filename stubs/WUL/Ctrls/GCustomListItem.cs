@@ -67,12 +67,6 @@ namespace WUL.Ctrls
             get { return base.Parent as GCustomListBox; }
         }
 
-        /// <summary>The item's position in its owner's Items, or -1.</summary>
-        public int Index
-        {
-            get { return Owner == null ? -1 : Owner.Items.IndexOf(this); }
-        }
-
         /// <summary>How the owner shows the item (Details rows, LargeIcon tiles).</summary>
         public View View
         {

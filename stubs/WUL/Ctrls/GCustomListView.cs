@@ -1,6 +1,5 @@
 // Replacement for the outside WUL.Ctrls.GCustomListView (a G list with column header, zebra rows and grid lines) and its row types GCustomListViewItem / GCustomListViewSubItem.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -215,10 +214,11 @@ namespace WUL.Ctrls
     /// <summary>A row of a GCustomListView whose cells (SubItems) sit under the view's columns.</summary>
     public class GCustomListViewItem : GCustomListItem
     {
-        readonly GCustomListViewSubItemCollection subItems = new GCustomListViewSubItemCollection();
+        readonly List<GCustomListViewSubItem> subItems = new List<GCustomListViewSubItem>();
 
+        /// <summary>The cells of the row, in column order.</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public GCustomListViewSubItemCollection SubItems
+        public List<GCustomListViewSubItem> SubItems
         {
             get { return subItems; }
         }
@@ -253,42 +253,6 @@ namespace WUL.Ctrls
             Rectangle r = Rectangle.FromLTRB(4, 0, Width - 4, Height);
             TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText,
                 TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix);
-        }
-    }
-
-    /// <summary>The cells of a row, in column order.</summary>
-    public class GCustomListViewSubItemCollection : IEnumerable<GCustomListViewSubItem>
-    {
-        readonly List<GCustomListViewSubItem> list = new List<GCustomListViewSubItem>();
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public GCustomListViewSubItem this[int index]
-        {
-            get { return list[index]; }
-        }
-
-        public void Add(GCustomListViewSubItem item)
-        {
-            if (item != null) list.Add(item);
-        }
-
-        public void AddRange(GCustomListViewSubItem[] items)
-        {
-            if (items != null) foreach (GCustomListViewSubItem item in items) Add(item);
-        }
-
-        public IEnumerator<GCustomListViewSubItem> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

@@ -68,16 +68,6 @@ namespace WUL.Ctrls
             return SafeInvoker.Invoke(this, method, args);
         }
 
-        public object SafeInvoke(MethodInvoker method)
-        {
-            return SafeInvoker.Invoke(this, method, null);
-        }
-
-        public void SafeBeginInvoke(Delegate method, params object[] args)
-        {
-            SafeInvoker.BeginInvoke(this, method, args);
-        }
-
         public void SafeBeginInvoke(MethodInvoker method)
         {
             SafeInvoker.BeginInvoke(this, method, null);

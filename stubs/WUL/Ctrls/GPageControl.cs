@@ -24,9 +24,6 @@ namespace WUL.Ctrls
             pages = new GPageCollection(this);
         }
 
-        /// <summary>Raised after another page became active.</summary>
-        public event EventHandler ActivePageChanged;
-
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public GPageCollection Pages
         {
@@ -65,12 +62,6 @@ namespace WUL.Ctrls
             {
                 ResumeLayout(true);
             }
-            OnActivePageChanged(EventArgs.Empty);
-        }
-
-        protected virtual void OnActivePageChanged(EventArgs e)
-        {
-            ActivePageChanged?.Invoke(this, e);
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
@@ -120,16 +111,6 @@ namespace WUL.Ctrls
             this.owner = owner;
         }
 
-        public int Count
-        {
-            get { return owner.GControls.Count; }
-        }
-
-        public GControl this[int index]
-        {
-            get { return owner.GControls[index]; }
-        }
-
         public void Add(GControl page)
         {
             if (page != null && !Contains(page)) owner.GControls.Add(page);
@@ -143,11 +124,6 @@ namespace WUL.Ctrls
         public bool Contains(GControl page)
         {
             return owner.GControls.Contains(page);
-        }
-
-        public int IndexOf(GControl page)
-        {
-            return owner.GControls.IndexOf(page);
         }
 
         /// <summary>Removes every page (they are not disposed).</summary>

@@ -20,9 +20,6 @@ namespace WUL.Localization
         /// <summary>Raised after another language table is loaded.</summary>
         public static event EventHandler LanguageChanged;
 
-        /// <summary>Id of the loaded language, or null.</summary>
-        public static string CurrentLanguage { get; private set; }
-
         public static string GetText(string key)
         {
             return GetText(key, key);
@@ -72,7 +69,6 @@ namespace WUL.Localization
                     }
                 }
                 table = loaded;
-                CurrentLanguage = loaded != null ? id : null;
             }
             LanguageChanged?.Invoke(null, EventArgs.Empty);
         }

@@ -198,16 +198,6 @@ namespace WUL.Ctrls.GHeader
             strip.PerformLayout();
         }
 
-        public void Clear()
-        {
-            foreach (GHeaderItem item in list.ToArray()) Remove(item);
-        }
-
-        public bool Contains(GHeaderItem item)
-        {
-            return list.Contains(item);
-        }
-
         public int IndexOf(GHeaderItem item)
         {
             return list.IndexOf(item);
@@ -239,17 +229,11 @@ namespace WUL.Ctrls.GHeader
     {
         bool arranging;
 
-        public GHeaderControl()
+        internal GHeaderControl(Action<int> columnClick)
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.ResizeRedraw, true);
             BackColor = Color.FromArgb(245, 245, 245);
-            Columns = new GHeaderItemCollection(this, null);
-        }
-
-        internal GHeaderControl(Action<int> columnClick)
-            : this()
-        {
             Columns = new GHeaderItemCollection(this, columnClick);
         }
 
