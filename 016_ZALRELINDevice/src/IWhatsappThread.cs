@@ -13,10 +13,6 @@ namespace ZALRELIN.Device
         int LastMsgId { get; }
         bool IsHidden { get; }
         /// <summary>
-        /// Same as IsHidden, the UI's spelling.
-        /// </summary>
-        bool Hidden { get; }
-        /// <summary>
         /// The chat's picture (a group icon or the contact's profile photo); null when there is none.
         /// </summary>
         IThumbnailMedia ChatIcon { get; }

@@ -21,8 +21,6 @@ namespace ZALRELIN.Device.Management
 		private static readonly DeviceCollection devices = new DeviceCollection();
 		private static readonly List<IDeviceSource> sources = new List<IDeviceSource>();
 		private static readonly SingleAsyncTaskScheduler scanScheduler = new SingleAsyncTaskScheduler();
-		private static readonly IDeviceManager instance = new Manager();
-		private static IMobileDevice currentDevice;
 		private static bool scanned;
 
 		public static DeviceCollection Devices
@@ -30,40 +28,8 @@ namespace ZALRELIN.Device.Management
 			get { return devices; }
 		}
 
-		/// <summary>
-		/// DeviceManager as an IDeviceManager
-		/// </summary>
-		public static IDeviceManager Instance
-		{
-			get { return instance; }
-		}
-
-		/// <summary>
-		/// The device the program works with; null when none
-		/// </summary>
-		public static IMobileDevice CurrentDevice
-		{
-			get { return currentDevice; }
-			set
-			{
-				if (currentDevice == value)
-				{
-					return;
-				}
-				currentDevice = value;
-				EventHandler handler = CurrentDeviceChanged;
-				if (handler != null)
-				{
-					handler(instance, EventArgs.Empty);
-				}
-			}
-		}
-
-		public static event EventHandler CurrentDeviceChanged;
 		public static event DeviceListChangedEventHandler DeviceInserted;
 		public static event DeviceListChangedEventHandler DeviceRemoved;
-		public static event UnsupportDeviceEventHandler UnsupportDeviceInserted;
-		public static event UnsupportDeviceEventHandler UnsupportDeviceRemoved;
 
 		#region Sources
 
@@ -100,7 +66,6 @@ namespace ZALRELIN.Device.Management
 			{
 				return false;
 			}
-			ConnectionHub.Add(device.Connection);
 			USBDriverManager.AddDeviceInfo(device.Connection.DeviceInfo as DeviceBaseInfo);
 			DeviceListChangedEventHandler handler = DeviceInserted;
 			if (handler != null)
@@ -121,10 +86,6 @@ namespace ZALRELIN.Device.Management
 			{
 				return false;
 			}
-			if (currentDevice == listed)
-			{
-				CurrentDevice = null;
-			}
 			ConnectionHub.Remove(listed.Connection);
 			DeviceListChangedEventHandler handler = DeviceRemoved;
 			if (handler != null)
@@ -132,18 +93,6 @@ namespace ZALRELIN.Device.Management
 				handler(listed);
 			}
 			return true;
-		}
-
-		/// <summary>
-		/// A source found a device the program cannot work with.
-		/// </summary>
-		public static void OnUnsupportDevice(IDeviceBaseInfo info, bool inserted)
-		{
-			UnsupportDeviceEventHandler handler = inserted ? UnsupportDeviceInserted : UnsupportDeviceRemoved;
-			if (handler != null)
-			{
-				handler(info);
-			}
 		}
 
 		#endregion
@@ -224,51 +173,5 @@ namespace ZALRELIN.Device.Management
 		}
 
 		#endregion
-
-		/// <summary>
-		/// IDeviceManager over the static members
-		/// </summary>
-		private sealed class Manager : IDeviceManager
-		{
-			public IDeviceCollect Devices
-			{
-				get { return devices; }
-			}
-
-			public IMobileDevice CurrentDevice
-			{
-				get { return DeviceManager.CurrentDevice; }
-			}
-
-			public event EventHandler CurrentDeviceChanged
-			{
-				add { DeviceManager.CurrentDeviceChanged += value; }
-				remove { DeviceManager.CurrentDeviceChanged -= value; }
-			}
-
-			public event DeviceListChangedEventHandler DeviceInserted
-			{
-				add { DeviceManager.DeviceInserted += value; }
-				remove { DeviceManager.DeviceInserted -= value; }
-			}
-
-			public event DeviceListChangedEventHandler DeviceRemoved
-			{
-				add { DeviceManager.DeviceRemoved += value; }
-				remove { DeviceManager.DeviceRemoved -= value; }
-			}
-
-			public event UnsupportDeviceEventHandler UnsupportDeviceInserted
-			{
-				add { DeviceManager.UnsupportDeviceInserted += value; }
-				remove { DeviceManager.UnsupportDeviceInserted -= value; }
-			}
-
-			public event UnsupportDeviceEventHandler UnsupportDeviceRemoved
-			{
-				add { DeviceManager.UnsupportDeviceRemoved += value; }
-				remove { DeviceManager.UnsupportDeviceRemoved -= value; }
-			}
-		}
 	}
 }

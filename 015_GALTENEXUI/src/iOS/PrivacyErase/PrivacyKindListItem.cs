@@ -366,7 +366,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase {
           foreach (IWhatsappThread thread in DeviceConnectionHelper.GetWhatsappManager(manager).Threads) {
             // Threads of chat type SmsChat and hidden threads are skipped, the same rule
             // LoadWhatsAppData applies to threads.
-            if (thread.ChatType == SmsChatType.SmsChat || thread.Hidden) {
+            if (thread.ChatType == SmsChatType.SmsChat || thread.IsHidden) {
               continue;
             }
             foreach (IMsgItem item in thread.Items) {
@@ -421,7 +421,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase {
       List<IMsgThread> listWhatsappChat = new List<IMsgThread>();
       foreach (IWhatsappThread thread in threadList) {
         // Hidden threads and threads of type SmsChat are left out of both the count and the page.
-        if (thread.Hidden || thread.ChatType == SmsChatType.SmsChat) {
+        if (thread.IsHidden || thread.ChatType == SmsChatType.SmsChat) {
           continue;
         }
         listWhatsappChat.Add(thread);
