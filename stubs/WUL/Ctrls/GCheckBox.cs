@@ -12,25 +12,10 @@ namespace WUL.Ctrls
     /// A check box. A click turns Checked into Unchecked and anything else into Checked; every
     /// change of CheckState (by click or from code) raises CheckedChanged.
     /// </summary>
-    public class GCheckBox : GControl
+    public class GCheckBox : GCheckButtonBase
     {
         CheckState checkState;
         ContentAlignment contentLayout = ContentAlignment.MiddleLeft;
-        int spacing = 4;
-        bool autoSize;
-        bool hover;
-
-        public event EventHandler CheckedChanged;
-
-        public GCheckBox()
-        {
-            SetStyle(ControlStyles.Selectable | ControlStyles.StandardClick, true);
-        }
-
-        protected override Size DefaultSize
-        {
-            get { return new Size(104, 24); }
-        }
 
         [DefaultValue(CheckState.Unchecked)]
         public CheckState CheckState
@@ -61,7 +46,46 @@ namespace WUL.Ctrls
             set { contentLayout = value; Invalidate(); }
         }
 
-        /// <summary>Gap between box and text.</summary>
+        protected override ContentAlignment GlyphAlignment
+        {
+            get { return contentLayout; }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            CheckState = checkState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
+            base.OnClick(e);
+        }
+
+        protected override void DrawGlyph(Graphics g, Rectangle glyph, bool hover)
+        {
+            GCheckGlyph.DrawBox(g, glyph, checkState, Enabled, hover);
+        }
+    }
+
+    /// <summary>
+    /// What a check box and a radio button share: a glyph before the text, auto size, the hover
+    /// look, Space as a click and the CheckedChanged event.
+    /// </summary>
+    public abstract class GCheckButtonBase : GControl
+    {
+        int spacing = 4;
+        bool autoSize;
+        bool hover;
+
+        public event EventHandler CheckedChanged;
+
+        protected GCheckButtonBase()
+        {
+            SetStyle(ControlStyles.Selectable | ControlStyles.StandardClick, true);
+        }
+
+        protected override Size DefaultSize
+        {
+            get { return new Size(104, 24); }
+        }
+
+        /// <summary>Gap between glyph and text.</summary>
         [DefaultValue(4)]
         public int Spacing
         {
@@ -76,16 +100,18 @@ namespace WUL.Ctrls
             set { autoSize = value; AdjustAutoSize(); }
         }
 
+        /// <summary>Where the glyph and its text sit together inside the control.</summary>
+        protected virtual ContentAlignment GlyphAlignment
+        {
+            get { return ContentAlignment.MiddleLeft; }
+        }
+
+        protected abstract void DrawGlyph(Graphics g, Rectangle glyph, bool hover);
+
         protected virtual void OnCheckedChanged(EventArgs e)
         {
             EventHandler handler = CheckedChanged;
             if (handler != null) handler(this, e);
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            CheckState = checkState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
-            base.OnClick(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
@@ -146,8 +172,8 @@ namespace WUL.Ctrls
         {
             base.OnPaint(e);
             Rectangle glyph, text;
-            GCheckGlyph.Layout(ClientRectangle, Padding, contentLayout, spacing, Text, Font, out glyph, out text);
-            GCheckGlyph.DrawBox(e.Graphics, glyph, checkState, Enabled, hover);
+            GCheckGlyph.Layout(ClientRectangle, Padding, GlyphAlignment, spacing, Text, Font, out glyph, out text);
+            DrawGlyph(e.Graphics, glyph, hover);
             GCheckGlyph.DrawText(e.Graphics, Text, Font, Enabled ? ForeColor : SystemColors.GrayText, text);
         }
     }
