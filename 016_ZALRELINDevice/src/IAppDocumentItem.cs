@@ -15,5 +15,9 @@ namespace ZALRELIN.Device
 		/// Path of the application's document folder
 		/// </summary>
 		string RootPath { get; }
+		/// <summary>
+		/// The application's document files
+		/// </summary>
+		IAppDocumentFileList Documents { get; }
 	}
 }

@@ -13,7 +13,7 @@ namespace ZALRELIN.Device
 		/// <summary>
 		///	Normal file. No attributes are set
 		/// </summary>
-		Normal = 0x080,
+		Normal = 0x080, NORMAL = Normal,
 		/// <summary>
 		///	Read-only file. Applications can read the file but cannot write to it or delete it
 		/// </summary>
@@ -170,7 +170,14 @@ namespace ZALRELIN.Device
 		/// <summary>
 		/// Firmware for digital camera
 		/// </summary>
-		CAMERA_FIRMWARE
+		CAMERA_FIRMWARE,
+
+		/// <summary>
+		/// A plain file or a folder of a file system
+		/// </summary>
+		File,
+		Folder,
+		Directory = Folder
 	}
 
 	/// <summary>

@@ -17,6 +17,13 @@ namespace ZALRELIN.Device
 		/// Favorite
 		/// </summary>
 		Favorite,
+
+		/// <summary>
+		/// None: not set yet; Ordinary (or Album): an album the user made
+		/// </summary>
+		None = 0,
+		Ordinary = 4,
+		Album = Ordinary,
 	}
 
 	/// <summary>

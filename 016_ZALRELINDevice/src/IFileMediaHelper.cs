@@ -71,7 +71,7 @@ namespace ZALRELIN.Device
         /// <summary>
         /// A copy of image scaled down to fit in size (never up); an empty size keeps the image size.
         /// </summary>
-        private static Image FitImage(Image image, Size size)
+        internal static Image FitImage(Image image, Size size)
         {
             int width = image.Width;
             int height = image.Height;
@@ -88,6 +88,40 @@ namespace ZALRELIN.Device
                 g.DrawImage(image, 0, 0, width, height);
             }
             return result;
+        }
+    }
+
+    /// <summary>
+    /// Thumbnails of a local media file.
+    /// </summary>
+    public class FileMediaHelper
+    {
+        private readonly string path;
+
+        public FileMediaHelper(string path)
+        {
+            this.path = path;
+        }
+
+        /// <summary>
+        /// The file's picture scaled to fit in resolution; null when the file is missing or holds
+        /// no picture.
+        /// </summary>
+        public Image GetThumbnailImage(Size resolution)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return null;
+            try
+            {
+                using (Image source = Image.FromFile(path))
+                {
+                    return IFileMediaHelper.FitImage(source, resolution);
+                }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
     }
 }

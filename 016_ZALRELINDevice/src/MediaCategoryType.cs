@@ -71,6 +71,9 @@ namespace ZALRELIN.Device
         /// 28 = Photo 4 + CameraPhoto 8 + CameraVideo 16, so the camera video bit counts as a photo
         /// here.
         /// </summary>
-        AllPhoto = 28
+        AllPhoto = 28,
+
+        // Spellings the parts use for the same categories.
+        Default = Unknown, None = Unknown, Audio = Music, Video = Movie, PhoneCalling = Voicemail
     }
 }

@@ -62,6 +62,9 @@ namespace ZALRELIN.Device
         [Obfuscation]
         Picture,
         [Obfuscation]
-        UserData
+        UserData,
+
+        // Spellings the parts use for the same kinds.
+        SMS = Sms, MMS = Mms, Msg = Message, Video = Movie, Recorder = Recording, AppInfo = App
     }
 }

@@ -9,6 +9,8 @@ namespace ZALRELIN.Device
     public enum PhotoOrientation
     {
         [Obfuscation]
+        Unknown = -1,
+        [Obfuscation]
         Up = 0,
         [Obfuscation]
         Left = 90,

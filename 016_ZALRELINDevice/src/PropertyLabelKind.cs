@@ -14,6 +14,7 @@ namespace ZALRELIN.Device
         [Obfuscation]
         User,
         [Obfuscation]
-        All
+        All,
+        Custom = User
     }
 }

@@ -1,12 +1,13 @@
 namespace ZALRELIN.Device
 {
     /// <summary>
-    /// Folders is an alias of Thread; the values 1 and 4 are not used.
+    /// Folders is an alias of Thread; the value 4 is not used.
     /// </summary>
     [System.Flags]
     public enum SmsCapacitabilities
     {
         None = 0,
+        ReadSync = 1,
         Thread = 2,
         Folders = Thread,
         MMS = 8,

@@ -33,6 +33,9 @@ namespace ZALRELIN.Device
         VideoCall = 50,
         AudioCall = 65586,
         ShortVideo = 62,
-        TypeMask = 65535
+        TypeMask = 65535,
+
+        // Spellings the parts use for the same types.
+        ImgMsg = Image, VideoMsg = Video, OpenDataMsg = LinkFile
     }
 }

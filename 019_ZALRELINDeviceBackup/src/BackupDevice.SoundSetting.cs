@@ -162,6 +162,36 @@ namespace ZALRELIN.Device.Backup
             return device.FileManager.SavePList(SoundSettingFileName, settings);
         }
 
+        #region IMobilePrepareSaveSync Members
+
+        /// <summary>
+        /// Changing the settings needs them loaded first; anything else saves the record as it is.
+        /// </summary>
+        public IAsyncTask PrepareSave(PurposeOfPrepareSave purpose, SyncCompletedHandler completed, object userState)
+        {
+            if (purpose == PurposeOfPrepareSave.Change && syncState != SyncState.Sync)
+            {
+                return Load(completed, userState);
+            }
+            return new DummyAsyncTask(true, completed, userState);
+        }
+
+        public IAsyncTask CheckSave(PurposeOfPrepareSave purpose, SyncCompletedHandler completed, object userState)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Resets every setting to the empty record; the next save writes it.
+        /// </summary>
+        public IAsyncTask ClearAll(SyncCompletedHandler callback, object userState)
+        {
+            Load(new SoundSettingRecord());
+            return new DummyAsyncTask(true, callback, userState);
+        }
+
+        #endregion
+
         #region IMobileComponent Members
 
         public BackupDevice Device

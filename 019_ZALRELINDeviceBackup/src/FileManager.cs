@@ -615,6 +615,29 @@ namespace ZALRELIN.Device.Backup
             throw new NotSupportedException();
         }
 
+        #region IMobilePrepareSaveSync
+
+        /// <summary>
+        /// The file manager keeps no list of its own: files are written and deleted one by one, so
+        /// there is nothing to load, check or clear before a save.
+        /// </summary>
+        public IAsyncTask PrepareSave(PurposeOfPrepareSave purpose, SyncCompletedHandler completed, object userState)
+        {
+            return new DummyAsyncTask(true, completed, userState);
+        }
+
+        public IAsyncTask CheckSave(PurposeOfPrepareSave purpose, SyncCompletedHandler completed, object userState)
+        {
+            return null;
+        }
+
+        public IAsyncTask ClearAll(SyncCompletedHandler callback, object userState)
+        {
+            return new DummyAsyncTask(true, callback, userState);
+        }
+
+        #endregion
+
         #region IDevicePath 成员
         private static DevicePath devicePath = new DevicePath();
         public IDevicePath Path

@@ -1,3 +1,4 @@
+using System.IO;
 using System;
 using ZALRELIN.Device;
 using ZALRELIN.Device.Backup.Serialization;

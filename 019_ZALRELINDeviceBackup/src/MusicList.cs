@@ -1,3 +1,4 @@
+using System.IO;
 using ZALRELIN.IO;
 using System.Ext;
 using INT_TASK = ZALRELIN.Device.IAsyncTask;

@@ -1,5 +1,6 @@
 using ZALRELIN.ExtLib;
 using ZALRELIN.Conversion;
+using ZALRELIN.Device.Backup.Serialization;
 
 namespace ZALRELIN.Device.Backup
 {

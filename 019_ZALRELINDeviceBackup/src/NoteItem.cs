@@ -1,3 +1,4 @@
+using System.IO;
 using System;
 using ZALRELIN.Device.Backup.Serialization;
 using ZALRELIN.Device.Base;

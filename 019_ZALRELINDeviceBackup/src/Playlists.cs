@@ -21,6 +21,11 @@ namespace ZALRELIN.Device.Backup
             this.device = device;
         }
 
+        internal BackupDevice Device
+        {
+            get { return this.device; }
+        }
+
         protected override bool OnLoad(AsyncTask task, object userState)
         {
             // Reloading replaces the list instead of appending to it.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ZALRELIN.Device.Base;
+using Utility = ZALRELIN.Device.Base.Utility;
 using ZALRELIN.Device.Backup.Serialization;
 
 namespace ZALRELIN.Device.Backup

@@ -205,7 +205,7 @@ namespace ZALRELIN.Device.Backup
 
         #region ISmsThread2 Members
 
-        IMsgNumberList ISmsThread2.NumberInfos
+        IMsgNumberList IMsgThread.NumberInfos
         {
             get { return numbers; }
         }

@@ -9,7 +9,7 @@ namespace ZALRELIN.Device.Backup
   /// <summary>
   /// Per-type item counts and sizes kept in the device's Statistics.list file.
   /// </summary>
-  internal class BackupStatistics : IMobileReadSync, IMobileWriteSync, IMobileAssignable, IDataStatistics, IDataStatistics2
+  internal class Statistics : IMobileReadSync, IMobileWriteSync, IMobileAssignable, IDataStatistics, IDataStatistics2
   {
     const string StatisticsPListFileName = "Statistics.list";
 
@@ -24,7 +24,7 @@ namespace ZALRELIN.Device.Backup
 
     #region Constructors
 
-    internal BackupStatistics(BackupDevice device)
+    internal Statistics(BackupDevice device)
     {
       this.device = device;
       this.stats = new StatItems();

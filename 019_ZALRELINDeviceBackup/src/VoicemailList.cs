@@ -1,5 +1,6 @@
 #region
 
+using System.IO;
 using System;
 using ZALRELIN.Device.Backup.Serialization;
 using ZALRELIN.Device.Base;

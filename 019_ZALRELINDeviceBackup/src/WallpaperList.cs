@@ -1,5 +1,6 @@
 namespace ZALRELIN.Device.Backup
 {
+  using System.IO;
   using ZALRELIN.Device.Backup.Serialization;
   using ZALRELIN.Device.Base;
 

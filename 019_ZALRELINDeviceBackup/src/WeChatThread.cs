@@ -1,4 +1,5 @@
 using System;
+using ZALRELIN.Common;
 
 using ZALRELIN.Device.Backup.Serialization;
 
@@ -162,6 +163,22 @@ namespace ZALRELIN.Device.Backup
         public SmsContactName[] Names
         {
             get { return Record.names; }
+        }
+
+        /// <summary>
+        /// The thread's numbers as number entries; a chat keeps no raw form or country of them.
+        /// </summary>
+        public IMsgNumberList NumberInfos
+        {
+            get
+            {
+                var list = new MsgNumberList();
+                foreach (string number in Numbers ?? new string[0])
+                {
+                    list.Add(new MsgNumber(number, number, string.Empty));
+                }
+                return list;
+            }
         }
 
         public WeChatManager Owner { get { return owner; } }

@@ -1,4 +1,6 @@
 // Replacement for the outside helper System.IO.UnixPath: paths with '/' separators (phone paths).
+using System.Linq;
+
 namespace System.IO
 {
     public static class UnixPath
@@ -7,10 +9,31 @@ namespace System.IO
         private static readonly char[] InvalidFileNameChars = { '/', '\\', ':', '*', '?', '"', '<', '>', '|', '\0' };
         private static readonly char[] InvalidPathChars = { '\\', ':', '*', '?', '"', '<', '>', '|', '\0' };
 
+        public static string Combine(params string[] paths)
+        {
+            string result = string.Empty;
+            foreach (string part in paths.Where(p => !string.IsNullOrEmpty(p)))
+            {
+                if (part[0] == DirectorySeparatorChar || result.Length == 0)
+                    result = part;
+                else
+                    result = result.TrimEnd(DirectorySeparatorChar) + DirectorySeparatorChar + part;
+            }
+            return result;
+        }
+
         public static string GetFileName(string path)
         {
             if (path == null) return null;
             return path.Substring(path.LastIndexOf(DirectorySeparatorChar) + 1);
+        }
+
+        public static string GetDirectoryName(string path)
+        {
+            if (path == null) return null;
+            int index = path.LastIndexOf(DirectorySeparatorChar);
+            if (index < 0) return string.Empty;
+            return index == 0 ? "/" : path.Substring(0, index);
         }
 
         public static string GetExtension(string path)
@@ -23,6 +46,27 @@ namespace System.IO
         public static string GetExtensionWithoutDot(string path)
         {
             return GetExtension(path).TrimStart('.');
+        }
+
+        /// <summary>
+        /// The name with the extension (given without dot) appended; an empty extension adds nothing.
+        /// </summary>
+        public static string CombineExtension(string name, string extension)
+        {
+            return string.IsNullOrEmpty(extension) ? name : name + "." + extension;
+        }
+
+        public static string GetFileNameWithoutExtension(string path)
+        {
+            string name = GetFileName(path);
+            if (name == null) return null;
+            int index = name.LastIndexOf('.');
+            return index < 0 ? name : name.Substring(0, index);
+        }
+
+        public static string ReplaceDirectorySeparatorChars(string path)
+        {
+            return path == null ? null : path.Replace('\\', DirectorySeparatorChar);
         }
 
         public static string ReplaceFileNameInvalidChars(string fileName, char replacement = '_')

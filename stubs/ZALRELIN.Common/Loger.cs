@@ -15,6 +15,16 @@ namespace ZALRELIN.Common
             WriteLine(message + error, LogLevel.Error);
         }
 
+        public static void Write(string message, Exception error)
+        {
+            WriteLine(message, error);
+        }
+
+        public static void Write(Exception error)
+        {
+            WriteLine(string.Empty, error);
+        }
+
         public static void Error(string message)
         {
             WriteLine(message, LogLevel.Error);

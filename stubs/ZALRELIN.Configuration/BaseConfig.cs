@@ -1,6 +1,7 @@
-// Replacement for the outside ZALRELIN.Configuration.BaseConfig: the product's INI settings file with its System section.
+// Replacement for the outside ZALRELIN.Configuration.BaseConfig: the product's INI settings file with the sections the device libraries read.
 using System;
 using System.IO;
+using System.Linq;
 
 namespace ZALRELIN.Configuration
 {
@@ -12,6 +13,10 @@ namespace ZALRELIN.Configuration
         protected static string myAppDataPath;
 
         private readonly SystemSection system;
+        private readonly DriversSection drivers;
+        private readonly LoggerSection logger;
+        private readonly BackupSection backup;
+        private readonly WorkingDirectorySection workingDirectory;
 
         public BaseConfig(string fileName, int productId, string productShortName, string productFullName)
             : base(fileName)
@@ -19,7 +24,17 @@ namespace ZALRELIN.Configuration
             ProductShortName = productShortName;
             ProductFullName = productFullName;
             system = new SystemSection(this, productId);
+            drivers = new DriversSection(this);
+            logger = new LoggerSection(this);
+            backup = new BackupSection(this);
+            workingDirectory = new WorkingDirectorySection(this);
+            Instance = this;
         }
+
+        /// <summary>
+        /// The config made last; the device libraries read their settings through it.
+        /// </summary>
+        public static BaseConfig Instance { get; private set; }
 
         /// <summary>
         /// Per-user data folder (AppData/Syromex unless a derived config changed it).
@@ -57,6 +72,26 @@ namespace ZALRELIN.Configuration
             get { return system; }
         }
 
+        public DriversSection Drivers
+        {
+            get { return drivers; }
+        }
+
+        public LoggerSection Logger
+        {
+            get { return logger; }
+        }
+
+        public BackupSection Backup
+        {
+            get { return backup; }
+        }
+
+        public WorkingDirectorySection WorkingDirectory
+        {
+            get { return workingDirectory; }
+        }
+
         public class SystemSection : ConfigSection
         {
             private readonly int defaultProductId;
@@ -71,6 +106,122 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadInt("ProductId", defaultProductId); }
                 set { WriteInt("ProductId", value); }
+            }
+
+            /// <summary>
+            /// Key for encrypted backup archives; empty unless set.
+            /// </summary>
+            public string DefaultEncryptKey
+            {
+                get { return ReadValue("DefaultEncryptKey", string.Empty); }
+                set { WriteValue("DefaultEncryptKey", value); }
+            }
+        }
+
+        public class DriversSection : ConfigSection
+        {
+            public DriversSection(BaseConfig config)
+                : base(config, "Drivers")
+            {
+            }
+
+            public string DriversPath
+            {
+                get { return Path.Combine(MyAppDataPath, "Drivers"); }
+            }
+
+            /// <summary>
+            /// The adb executable; the Drivers folder's adb unless the file names another.
+            /// </summary>
+            public string ADBPath
+            {
+                get { return ReadValue("ADBPath", Path.Combine(DriversPath, ExecutableName("adb"))); }
+                set { WriteValue("ADBPath", value); }
+            }
+
+            public string FastbootPath
+            {
+                get { return ReadValue("FastbootPath", Path.Combine(DriversPath, ExecutableName("fastboot"))); }
+                set { WriteValue("FastbootPath", value); }
+            }
+
+            private static string ExecutableName(string name)
+            {
+                return Path.DirectorySeparatorChar == '\\' ? name + ".exe" : name;
+            }
+        }
+
+        public class LoggerSection : ConfigSection
+        {
+            public LoggerSection(BaseConfig config)
+                : base(config, "Logger")
+            {
+            }
+
+            public bool AdbLog
+            {
+                get { return ReadBool("AdbLog", false); }
+                set { WriteBool("AdbLog", value); }
+            }
+
+            public string LogPath
+            {
+                get { return ReadValue("LogPath", Path.Combine(MyAppDataPath, "Log")); }
+                set { WriteValue("LogPath", value); }
+            }
+        }
+
+        public class BackupSection : ConfigSection
+        {
+            public BackupSection(BaseConfig config)
+                : base(config, "Backup")
+            {
+            }
+
+            /// <summary>
+            /// Folders searched for backup archives ('|' separated in the file).
+            /// </summary>
+            public string[] BackupDirectories
+            {
+                get
+                {
+                    string[] folders = ReadValue("BackupDirectories", string.Empty)
+                        .Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                    return folders.Length > 0 ? folders : new[] { Path.Combine(MyAppDataPath, "Backup") };
+                }
+                set { WriteValue("BackupDirectories", value == null ? string.Empty : string.Join("|", value)); }
+            }
+
+            /// <summary>
+            /// Folder new backups go to; the first backup folder unless set.
+            /// </summary>
+            public string LastestDirectory
+            {
+                get { return ReadValue("LastestDirectory", BackupDirectories.First()); }
+                set { WriteValue("LastestDirectory", value); }
+            }
+
+            public bool IsEncryptBackupFile
+            {
+                get { return ReadBool("IsEncryptBackupFile", false); }
+                set { WriteBool("IsEncryptBackupFile", value); }
+            }
+        }
+
+        public class WorkingDirectorySection : ConfigSection
+        {
+            public WorkingDirectorySection(BaseConfig config)
+                : base(config, "WorkingDirectory")
+            {
+            }
+
+            /// <summary>
+            /// Folder for files copied to or from a phone on the way.
+            /// </summary>
+            public string TransferCachePath
+            {
+                get { return ReadValue("TransferCachePath", Path.Combine(Config.ConfigDir, "TransferCache")); }
+                set { WriteValue("TransferCachePath", value); }
             }
         }
     }

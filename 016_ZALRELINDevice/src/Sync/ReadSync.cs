@@ -6,9 +6,10 @@ namespace ZALRELIN.Device
     /// </summary>
     public abstract class ReadSync : IMobileReadSync, IMobileSync
     {
-        private int syncVersion;
+        protected int syncVersion;
+        protected SyncState syncState;
 
-        public SyncState SyncState { get; protected internal set; }
+        public SyncState SyncState { get { return syncState; } protected internal set { syncState = value; } }
         public int SyncVersion { get { return syncVersion; } }
         public virtual MobileSyncSupports SyncSupports { get { return MobileSyncSupports.Load; } }
         public virtual MobileSyncMethods SupportSyncMethods { get { return MobileSyncMethods.Load; } }

@@ -7,7 +7,7 @@ namespace ZALRELIN.Device
         where T : class, TI, IDataItem
         where TI : class
     {
-        private readonly Base.StatItem statItem = new Base.StatItem();
+        protected readonly Base.StatItem statItem = new Base.StatItem();
 
         /// <summary>
         /// The item count, refreshed by LoadStat.
@@ -38,7 +38,23 @@ namespace ZALRELIN.Device
             }
         }
 
-        public SyncState SyncState { get; protected internal set; }
+        protected SyncState syncState;
+
+        public SyncState SyncState { get { return syncState; } protected internal set { syncState = value; } }
+
+        /// <summary>
+        /// State of the figures in StatItem.
+        /// </summary>
+        public SyncState StatState { get { return statItem.statState; } }
+
+        /// <summary>
+        /// Forgets the loaded items, so the next load reads them again.
+        /// </summary>
+        public void Reset()
+        {
+            ListClear();
+            syncState = SyncState.Unknown;
+        }
         public virtual MobileSyncSupports SyncSupports { get { return MobileSyncSupports.Load; } }
         public virtual MobileSyncMethods SupportSyncMethods { get { return MobileSyncMethods.Load; } }
 

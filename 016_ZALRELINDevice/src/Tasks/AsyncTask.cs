@@ -113,6 +113,15 @@ namespace ZALRELIN.Device
             return completedArgs;
         }
 
+        /// <summary>
+        /// Completion args for the given result while the work still runs (e.g. for an event the
+        /// work raises before the task completes).
+        /// </summary>
+        public SyncCompletedEventArgs GetCompletedEventArgs(bool result)
+        {
+            return new SyncCompletedEventArgs(this, result ? SyncResult.Success : SyncResult.Failed, Result, Error, ErrorText, UserState, watch.Elapsed);
+        }
+
         #endregion
 
         #region Events

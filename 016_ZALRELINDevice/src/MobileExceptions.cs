@@ -1,0 +1,26 @@
+using System.IO;
+
+namespace ZALRELIN.Device
+{
+    /// <summary>
+    /// A phone or archive file that is not there.
+    /// </summary>
+    public class MobileFileNotFoundException : FileNotFoundException
+    {
+        public MobileFileNotFoundException(string fileName)
+            : base("File not found: " + fileName, fileName)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A read or write of a phone or archive file that failed.
+    /// </summary>
+    public class MobileIOException : IOException
+    {
+        public MobileIOException(string message)
+            : base(message)
+        {
+        }
+    }
+}

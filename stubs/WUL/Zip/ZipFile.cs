@@ -1,0 +1,189 @@
+// Replaces WUL.Zip.ZipFile (the outside WUL library's zip archive): hands on to SharpZipLib's ZipFile.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using SZ = ICSharpCode.SharpZipLib.Zip;
+
+namespace WUL.Zip
+{
+    /// <summary>
+    /// A zip archive over a seekable stream. Changes are batched between BeginUpdate and
+    /// CommitUpdate; data written through AddStream is kept in a temp file until the commit.
+    /// </summary>
+    public class ZipFile : IEnumerable, IDisposable
+    {
+        private readonly SZ.ZipFile zip;
+        private readonly List<string> tempFiles = new List<string>();
+        private string password;
+
+        public ZipFile(Stream stream)
+        {
+            zip = new SZ.ZipFile(stream);
+            zip.IsStreamOwner = true;
+            CompressLevel = 5;
+        }
+
+        public string Password
+        {
+            get { return password; }
+            set
+            {
+                password = value;
+                zip.Password = string.IsNullOrEmpty(value) ? null : value;
+            }
+        }
+
+        /// <summary>Kept for callers; SharpZipLib's update writer uses its own deflate level.</summary>
+        public int CompressLevel { get; set; }
+
+        public bool IsUpdating
+        {
+            get { return zip.IsUpdating; }
+        }
+
+        public long Count
+        {
+            get { return zip.Count; }
+        }
+
+        public void BeginUpdate()
+        {
+            zip.BeginUpdate();
+        }
+
+        public void CommitUpdate()
+        {
+            try
+            {
+                zip.CommitUpdate();
+            }
+            finally
+            {
+                DeleteTempFiles();
+            }
+        }
+
+        public void Close()
+        {
+            try
+            {
+                zip.Close();
+            }
+            finally
+            {
+                DeleteTempFiles();
+            }
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            foreach (SZ.ZipEntry entry in zip)
+                yield return new ZipEntry(entry);
+        }
+
+        /// <summary>The entry of that name, or null.</summary>
+        public ZipEntry GetEntry(string name)
+        {
+            SZ.ZipEntry entry = zip.GetEntry(name);
+            return entry == null ? null : new ZipEntry(entry);
+        }
+
+        /// <summary>Index of the entry of that name, or -1.</summary>
+        public int FindEntry(string name, bool ignoreCase)
+        {
+            return zip.FindEntry(name, ignoreCase);
+        }
+
+        public Stream GetInputStream(int entryIndex)
+        {
+            return zip.GetInputStream((long)entryIndex);
+        }
+
+        public bool Delete(string name)
+        {
+            return zip.Delete(name);
+        }
+
+        public void AddDirectory(string name)
+        {
+            zip.AddDirectory(name);
+        }
+
+        /// <summary>Adds an entry (replacing one of the same name) and returns the stream to write its data to.</summary>
+        public Stream AddStream(string name, CompressionMethod method)
+        {
+            Stream stream;
+            AddStream(name, method, DateTime.Now, out stream);
+            return stream;
+        }
+
+        public void AddStream(string name, CompressionMethod method, DateTime dateTime, out Stream entryStream)
+        {
+            string temp = NewTempFile();
+            entryStream = new FileStream(temp, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete);
+            AddEntry(temp, name, method, dateTime);
+        }
+
+        /// <summary>Adds an entry holding a copy of what is left of <paramref name="source"/>.</summary>
+        public void Add(Stream source, string name, CompressionMethod method)
+        {
+            string temp = NewTempFile();
+            using (FileStream fs = new FileStream(temp, FileMode.Create, FileAccess.Write))
+                source.CopyTo(fs);
+            AddEntry(temp, name, method, DateTime.Now);
+        }
+
+        private void AddEntry(string tempPath, string name, CompressionMethod method, DateTime dateTime)
+        {
+            SZ.ZipEntry entry = zip.EntryFactory.MakeFileEntry(name, false);
+            entry.CompressionMethod = (SZ.CompressionMethod)method;
+            entry.DateTime = dateTime;
+            entry.IsCrypted = !string.IsNullOrEmpty(password);
+            zip.Add(new TempFileSource(tempPath), entry);
+        }
+
+        private string NewTempFile()
+        {
+            string path = Path.GetTempFileName();
+            lock (tempFiles)
+                tempFiles.Add(path);
+            return path;
+        }
+
+        private void DeleteTempFiles()
+        {
+            lock (tempFiles)
+            {
+                foreach (string path in tempFiles)
+                {
+                    try { File.Delete(path); }
+                    catch (IOException) { }
+                    catch (UnauthorizedAccessException) { }
+                }
+                tempFiles.Clear();
+            }
+        }
+
+        /// <summary>Opens the temp file at commit time, after the caller has written it.</summary>
+        private class TempFileSource : SZ.IStaticDataSource
+        {
+            private readonly string path;
+
+            public TempFileSource(string path)
+            {
+                this.path = path;
+            }
+
+            public Stream GetSource()
+            {
+                return new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
+            }
+        }
+    }
+}
