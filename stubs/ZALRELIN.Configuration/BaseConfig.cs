@@ -13,10 +13,7 @@ namespace ZALRELIN.Configuration
         protected static string myAppDataPath;
 
         private readonly SystemSection system;
-        private readonly DriversSection drivers;
-        private readonly LoggerSection logger;
         private readonly BackupSection backup;
-        private readonly WorkingDirectorySection workingDirectory;
 
         public BaseConfig(string fileName, int productId, string productShortName, string productFullName)
             : base(fileName)
@@ -24,10 +21,7 @@ namespace ZALRELIN.Configuration
             ProductShortName = productShortName;
             ProductFullName = productFullName;
             system = new SystemSection(this, productId);
-            drivers = new DriversSection(this);
-            logger = new LoggerSection(this);
             backup = new BackupSection(this);
-            workingDirectory = new WorkingDirectorySection(this);
             Instance = this;
         }
 
@@ -72,24 +66,9 @@ namespace ZALRELIN.Configuration
             get { return system; }
         }
 
-        public DriversSection Drivers
-        {
-            get { return drivers; }
-        }
-
-        public LoggerSection Logger
-        {
-            get { return logger; }
-        }
-
         public BackupSection Backup
         {
             get { return backup; }
-        }
-
-        public WorkingDirectorySection WorkingDirectory
-        {
-            get { return workingDirectory; }
         }
 
         public class SystemSection : ConfigSection
@@ -115,59 +94,6 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadValue("DefaultEncryptKey", string.Empty); }
                 set { WriteValue("DefaultEncryptKey", value); }
-            }
-        }
-
-        public class DriversSection : ConfigSection
-        {
-            public DriversSection(BaseConfig config)
-                : base(config, "Drivers")
-            {
-            }
-
-            public string DriversPath
-            {
-                get { return Path.Combine(MyAppDataPath, "Drivers"); }
-            }
-
-            /// <summary>
-            /// The adb executable; the Drivers folder's adb unless the file names another.
-            /// </summary>
-            public string ADBPath
-            {
-                get { return ReadValue("ADBPath", Path.Combine(DriversPath, ExecutableName("adb"))); }
-                set { WriteValue("ADBPath", value); }
-            }
-
-            public string FastbootPath
-            {
-                get { return ReadValue("FastbootPath", Path.Combine(DriversPath, ExecutableName("fastboot"))); }
-                set { WriteValue("FastbootPath", value); }
-            }
-
-            private static string ExecutableName(string name)
-            {
-                return Path.DirectorySeparatorChar == '\\' ? name + ".exe" : name;
-            }
-        }
-
-        public class LoggerSection : ConfigSection
-        {
-            public LoggerSection(BaseConfig config)
-                : base(config, "Logger")
-            {
-            }
-
-            public bool AdbLog
-            {
-                get { return ReadBool("AdbLog", false); }
-                set { WriteBool("AdbLog", value); }
-            }
-
-            public string LogPath
-            {
-                get { return ReadValue("LogPath", Path.Combine(MyAppDataPath, "Log")); }
-                set { WriteValue("LogPath", value); }
             }
         }
 
@@ -205,23 +131,6 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadBool("IsEncryptBackupFile", false); }
                 set { WriteBool("IsEncryptBackupFile", value); }
-            }
-        }
-
-        public class WorkingDirectorySection : ConfigSection
-        {
-            public WorkingDirectorySection(BaseConfig config)
-                : base(config, "WorkingDirectory")
-            {
-            }
-
-            /// <summary>
-            /// Folder for files copied to or from a phone on the way.
-            /// </summary>
-            public string TransferCachePath
-            {
-                get { return ReadValue("TransferCachePath", Path.Combine(Config.ConfigDir, "TransferCache")); }
-                set { WriteValue("TransferCachePath", value); }
             }
         }
     }

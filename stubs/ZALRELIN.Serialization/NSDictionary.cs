@@ -46,93 +46,12 @@ namespace ZALRELIN.Serialization
             return FromData(buffer.ToArray(), NSPropertyListFormat.Binary);
         }
 
-        /// <summary>
-        /// Null when the file is missing or not a dictionary property list.
-        /// </summary>
-        public static NSDictionary FromFile(string fileName)
-        {
-            try
-            {
-                return File.Exists(fileName) ? FromData(File.ReadAllBytes(fileName), NSPropertyListFormat.Binary) : null;
-            }
-            catch (Exception)
-            {
-                return null;
-            }
-        }
-
         public void Save(Stream stream, NSPropertyListFormat format)
         {
             if (format == NSPropertyListFormat.Binary)
                 BinaryPropertyListWriter.Write(stream, this);
             else
                 PropertyListParser.SaveAsXml(this, stream);
-        }
-
-        public void Save(string fileName, NSPropertyListFormat format)
-        {
-            using (var stream = File.Create(fileName))
-                Save(stream, format);
-        }
-
-        public byte[] ToData(NSPropertyListFormat format)
-        {
-            using (var stream = new MemoryStream())
-            {
-                Save(stream, format);
-                return stream.ToArray();
-            }
-        }
-
-        /// <summary>
-        /// The text of <paramref name="key"/>; empty when it is missing, or the value's text when it is not a string.
-        /// </summary>
-        public string TryGetString(string key)
-        {
-            NSObject value;
-            if (key == null || !TryGetValue(key, out value) || value == null)
-                return string.Empty;
-            var text = value as NSString;
-            return text != null ? text.Content : value.ToString();
-        }
-
-        /// <summary>
-        /// The value of <paramref name="key"/> converted to <typeparamref name="T"/>; <paramref name="defaultValue"/> when missing or not convertible.
-        /// </summary>
-        public T TryGetValue<T>(string key, T defaultValue)
-        {
-            NSObject value;
-            if (key == null || !TryGetValue(key, out value) || value == null)
-                return defaultValue;
-            try
-            {
-                object plain = value.ToObject();
-                if (plain is T)
-                    return (T)plain;
-                return (T)System.Convert.ChangeType(plain, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
-            }
-            catch (Exception)
-            {
-                return defaultValue;
-            }
-        }
-
-        /// <summary>
-        /// Finds the first key whose value is the string <paramref name="value"/>.
-        /// </summary>
-        public bool TryFindKey(string value, out string key)
-        {
-            foreach (var pair in this)
-            {
-                var text = pair.Value as NSString;
-                if (text != null && text.Content == value)
-                {
-                    key = pair.Key;
-                    return true;
-                }
-            }
-            key = null;
-            return false;
         }
 
         /// <summary>
@@ -143,11 +62,6 @@ namespace ZALRELIN.Serialization
             if (dictionary == null)
                 return null;
             return dictionary.ToDictionary(p => p.Key, p => p.Value == null ? null : p.Value.ToObject());
-        }
-
-        public override string ToString()
-        {
-            return ToXmlPropertyList();
         }
 
         private static NSDictionary Wrap(NSObject parsed)

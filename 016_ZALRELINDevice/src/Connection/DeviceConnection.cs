@@ -591,6 +591,7 @@ namespace ZALRELIN.Device
 			{
 				CancelConnect();
 				services.Dispose();
+				deviceInfo.Dispose();
 			}
 		}
 

@@ -415,7 +415,7 @@ namespace ZALRELIN.Device.Backup.Archive
         }
 
         /// <summary>
-        /// Only changes the tracked length and clamps the position; the part files keep their size.
+        /// Clamps the position, cuts the part holding the new end and deletes the parts after it.
         /// </summary>
         public override void SetLength(long value)
         {
@@ -423,6 +423,18 @@ namespace ZALRELIN.Device.Backup.Archive
             if (position > value)
             {
                 position = value;
+            }
+
+            int last = this.segmentSize > 0 ? (int)(value / this.segmentSize) : 0;
+            if (last < this.segments.Count)
+            {
+                this.segments[last].Stream.SetLength(this.segmentSize > 0 ? value % this.segmentSize : value);
+            }
+            for (int i = this.segments.Count - 1; i > last; i--)
+            {
+                this.segments[i].Dispose();
+                File.Delete(this.segments[i].Path);
+                this.segments.RemoveAt(i);
             }
         }
 

@@ -100,9 +100,10 @@ namespace WUL.Zip
             return zip.FindEntry(name, ignoreCase);
         }
 
+        /// <summary>The entry's data; its Length is the entry's uncompressed size.</summary>
         public Stream GetInputStream(int entryIndex)
         {
-            return zip.GetInputStream((long)entryIndex);
+            return new EntryStream(zip.GetInputStream((long)entryIndex), zip[entryIndex].Size);
         }
 
         public bool Delete(string name)
@@ -167,6 +168,45 @@ namespace WUL.Zip
                     catch (UnauthorizedAccessException) { }
                 }
                 tempFiles.Clear();
+            }
+        }
+
+        /// <summary>A read-only entry stream that knows its length (SharpZipLib's inflater does not).</summary>
+        private class EntryStream : Stream
+        {
+            private readonly Stream inner;
+            private readonly long length;
+            private long position;
+
+            public EntryStream(Stream inner, long length)
+            {
+                this.inner = inner;
+                this.length = length;
+            }
+
+            public override bool CanRead { get { return true; } }
+            public override bool CanSeek { get { return false; } }
+            public override bool CanWrite { get { return false; } }
+            public override long Length { get { return length; } }
+            public override long Position { get { return position; } set { throw new NotSupportedException(); } }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                int read = inner.Read(buffer, offset, count);
+                position += read;
+                return read;
+            }
+
+            public override void Flush() { }
+            public override long Seek(long offset, SeekOrigin origin) { throw new NotSupportedException(); }
+            public override void SetLength(long value) { throw new NotSupportedException(); }
+            public override void Write(byte[] buffer, int offset, int count) { throw new NotSupportedException(); }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                    inner.Dispose();
+                base.Dispose(disposing);
             }
         }
 
