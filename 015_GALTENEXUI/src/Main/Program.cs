@@ -170,6 +170,7 @@ namespace GALTENEX.UI.Main
             }
 
             ConnectionFilter.PlatformFilter = MobilePlatformID.All;
+            DeviceManager.RegisterSource(new ZALRELIN.Device.IOS.IOSDeviceSource());
 
             // Any failure here is swallowed, leaving UserDataConfig.DataCollectConfig unset, while
             // the rest of startup continues.

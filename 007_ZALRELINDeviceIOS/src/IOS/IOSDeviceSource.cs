@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using PhoneStandIn;
+using ZALRELIN.Device.Management;
+
+namespace ZALRELIN.Device.IOS
+{
+    /// <summary>
+    /// Finds the iPhones and iPads plugged in: each one is listed with DeviceManager.AddDevice when
+    /// it appears and unlisted with RemoveDevice when it goes. It looks every second, and when a
+    /// scan asks.
+    /// </summary>
+    public class IOSDeviceSource : IDeviceSource, IDisposable
+    {
+        private readonly Dictionary<string, IOSDevice> devices = new Dictionary<string, IOSDevice>();
+        private readonly Timer timer;
+
+        public IOSDeviceSource()
+        {
+            timer = new Timer(state => Scan(null), null, 1000, 1000);
+        }
+
+        public void Scan(IAsyncTaskExecution task)
+        {
+            var added = new List<IOSDevice>();
+            var removed = new List<IOSDevice>();
+            lock (devices)
+            {
+                var plugged = new HashSet<string>();
+                foreach (StandInPhone phone in UsbPorts.GetPhones())
+                {
+                    if (!string.Equals(phone.Platform, "iOS", StringComparison.OrdinalIgnoreCase))
+                    {
+                        continue;
+                    }
+                    plugged.Add(phone.Folder);
+                    if (!devices.ContainsKey(phone.Folder))
+                    {
+                        IOSDevice device = new IOSDevice(phone);
+                        devices.Add(phone.Folder, device);
+                        added.Add(device);
+                    }
+                }
+                foreach (KeyValuePair<string, IOSDevice> pair in new List<KeyValuePair<string, IOSDevice>>(devices))
+                {
+                    if (!plugged.Contains(pair.Key))
+                    {
+                        devices.Remove(pair.Key);
+                        removed.Add(pair.Value);
+                    }
+                }
+            }
+            foreach (IOSDevice device in removed)
+            {
+                device.IOSConnection.Unplugged();
+                DeviceManager.RemoveDevice(device);
+                device.Dispose();
+            }
+            foreach (IOSDevice device in added)
+            {
+                DeviceManager.AddDevice(device);
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}

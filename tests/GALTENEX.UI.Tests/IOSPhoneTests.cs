@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PhoneStandIn;
+using Xunit;
+using ZALRELIN.Device;
+using ZALRELIN.Device.IOS;
+using ZALRELIN.Device.Management;
+
+namespace GALTENEX.UI.Tests
+{
+    /// <summary>
+    /// The iOS phone: found by its source in the phones folder, connected through the steps the
+    /// phone asks for.
+    /// </summary>
+    [Collection("DeviceManager")]
+    public class IOSPhoneTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "phones-" + Guid.NewGuid().ToString("N"));
+
+        public IOSPhoneTests()
+        {
+            Directory.CreateDirectory(folder);
+            UsbPorts.Folder = folder;
+        }
+
+        public void Dispose()
+        {
+            UsbPorts.Folder = null;
+            Directory.Delete(folder, true);
+        }
+
+        private StandInPhone Plug(string id, string state)
+        {
+            string phoneFolder = Path.Combine(folder, id);
+            Directory.CreateDirectory(phoneFolder);
+            File.WriteAllText(Path.Combine(phoneFolder, StandInPhone.StateFileName), state);
+            return new StandInPhone(phoneFolder);
+        }
+
+        [Fact]
+        public void SourceListsAPluggedIPhoneAndUnlistsItWhenUnplugged()
+        {
+            using (var source = new IOSDeviceSource())
+            {
+                StandInPhone ann = Plug("ann", "platform = iOS\nserial = 0001\nname = Ann's iPhone\nmodel = iPhone 11\n");
+                Plug("cara", "platform = Android\nserial = 0002\n");
+                source.Scan(null);
+
+                IMobileDevice device = DeviceManager.Devices.Single();
+                Assert.Equal("0001", device.Connection.DeviceInfo.PSN);
+                Assert.Equal(MobilePlatformID.iOS, device.Connection.DeviceInfo.OSPlatform);
+                Assert.Equal("Ann's iPhone", device.DeviceInfo.DisplayName);
+                Assert.Equal("0001", device.DeviceInfo.DeviceInfoDict["UniqueDeviceID"]);
+
+                Directory.Delete(ann.Folder, true);
+                source.Scan(null);
+                Assert.Empty(DeviceManager.Devices);
+            }
+        }
+
+        [Fact]
+        public void ConnectionWaitsForTrustThenThePasscodeAndGoesOnline()
+        {
+            StandInPhone phone = Plug("ann", "platform = iOS\nserial = 0001\ntrusted = no\nlocked = yes\n");
+            var steps = new List<ConnectionStep>();
+            using (var connection = new IOSConnection(phone))
+            {
+                connection.ConnectStepChanged += (sender, e) =>
+                {
+                    steps.Add(e.Step);
+                    if (e.Step == ConnectionStep.EnsureAuthorization)
+                        File.WriteAllText(phone.StateFile, "platform = iOS\nserial = 0001\ntrusted = yes\nlocked = yes\n");
+                    if (e.Step == ConnectionStep.EnsurePassword)
+                        File.WriteAllText(phone.StateFile, "platform = iOS\nserial = 0001\ntrusted = yes\nlocked = no\n");
+                };
+                Assert.True(connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
+                Assert.Equal(new[] { ConnectionStep.StartConnect, ConnectionStep.EnsureAuthorization, ConnectionStep.EnsurePassword }, steps.ToArray());
+                Assert.True(connection.IsOnline);
+            }
+        }
+
+        [Fact]
+        public void ConnectionFailsWhenThePhoneRefuses()
+        {
+            StandInPhone phone = Plug("ann", "platform = iOS\nserial = 0001\ntrusted = yes\nconnect = fails\n");
+            using (var connection = new IOSConnection(phone))
+            {
+                Assert.False(connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
+                Assert.Equal(DeviceConnectionStatus.ConnectFailed, connection.Status);
+            }
+        }
+    }
+}
