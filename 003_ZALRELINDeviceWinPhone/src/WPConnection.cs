@@ -35,7 +35,7 @@ namespace ZALRELIN.Device.WinPhone
             // waiting and continues with whatever status the node has.
             while (nodeInfo.Status != DeviceNodeStatus.OK)
             {
-                if (!WaitForPendingInstallEvents(task, 60000))
+                if (!WaitDriverInstallDone(task, 60000))
                     break;
                 task.Sleep(10);
             }

@@ -5,6 +5,7 @@ namespace ZALRELIN.Common
     {
         Trace,
         Info,
+        Message = Info,
         Error,
     }
 }

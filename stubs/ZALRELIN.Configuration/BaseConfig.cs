@@ -13,6 +13,7 @@ namespace ZALRELIN.Configuration
         protected static string myAppDataPath;
 
         private readonly SystemSection system;
+        private readonly LoggerSection logger;
         private readonly BackupSection backup;
 
         public BaseConfig(string fileName, int productId, string productShortName, string productFullName)
@@ -21,6 +22,7 @@ namespace ZALRELIN.Configuration
             ProductShortName = productShortName;
             ProductFullName = productFullName;
             system = new SystemSection(this, productId);
+            logger = new LoggerSection(this);
             backup = new BackupSection(this);
             Instance = this;
         }
@@ -66,6 +68,11 @@ namespace ZALRELIN.Configuration
             get { return system; }
         }
 
+        public LoggerSection Logger
+        {
+            get { return logger; }
+        }
+
         public BackupSection Backup
         {
             get { return backup; }
@@ -94,6 +101,20 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadValue("DefaultEncryptKey", string.Empty); }
                 set { WriteValue("DefaultEncryptKey", value); }
+            }
+        }
+
+        public class LoggerSection : ConfigSection
+        {
+            public LoggerSection(BaseConfig config)
+                : base(config, "Logger")
+            {
+            }
+
+            public string LogPath
+            {
+                get { return ReadValue("LogPath", Path.Combine(MyAppDataPath, "Log")); }
+                set { WriteValue("LogPath", value); }
             }
         }
 

@@ -32,6 +32,12 @@ namespace ZALRELIN.Device
 		public USBDeviceSpeed DeviceSpeed { get; set; }
 
 		/// <summary>
+		/// Portable-device (WPD) path of the node and its USB address, where the source knows them
+		/// </summary>
+		public string WpdId { get; set; }
+		public int Address { get; set; }
+
+		/// <summary>
 		/// Turns false when the source reports the node gone
 		/// </summary>
 		public bool IsAvailable { get; set; }
