@@ -3,6 +3,7 @@ namespace ZALRELIN.Device.Common { }
 namespace ZALRELIN.Device.DataSync { }
 namespace ZALRELIN.Device.Events { }
 namespace ZALRELIN.Device.Interop.FileSystem { }
+namespace ZALRELIN.Device.Market { }
 namespace ZALRELIN.Device.MediaConvertor { }
 namespace ZALRELIN.Device.MMFS { }
 namespace ZALRELIN.Device.Multimedia { }

@@ -167,7 +167,7 @@ namespace ZALRELIN.Device.Symbian
                 // ignored.
                 if (e.Arrival && String.Equals(e.DeviceSerialNumber, psn, StringComparison.OrdinalIgnoreCase))
                 {
-                    this.DoComplete();
+                    this.FireCompleted(true);
                 }
             }
 
