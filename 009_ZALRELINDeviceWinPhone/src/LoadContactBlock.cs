@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Diagnostics;
 using ZALRELIN.Device.WinPhone.Serialization;
+using ZALRELIN.Device.Backup.Serialization;
 using System.Globalization;
 
 namespace ZALRELIN.Device.WinPhone

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Diagnostics;
 using ZALRELIN.Device.WinPhone.Serialization;
+using ZALRELIN.Device.Backup.Serialization;
 using ZALRELIN;
 using ZALRELIN.Device;
 

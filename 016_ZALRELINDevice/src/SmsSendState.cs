@@ -21,9 +21,9 @@ namespace ZALRELIN.Device
         Fail,
         [Obfuscation]
         Sending,
-        // Other spellings of the same states (iOS send states, chat-app states).
+        // Other spellings of the same states (iOS send states, chat-app states, WinPhone backups).
         Failed = Fail, SendFail = Fail, SendState_Failed = Fail, SendState_SacToFailed = Fail,
         SendState_SmtpSending = Sending, SendSuccess = Sent, SendState_SendSuccess = Sent,
-        Unsent = Pending, SendState_ReadyToSend = Pending
+        Unsent = Pending, SendState_ReadyToSend = Pending, Received = InBox, SendFailure = Fail
     }
 }

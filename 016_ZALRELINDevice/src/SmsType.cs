@@ -15,6 +15,8 @@ namespace ZALRELIN.Device
         iMessage = 2,
         [Obfuscation]
         Unknown = -1,
+        // Spellings the parts use for the same types.
+        Local = SMS,
         SMS_Type_IMAGE = MMS
     }
 }

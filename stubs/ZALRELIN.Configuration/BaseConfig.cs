@@ -15,6 +15,7 @@ namespace ZALRELIN.Configuration
         private readonly SystemSection system;
         private readonly LoggerSection logger;
         private readonly BackupSection backup;
+        private readonly WorkingDirectorySection workingDirectory;
 
         public BaseConfig(string fileName, int productId, string productShortName, string productFullName)
             : base(fileName)
@@ -24,6 +25,7 @@ namespace ZALRELIN.Configuration
             system = new SystemSection(this, productId);
             logger = new LoggerSection(this);
             backup = new BackupSection(this);
+            workingDirectory = new WorkingDirectorySection(this);
             Instance = this;
         }
 
@@ -76,6 +78,11 @@ namespace ZALRELIN.Configuration
         public BackupSection Backup
         {
             get { return backup; }
+        }
+
+        public WorkingDirectorySection WorkingDirectory
+        {
+            get { return workingDirectory; }
         }
 
         public class SystemSection : ConfigSection
@@ -152,6 +159,23 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadBool("IsEncryptBackupFile", false); }
                 set { WriteBool("IsEncryptBackupFile", value); }
+            }
+        }
+
+        public class WorkingDirectorySection : ConfigSection
+        {
+            public WorkingDirectorySection(BaseConfig config)
+                : base(config, "WorkingDirectory")
+            {
+            }
+
+            /// <summary>
+            /// Folder for files copied to or from a phone on the way.
+            /// </summary>
+            public string TransferCachePath
+            {
+                get { return ReadValue("TransferCachePath", Path.Combine(Config.ConfigDir, "TransferCache")); }
+                set { WriteValue("TransferCachePath", value); }
             }
         }
     }
