@@ -13,7 +13,9 @@ namespace ZALRELIN.Configuration
         protected static string myAppDataPath;
 
         private readonly SystemSection system;
+        private readonly LoggerSection logger;
         private readonly BackupSection backup;
+        private readonly WorkingDirectorySection workingDirectory;
 
         public BaseConfig(string fileName, int productId, string productShortName, string productFullName)
             : base(fileName)
@@ -21,7 +23,9 @@ namespace ZALRELIN.Configuration
             ProductShortName = productShortName;
             ProductFullName = productFullName;
             system = new SystemSection(this, productId);
+            logger = new LoggerSection(this);
             backup = new BackupSection(this);
+            workingDirectory = new WorkingDirectorySection(this);
             Instance = this;
         }
 
@@ -66,9 +70,19 @@ namespace ZALRELIN.Configuration
             get { return system; }
         }
 
+        public LoggerSection Logger
+        {
+            get { return logger; }
+        }
+
         public BackupSection Backup
         {
             get { return backup; }
+        }
+
+        public WorkingDirectorySection WorkingDirectory
+        {
+            get { return workingDirectory; }
         }
 
         public class SystemSection : ConfigSection
@@ -94,6 +108,20 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadValue("DefaultEncryptKey", string.Empty); }
                 set { WriteValue("DefaultEncryptKey", value); }
+            }
+        }
+
+        public class LoggerSection : ConfigSection
+        {
+            public LoggerSection(BaseConfig config)
+                : base(config, "Logger")
+            {
+            }
+
+            public string LogPath
+            {
+                get { return ReadValue("LogPath", Path.Combine(MyAppDataPath, "Log")); }
+                set { WriteValue("LogPath", value); }
             }
         }
 
@@ -131,6 +159,23 @@ namespace ZALRELIN.Configuration
             {
                 get { return ReadBool("IsEncryptBackupFile", false); }
                 set { WriteBool("IsEncryptBackupFile", value); }
+            }
+        }
+
+        public class WorkingDirectorySection : ConfigSection
+        {
+            public WorkingDirectorySection(BaseConfig config)
+                : base(config, "WorkingDirectory")
+            {
+            }
+
+            /// <summary>
+            /// Folder for files copied to or from a phone on the way.
+            /// </summary>
+            public string TransferCachePath
+            {
+                get { return ReadValue("TransferCachePath", Path.Combine(Config.ConfigDir, "TransferCache")); }
+                set { WriteValue("TransferCachePath", value); }
             }
         }
     }
