@@ -14,6 +14,7 @@ namespace ZALRELIN.Device
         private T original;
         private T editBackup;
         private DataItemState state = DataItemState.Added;
+        private RecoveryDataItemState recoveryState;
 
         public DataItem()
             : this(new T())
@@ -41,7 +42,26 @@ namespace ZALRELIN.Device
 
         public IDataItemListInternal Owner { get; private set; }
 
-        public virtual RecoveryDataItemState RecoveryState { get; protected set; }
+        /// <summary>
+        /// Kept in the record when it is a DataRecord.
+        /// </summary>
+        public virtual RecoveryDataItemState RecoveryState
+        {
+            get
+            {
+                DataRecord data = record as DataRecord;
+                return data != null ? data.RecoveryState : recoveryState;
+            }
+            protected set
+            {
+                DataRecord data = record as DataRecord;
+                if (data != null)
+                {
+                    data.RecoveryState = value;
+                }
+                recoveryState = value;
+            }
+        }
 
         public virtual void Recover()
         {

@@ -8,6 +8,12 @@ namespace ZALRELIN.Device
     [Serializable]
     public class DataRecord : ICloneable
     {
+        /// <summary>
+        /// Whether the item was deleted on the phone and found again (Normal for a live item).
+        /// </summary>
+        [System.Reflection.Obfuscation]
+        public RecoveryDataItemState RecoveryState;
+
         public virtual object Clone()
         {
             return MemberwiseClone();
