@@ -71,6 +71,8 @@ namespace PhoneStandIn
         public bool Trusted { get { return Is("trusted"); } }
         public bool Locked { get { return Is("locked"); } }
         public bool ConnectFails { get { return Read("connect").Equals("fails", StringComparison.OrdinalIgnoreCase); } }
+        public bool BackupEncrypted { get { return Is("backupencrypted"); } }
+        public bool FindMyIPhone { get { return Is("findmyiphone"); } }
 
         /// <summary>
         /// The value of key in phone.txt; empty when the file or the key is missing.

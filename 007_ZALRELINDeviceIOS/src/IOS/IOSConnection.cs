@@ -55,9 +55,9 @@ namespace ZALRELIN.Device.IOS
         }
 
         /// <summary>
-        /// The phone was unplugged: the connection is lost.
+        /// The phone went away (unplugged, or restarting): the connection is lost.
         /// </summary>
-        internal void Unplugged()
+        internal void Lose()
         {
             CancelConnect();
             OnLosted();

@@ -1,6 +1,7 @@
 using System.Drawing;
 using PhoneStandIn;
 using ZALRELIN.Device.Backup;
+using ZALRELIN.Device.DataEraser;
 
 namespace ZALRELIN.Device.IOS
 {
@@ -8,7 +9,7 @@ namespace ZALRELIN.Device.IOS
     /// An iPhone or iPad plugged by USB. Its data (contacts, messages, photos ...) is read and
     /// written by the backup archive's managers over the archive the phone keeps it in.
     /// </summary>
-    public class IOSDevice : IMobileDevice
+    public class IOSDevice : IMobileDevice, IWipeManagerProvider
     {
         private readonly StandInPhone phone;
         private readonly IOSConnection connection;
@@ -83,14 +84,20 @@ namespace ZALRELIN.Device.IOS
         public IAppDocumentManager AppDocumentManager { get { return Store.AppDocumentManager; } }
         public IAppListManager AppListManager { get { return Store.AppListManager; } }
 
-        public Bitmap GetScreenshot()
+        /// <summary>
+        /// The eraser of the phone's private data, working on a copy in backupPath.
+        /// </summary>
+        public IWipeManager CreateWipeManager(string backupPath)
         {
-            return null;
+            return new WipeDevice(this, backupPath);
         }
 
-        public void Dispose()
+        /// <summary>
+        /// Lets go of the phone's data, so it is read again on next use (it is about to be
+        /// written from elsewhere).
+        /// </summary>
+        internal void CloseStore()
         {
-            connection.Dispose();
             lock (sync)
             {
                 if (store != null)
@@ -99,6 +106,26 @@ namespace ZALRELIN.Device.IOS
                     store = null;
                 }
             }
+        }
+
+        /// <summary>
+        /// The phone restarts: the connection is lost, and connecting again finds it back.
+        /// </summary>
+        internal void Reboot()
+        {
+            CloseStore();
+            connection.Lose();
+        }
+
+        public Bitmap GetScreenshot()
+        {
+            return null;
+        }
+
+        public void Dispose()
+        {
+            connection.Dispose();
+            CloseStore();
         }
     }
 }

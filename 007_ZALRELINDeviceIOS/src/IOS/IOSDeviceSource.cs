@@ -53,7 +53,7 @@ namespace ZALRELIN.Device.IOS
             }
             foreach (IOSDevice device in removed)
             {
-                device.IOSConnection.Unplugged();
+                device.IOSConnection.Lose();
                 DeviceManager.RemoveDevice(device);
                 device.Dispose();
             }

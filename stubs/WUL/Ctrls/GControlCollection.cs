@@ -46,7 +46,10 @@ namespace WUL.Ctrls
         {
             if (control == null) return;
             owner.Controls.Add(control);
-            owner.Controls.SetChildIndex(control, 0);
+            // A check box without text is only its glyph: it goes behind the other children, so
+            // the labels and icons laid over its area stay visible.
+            GCheckButtonBase check = control as GCheckButtonBase;
+            owner.Controls.SetChildIndex(control, check != null && string.IsNullOrEmpty(check.Text) ? owner.Controls.Count - 1 : 0);
         }
 
         /// <summary>Adds the G controls of <paramref name="controls"/> (an array or any collection of them), in order.</summary>

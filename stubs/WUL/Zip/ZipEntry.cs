@@ -14,10 +14,13 @@ namespace WUL.Zip
     public class ZipEntry
     {
         private readonly ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
+        private readonly string pendingFile;
 
-        internal ZipEntry(ICSharpCode.SharpZipLib.Zip.ZipEntry entry)
+        /// <summary>pendingFile: the temp file of an entry added but not yet committed.</summary>
+        internal ZipEntry(ICSharpCode.SharpZipLib.Zip.ZipEntry entry, string pendingFile = null)
         {
             this.entry = entry;
+            this.pendingFile = pendingFile;
         }
 
         /// <summary>Path inside the archive; folders end with '/'.</summary>
@@ -44,7 +47,7 @@ namespace WUL.Zip
         /// <summary>Uncompressed size in bytes.</summary>
         public long Size
         {
-            get { return entry.Size; }
+            get { return pendingFile != null ? new System.IO.FileInfo(pendingFile).Length : entry.Size; }
         }
     }
 }

@@ -10,11 +10,15 @@ namespace WUL.Zip
     /// <summary>
     /// A zip archive over a seekable stream. Changes are batched between BeginUpdate and
     /// CommitUpdate; data written through AddStream is kept in a temp file until the commit.
+    /// Reading sees the batch: added entries (from their temp files) and not the deleted ones.
     /// </summary>
     public class ZipFile : IEnumerable, IDisposable
     {
         private readonly SZ.ZipFile zip;
         private readonly List<string> tempFiles = new List<string>();
+        private readonly Dictionary<string, SZ.ZipEntry> added = new Dictionary<string, SZ.ZipEntry>();
+        private readonly Dictionary<string, string> addedFiles = new Dictionary<string, string>();
+        private readonly HashSet<string> deleted = new HashSet<string>();
         private string password;
 
         public ZipFile(Stream stream)
@@ -60,6 +64,9 @@ namespace WUL.Zip
             }
             finally
             {
+                added.Clear();
+                addedFiles.Clear();
+                deleted.Clear();
                 DeleteTempFiles();
             }
         }
@@ -84,31 +91,53 @@ namespace WUL.Zip
         public IEnumerator GetEnumerator()
         {
             foreach (SZ.ZipEntry entry in zip)
-                yield return new ZipEntry(entry);
+                if (!deleted.Contains(entry.Name) && !added.ContainsKey(entry.Name))
+                    yield return new ZipEntry(entry);
+            foreach (SZ.ZipEntry entry in new List<SZ.ZipEntry>(added.Values))
+                yield return new ZipEntry(entry, addedFiles[entry.Name]);
         }
 
         /// <summary>The entry of that name, or null.</summary>
         public ZipEntry GetEntry(string name)
         {
-            SZ.ZipEntry entry = zip.GetEntry(name);
+            SZ.ZipEntry entry;
+            if (added.TryGetValue(name, out entry))
+                return new ZipEntry(entry, addedFiles[name]);
+            entry = deleted.Contains(name) ? null : zip.GetEntry(name);
             return entry == null ? null : new ZipEntry(entry);
         }
 
-        /// <summary>Index of the entry of that name, or -1.</summary>
+        /// <summary>Index of the entry of that name, or -1; entries added in this batch come after the archive's.</summary>
         public int FindEntry(string name, bool ignoreCase)
         {
-            return zip.FindEntry(name, ignoreCase);
+            StringComparison comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            List<string> names = new List<string>(added.Keys);
+            int index = names.FindIndex(n => string.Equals(n, name, comparison));
+            if (index >= 0)
+                return (int)zip.Count + index;
+            index = zip.FindEntry(name, ignoreCase);
+            return index >= 0 && deleted.Contains(zip[index].Name) ? -1 : index;
         }
 
         /// <summary>The entry's data; its Length is the entry's uncompressed size.</summary>
         public Stream GetInputStream(int entryIndex)
         {
+            if (entryIndex >= zip.Count)
+            {
+                string name = new List<string>(added.Keys)[entryIndex - (int)zip.Count];
+                return new FileStream(addedFiles[name], FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
+            }
             return new EntryStream(zip.GetInputStream((long)entryIndex), zip[entryIndex].Size);
         }
 
         public bool Delete(string name)
         {
-            return zip.Delete(name);
+            bool wasAdded = added.Remove(name);
+            addedFiles.Remove(name);
+            if (zip.FindEntry(name, false) < 0)
+                return wasAdded;
+            deleted.Add(name);
+            return zip.Delete(name) || wasAdded;
         }
 
         public void AddDirectory(string name)
@@ -147,6 +176,9 @@ namespace WUL.Zip
             entry.DateTime = dateTime;
             entry.IsCrypted = !string.IsNullOrEmpty(password);
             zip.Add(new TempFileSource(tempPath), entry);
+            deleted.Remove(name);
+            added[name] = new SZ.ZipEntry(name) { DateTime = dateTime };
+            addedFiles[name] = tempPath;
         }
 
         private string NewTempFile()

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PhoneStandIn;
+using Xunit;
+using ZALRELIN.Device;
+using ZALRELIN.Device.Backup;
+using ZALRELIN.Device.Backup.Archive;
+using ZALRELIN.Device.DataEraser;
+using ZALRELIN.Device.IOS;
+
+namespace GALTENEX.UI.Tests
+{
+    /// <summary>
+    /// The iPhone's private-data eraser, as the erase page drives it behind the purchase gate:
+    /// back up, load, erase the checked items, fill, restore.
+    /// </summary>
+    public class PrivateEraseTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "private-" + Guid.NewGuid().ToString("N"));
+        private readonly StandInPhone phone;
+        private readonly IOSDevice device;
+
+        public PrivateEraseTests()
+        {
+            string phoneFolder = Path.Combine(folder, "phones", "ann");
+            Directory.CreateDirectory(phoneFolder);
+            File.WriteAllText(Path.Combine(phoneFolder, StandInPhone.StateFileName), "platform = iOS\nserial = 0001\nstorage = 100000000\n");
+            phone = new StandInPhone(phoneFolder);
+            string picture = Path.Combine(folder, "a.png");
+            File.WriteAllBytes(picture, new byte[] { 1, 2, 3 });
+            using (var data = new BackupDevice(phone.ArchivePath, string.Empty, BackupRestoreMode.Backup))
+            {
+                var contacts = (ContactList)data.ContactManager.Contacts;
+                contacts.Add("Ann", "", "Lee");
+                contacts.Add("Bob", "", "Ray");
+                Done(contacts.Save(null, null));
+                ISmsThread thread = data.SmsManager.Threads.Add(0, new[] { "5550101" }, DateTime.Now);
+                IAttachment attachment = thread.Items.Add(SmsType.MMS, "5550101", "hi").Attachments.Add("a.png", "a.png", "image/png", MediaType.Photo);
+                Done(((IFileMedia)attachment).Put(new FileProvider(picture), null, null));
+                Done(data.SmsManager.Threads.Save(null, null));
+                var chats = new ChatAppManager(data, "WhatsApp");
+                chats.Threads.Add(new[] { "5550102" }, DateTime.Now).Items.Add("5550102", "see you");
+                Done(chats.Save(null, null));
+            }
+            device = new IOSDevice(phone);
+        }
+
+        public void Dispose()
+        {
+            device.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static void Done(IAsyncTask task)
+        {
+            Assert.True(task.WaitDone());
+        }
+
+        private void SetState(string state)
+        {
+            File.WriteAllText(phone.StateFile, "platform = iOS\nserial = 0001\nstorage = 100000000\n" + state);
+        }
+
+        private IWipeManager Manager()
+        {
+            return DataEraserManager.GetWipeManager(device, Path.Combine(folder, "backup"));
+        }
+
+        [Fact]
+        public void CheckedItemsAreErasedFromThePhoneAndTheRestStays()
+        {
+            IWipeManager manager = Manager();
+            var finished = new List<PrivateCategory>();
+            Done(manager.BackupCustomPrivate(PrivateCategory.Contact | PrivateCategory.Sms | PrivateCategory.WhatsApp, (kind, path) => finished.Add(kind), null, null));
+            Assert.Equal(new[] { PrivateCategory.Contact, PrivateCategory.Sms, PrivateCategory.WhatsApp }, finished.ToArray());
+
+            Done(manager.LoadCustomPrivate(PrivateCategory.Contact | PrivateCategory.Sms | PrivateCategory.WhatsApp, null, null));
+            IContact bob = manager.ContactManager.Contacts.Single(c => c.GivenName == "Bob");
+            Assert.Single(DeviceConnectionHelper.GetWhatsappManager(manager).Threads.Cast<IMsgThread>());
+
+            Done(manager.EraserCustomPrivate(PrivateCategory.Contact, new[] { bob }, null));
+            Done(manager.EraserCustomPrivate(PrivateCategory.Sms, manager.SmsManager.Threads.Cast<IMsgThread>().ToArray(), null));
+            Done(manager.EraserCustomPrivate(PrivateCategory.Other, null, null));
+            Done(manager.RestoreCustomPrivate(PrivateCategory.Contact | PrivateCategory.Sms, null));
+            manager.Dispose();
+
+            using (var archive = new ArchiveInfo(phone.ArchivePath, FileAccess.Read))
+            {
+                string[] names = archive.GetFiles(string.Empty, SearchOption.AllDirectories).Select(f => f.FullName).ToArray();
+                Assert.DoesNotContain(names, n => n.StartsWith("Attachments/") || n == "Filler.dat");
+            }
+            using (var data = new BackupDevice(phone.ArchivePath, string.Empty, BackupRestoreMode.Backup))
+            {
+                Done(data.ContactManager.Load(null, null));
+                Assert.Equal("Ann", data.ContactManager.Contacts.Single().GivenName);
+                Done(data.SmsManager.Threads.Load(null, null));
+                Assert.Empty(data.SmsManager.Threads.Cast<IMsgThread>());
+                var chats = new ChatAppManager(data, "WhatsApp");
+                Done(chats.Load(null, null));
+                Assert.Single(chats.Threads.Cast<IMsgThread>());
+            }
+        }
+
+        [Fact]
+        public void AKindThePhoneDoesNotKeepFailsToLoad()
+        {
+            IWipeManager manager = Manager();
+            Done(manager.BackupCustomPrivate(PrivateCategory.Contact, null, null, null));
+            Assert.False(manager.LoadCustomPrivate(PrivateCategory.Other, null, null).WaitDone());
+        }
+
+        [Fact]
+        public void DecliningToTurnOffBackupEncryptionCancelsTheBackup()
+        {
+            SetState("backupencrypted = yes\n");
+            IAsyncTask task = Manager().BackupCustomPrivate(PrivateCategory.Contact, null, null, null);
+            task.StepChanged += (sender, e) => e.Cancel = e.Value is BackupErrorCode;
+            Assert.False(task.WaitDone());
+            Assert.Equal(SyncResult.Cancel, ((AsyncTask)task).GetCompletedEventArgs().Result);
+            Assert.False(Directory.Exists(Path.Combine(folder, "backup", "0001")));
+        }
+
+        [Fact]
+        public void DecliningToTurnOffFindMyIPhoneLeavesThePhoneAsItWas()
+        {
+            IWipeManager manager = Manager();
+            Done(manager.BackupCustomPrivate(PrivateCategory.Contact, null, null, null));
+            Done(manager.LoadCustomPrivate(PrivateCategory.Contact, null, null));
+            Done(manager.EraserCustomPrivate(PrivateCategory.Contact, manager.ContactManager.Contacts.ToArray(), null));
+            byte[] before = File.ReadAllBytes(phone.ArchivePath);
+
+            SetState("findmyiphone = on\n");
+            IAsyncTask restore = manager.RestoreCustomPrivate(PrivateCategory.Contact, null);
+            restore.StepChanged += (sender, e) => e.Cancel = e.Name == "FindMyiPhone";
+            Assert.False(restore.WaitDone());
+            Assert.Equal(before, File.ReadAllBytes(phone.ArchivePath));
+            manager.Dispose();
+        }
+    }
+}
