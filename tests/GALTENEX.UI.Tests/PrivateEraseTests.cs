@@ -88,7 +88,8 @@ namespace GALTENEX.UI.Tests
 
             using (var archive = new ArchiveInfo(phone.ArchivePath, FileAccess.Read))
             {
-                string[] names = archive.GetFiles(string.Empty, SearchOption.AllDirectories).Select(f => f.FullName).ToArray();
+                string[] names = archive.GetFiles(SearchOption.AllDirectories).Select(f => f.FullName).ToArray();
+                Assert.Contains("Contacts.list", names);
                 Assert.DoesNotContain(names, n => n.StartsWith("Attachments/") || n == "Filler.dat");
             }
             using (var data = new BackupDevice(phone.ArchivePath, string.Empty, BackupRestoreMode.Backup))

@@ -314,7 +314,7 @@ namespace ZALRELIN.Device.DataEraser
         private static void DeleteEntries(EraserTask task, ArchiveInfo archive, Predicate<string> match)
         {
             List<string> names = new List<string>();
-            foreach (IArchiveFileInfo file in archive.GetFiles(string.Empty, SearchOption.AllDirectories))
+            foreach (IArchiveFileInfo file in archive.GetFiles(SearchOption.AllDirectories))
             {
                 if (match(file.FullName))
                 {

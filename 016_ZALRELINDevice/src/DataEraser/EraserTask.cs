@@ -1,11 +1,16 @@
+using System.Collections.Generic;
+
 namespace ZALRELIN.Device
 {
     /// <summary>
     /// An erase run as an AsyncTask that also tells which erase step it is in and how far that
-    /// step is (in percent).
+    /// step is (in percent). The task runs as soon as it is made, so a handler added to EraserStep
+    /// first hears the steps already taken.
     /// </summary>
     public class EraserTask : AsyncTask, IEraserTask
     {
+        private readonly List<KeyValuePair<WipePrivatedStep, WipePrivatedStep>> taken = new List<KeyValuePair<WipePrivatedStep, WipePrivatedStep>>();
+        private EraserStepChangedHandler eraserStep;
         private WipePrivatedStep step;
 
         public EraserTask(string name, AsyncTaskFunc work, WipePrivatedStep firstStep, SyncCompletedHandler completed, object userState)
@@ -20,7 +25,28 @@ namespace ZALRELIN.Device
             get { return step; }
         }
 
-        public event EraserStepChangedHandler EraserStep;
+        public event EraserStepChangedHandler EraserStep
+        {
+            add
+            {
+                lock (taken)
+                {
+                    eraserStep += value;
+                    foreach (KeyValuePair<WipePrivatedStep, WipePrivatedStep> change in taken)
+                    {
+                        value(change.Key, change.Value);
+                    }
+                }
+            }
+            remove
+            {
+                lock (taken)
+                {
+                    eraserStep -= value;
+                }
+            }
+        }
+
         public event EraserStepProgressHandler StepProgress;
 
         /// <summary>
@@ -28,12 +54,15 @@ namespace ZALRELIN.Device
         /// </summary>
         public void OnEraserStep(WipePrivatedStep newStep)
         {
-            WipePrivatedStep oldStep = step;
-            step = newStep;
-            EraserStepChangedHandler handler = EraserStep;
-            if (handler != null)
+            lock (taken)
             {
-                handler(oldStep, newStep);
+                taken.Add(new KeyValuePair<WipePrivatedStep, WipePrivatedStep>(step, newStep));
+                WipePrivatedStep oldStep = step;
+                step = newStep;
+                if (eraserStep != null)
+                {
+                    eraserStep(oldStep, newStep);
+                }
             }
         }
 
