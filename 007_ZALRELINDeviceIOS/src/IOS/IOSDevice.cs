@@ -9,7 +9,7 @@ namespace ZALRELIN.Device.IOS
     /// An iPhone or iPad plugged by USB. Its data (contacts, messages, photos ...) is read and
     /// written by the backup archive's managers over the archive the phone keeps it in.
     /// </summary>
-    public class IOSDevice : IMobileDevice, IWipeManagerProvider
+    public class IOSDevice : IMobileDevice, IWipeManagerProvider, ISpaceCleanManagerProvider
     {
         private readonly StandInPhone phone;
         private readonly IOSConnection connection;
@@ -39,7 +39,7 @@ namespace ZALRELIN.Device.IOS
         /// <summary>
         /// The phone's data, opened for reading and writing on first use.
         /// </summary>
-        private BackupDevice Store
+        internal BackupDevice Store
         {
             get
             {
@@ -90,6 +90,14 @@ namespace ZALRELIN.Device.IOS
         public IWipeManager CreateWipeManager(string backupPath)
         {
             return new WipeDevice(this, backupPath);
+        }
+
+        /// <summary>
+        /// The cleaner of the phone's junk, apps, large files and photos.
+        /// </summary>
+        public ISpaceCleanManager CreateSpaceCleanManager()
+        {
+            return new SpaceCleanDevice(this);
         }
 
         /// <summary>

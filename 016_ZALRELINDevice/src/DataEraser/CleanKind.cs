@@ -3,17 +3,16 @@ using System;
 namespace ZALRELIN.Device
 {
     /// <summary>
-    /// Kinds of space-clean content, one flag each; the UI's other spellings are aliases.
-    /// TempFiles (= IOSJunkFiles) is the junk row of the scan page, All is what "scan all" asks for,
-    /// IOSCache is the parent of the three iTunes/photo cache kinds.
+    /// Kinds of space-clean content; the UI's other spellings are aliases. TempFile (= TempFiles,
+    /// IOSJunkFiles), the junk row of the scan page, takes in the chat apps' (Wechat), widespread
+    /// and app junk, so the row's TempFile | Wechat | App | Widerpread is TempFile itself; App alone
+    /// is the apps row. All is what "scan all" asks for, IOSCache is the parent of the three
+    /// iTunes/photo cache kinds.
     /// </summary>
     [Flags]
     public enum CleanKind
     {
         UnKnow = 0,
-
-        TempFile = 1 << 0,
-        JunkFiles = TempFile,
 
         Wechat = 1 << 1,
         Widerpread = 1 << 2,
@@ -23,8 +22,10 @@ namespace ZALRELIN.Device
         Application = App,
         InvalidApp = App,
 
-        TempFiles = TempFile | Wechat | App | Widerpread,
-        IOSJunkFiles = TempFiles,
+        TempFile = 1 << 0 | Wechat | Widerpread | App,
+        JunkFiles = TempFile,
+        TempFiles = TempFile,
+        IOSJunkFiles = TempFile,
 
         LargeFile = 1 << 4,
         LargeFiles = LargeFile,
