@@ -33,7 +33,7 @@ namespace WUL.Ctrls
         static readonly ToolTip sharedToolTip = CreateToolTip();
 
         GControlCollection gcontrols;
-        bool loaded;
+        bool loaded, loading;
         string toolTip;
         Color borderColor = Color.Empty;
 
@@ -139,12 +139,29 @@ namespace WUL.Ctrls
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
+            EnsureLoaded();
+        }
+
+        /// <summary>
+        /// Load comes before the first paint, as on Windows; Mono may paint a control before it
+        /// creates it, or while its Load handler lays it out. Such a paint waits for Load to end.
+        /// </summary>
+        void EnsureLoaded()
+        {
             if (!loaded)
             {
-                loaded = true;
+                loaded = loading = true;
                 ML.LanguageChanged += OnMLLanguageChanged;
-                OnLanguageChanged(EventArgs.Empty);
-                OnLoad(EventArgs.Empty);
+                try
+                {
+                    OnLanguageChanged(EventArgs.Empty);
+                    OnLoad(EventArgs.Empty);
+                }
+                finally
+                {
+                    loading = false;
+                }
+                Invalidate(true);
             }
         }
 
@@ -191,6 +208,8 @@ namespace WUL.Ctrls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            EnsureLoaded();
+            if (loading) return;
             base.OnPaint(e);
             var args = new SkinPaintEventArgs(e.Graphics, e.ClipRectangle);
             OnPaint(args);
