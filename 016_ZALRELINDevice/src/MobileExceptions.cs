@@ -1,7 +1,27 @@
+using System;
 using System.IO;
 
 namespace ZALRELIN.Device
 {
+    /// <summary>
+    /// A phone operation that failed, with the error code the phone or its tool gave.
+    /// </summary>
+    public class MobileException : Exception
+    {
+        public MobileException(string message)
+            : base(message)
+        {
+        }
+
+        public MobileException(string message, int errorCode)
+            : base(message)
+        {
+            ErrorCode = errorCode;
+        }
+
+        public int ErrorCode { get; private set; }
+    }
+
     /// <summary>
     /// A phone or archive file that is not there.
     /// </summary>

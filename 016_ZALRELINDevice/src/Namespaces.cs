@@ -7,6 +7,7 @@ namespace ZALRELIN.Device.Market { }
 namespace ZALRELIN.Device.MediaConvertor { }
 namespace ZALRELIN.Device.MMFS { }
 namespace ZALRELIN.Device.Multimedia { }
+namespace ZALRELIN.Device.Network { }
 namespace ZALRELIN.Device.Services { }
 namespace ZALRELIN.Device.Sync { }
 namespace ZALRELIN.Device.Utilities { }

@@ -7,5 +7,12 @@ namespace ZALRELIN.Common
         Info,
         Message = Info,
         Error,
+        Debug,
+        Warn,
+        Verbose = Trace,
+        /// <summary>
+        /// Or-ed to a level: the line goes to the log file only (this logger writes to one place anyway).
+        /// </summary>
+        LogFileOnly = 0x100,
     }
 }

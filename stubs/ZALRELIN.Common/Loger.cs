@@ -5,9 +5,25 @@ namespace ZALRELIN.Common
 {
     public static class Loger
     {
+        /// <summary>
+        /// Whether lines of the level are written: every level is.
+        /// </summary>
+        public static bool Contain(LogLevel level)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the text without ending the line.
+        /// </summary>
+        public static void Write(string message, LogLevel level)
+        {
+            System.Diagnostics.Trace.Write(message);
+        }
+
         public static void WriteLine(string message, LogLevel level)
         {
-            System.Diagnostics.Trace.WriteLine(message, level.ToString());
+            System.Diagnostics.Trace.WriteLine(message, (level & ~LogLevel.LogFileOnly).ToString());
         }
 
         public static void WriteLine(string message, Exception error)

@@ -13,6 +13,7 @@ namespace ZALRELIN.Configuration
         protected static string myAppDataPath;
 
         private readonly SystemSection system;
+        private readonly DriversSection drivers;
         private readonly LoggerSection logger;
         private readonly BackupSection backup;
         private readonly WorkingDirectorySection workingDirectory;
@@ -23,6 +24,7 @@ namespace ZALRELIN.Configuration
             ProductShortName = productShortName;
             ProductFullName = productFullName;
             system = new SystemSection(this, productId);
+            drivers = new DriversSection(this);
             logger = new LoggerSection(this);
             backup = new BackupSection(this);
             workingDirectory = new WorkingDirectorySection(this);
@@ -70,6 +72,11 @@ namespace ZALRELIN.Configuration
             get { return system; }
         }
 
+        public DriversSection Drivers
+        {
+            get { return drivers; }
+        }
+
         public LoggerSection Logger
         {
             get { return logger; }
@@ -111,11 +118,53 @@ namespace ZALRELIN.Configuration
             }
         }
 
+        public class DriversSection : ConfigSection
+        {
+            public DriversSection(BaseConfig config)
+                : base(config, "Drivers")
+            {
+            }
+
+            public string DriversPath
+            {
+                get { return Path.Combine(MyAppDataPath, "Drivers"); }
+            }
+
+            /// <summary>
+            /// The adb executable; the Drivers folder's adb unless the file names another.
+            /// </summary>
+            public string ADBPath
+            {
+                get { return ReadValue("ADBPath", Path.Combine(DriversPath, ExecutableName("adb"))); }
+                set { WriteValue("ADBPath", value); }
+            }
+
+            public string FastbootPath
+            {
+                get { return ReadValue("FastbootPath", Path.Combine(DriversPath, ExecutableName("fastboot"))); }
+                set { WriteValue("FastbootPath", value); }
+            }
+
+            private static string ExecutableName(string name)
+            {
+                return Path.DirectorySeparatorChar == '\\' ? name + ".exe" : name;
+            }
+        }
+
         public class LoggerSection : ConfigSection
         {
             public LoggerSection(BaseConfig config)
                 : base(config, "Logger")
             {
+            }
+
+            /// <summary>
+            /// Whether the adb client logs every request and answer.
+            /// </summary>
+            public bool AdbLog
+            {
+                get { return ReadBool("AdbLog", false); }
+                set { WriteBool("AdbLog", value); }
             }
 
             public string LogPath

@@ -24,6 +24,8 @@ namespace ZALRELIN.Device
         private readonly Stopwatch watch = new Stopwatch();
         private readonly AsyncTaskWorkCallback work;
         private readonly object workUserState;
+        [ThreadStatic]
+        private static AsyncTask running;
         private volatile bool started, cancelled, completed;
         private bool completedSynchronously;
         private Thread completingThread;
@@ -99,6 +101,11 @@ namespace ZALRELIN.Device
         /// </summary>
         public bool CanContinue { get { return !cancelled && !completed; } }
         public TimeSpan WorkingTime { get { return watch.Elapsed; } }
+        /// <summary>
+        /// True when the task whose work runs in the calling thread was cancelled: code a task
+        /// calls (e.g. a connect loop) stops then.
+        /// </summary>
+        public static bool RunningIsCancelled { get { AsyncTask task = running; return task != null && task.IsCancelled; } }
         /// <summary>
         /// The scheduler the task waits its turn in before its work runs.
         /// </summary>
@@ -274,6 +281,8 @@ namespace ZALRELIN.Device
             Exception error = null;
             SingleAsyncTaskScheduler scheduler = Scheduler;
             bool entered = false;
+            AsyncTask outer = running;
+            running = this;
             try
             {
                 entered = scheduler == null || scheduler.Enter(this);
@@ -293,6 +302,7 @@ namespace ZALRELIN.Device
             }
             finally
             {
+                running = outer;
                 if (scheduler != null && entered)
                 {
                     scheduler.Leave(this);
