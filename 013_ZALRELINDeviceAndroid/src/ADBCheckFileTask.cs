@@ -32,7 +32,7 @@ namespace ZALRELIN.Device.Android
                 st_mode mode;
                 // Result holds whether the path exists. The return value only says whether the
                 // check could run.
-                this.Result = sync_readmode(path, out mode);
+                this.UserResult = sync_readmode(path, out mode);
 
                 bRet = true;
                 

@@ -59,7 +59,7 @@ namespace ZALRELIN.Device.Android
 			bool result = true;
 			if (pullTask == null)
 			{
-				pullTask = new ADBPullFileTask(deviceSn, path, null, false, null, null);
+				pullTask = new ADBPullFileTask(deviceSn, path, (IFileConsumer)null, false, null, null);
 				ADBFileListNode node;
 				result = pullTask.RequestRead(out node);
 				if (result)
@@ -78,7 +78,7 @@ namespace ZALRELIN.Device.Android
 			bool result = true;
 			if (pushTask == null)
 			{
-				pushTask = new ADBPushFileTask(deviceSn, null, path, false, null, null);
+				pushTask = new ADBPushFileTask(deviceSn, (IFileProvider)null, path, false, null, null);
 				result = pushTask.RequestWrite();
 			}
 			return result;

@@ -105,7 +105,7 @@ namespace ZALRELIN.Device.Android
             installMedia = SelectInstallMedia();
 
             remoteFolder = (installMedia == AndroidAppInstallMedia.Memory ? DATA_DEST : SD_DEST);
-            remotePath = UnixPath.Combine(remoteFolder, fileName);
+            remotePath = System.IO.UnixPath.Combine(remoteFolder, fileName);
 
             // 2. push file
             ADBPushFileTask push = new ADBPushFileTask(deviceSn, source, remotePath, false, null, null);

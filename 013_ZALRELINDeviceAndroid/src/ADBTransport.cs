@@ -276,6 +276,14 @@ namespace ZALRELIN.Device.Android
             return conn;
         }
 		
+        /// <summary>
+        /// Connects with the version check and switches the connection to the device.
+        /// </summary>
+        public bool Connect()
+        {
+            return Connect(true, true);
+        }
+
 		public static bool LaunchServer()
         {
             string filePath = BaseConfig.Instance.Drivers.ADBPath;

@@ -11,7 +11,7 @@ namespace ZALRELIN.Device.Android
 		/// <summary>
 		/// The largest size of one sync data block, 64 KiB.
 		/// </summary>
-		protected int SYNC_DATA_MAX = 65536;
+		protected const int SYNC_DATA_MAX = 65536;
 
 		public ADBTransportTask(string deviceSn, SyncCompletedHandler completed, object userState)
 			: base(completed, userState)

@@ -50,7 +50,7 @@ namespace ZALRELIN.Device.Android
                 try
                 {
                     ADBShellUninstallTask task = new ADBShellUninstallTask(deviceSN, packageName, options, null, null);
-                    return ExecuteTask(task, sourcePath: null);
+                    return ExecuteTask(task);
                 }
 
                 catch (AdbDeviceOfflineException ex)
@@ -110,7 +110,7 @@ namespace ZALRELIN.Device.Android
                 {
                     sbText.Length = 0;
                     ADBInstallTask task = new ADBInstallTask(deviceSN, source, installMedia, options, null, null);
-                    if (ExecuteTask(task, sourcePath: null))
+                    if (ExecuteTask(task))
                     {
                         return true;
                     }

@@ -124,6 +124,8 @@ namespace ZALRELIN.Device.Android
         Confirm = 2,
         DeviceOffline = 3,
         DeviceNotExists = 4,
+        // Spelling the uninstall task uses for the same code.
+        DeviceNotFound = DeviceNotExists,
         [System.Reflection.Obfuscation(Exclude=true)]
         SystemAppNoRoot = 5,
         [System.Reflection.Obfuscation(Exclude=true)]

@@ -187,7 +187,7 @@ namespace ZALRELIN.Device.Android
                     }
                     else
                     {
-                        waitDeviceTask = AdbHelper.GetStatusWindowTask(task, psn, null, null);
+                        waitDeviceTask = (IAsyncReadLineTask)AdbHelper.GetStatusWindowTask(task, psn, null, null);
                     }
                     // Set before the handler is attached, so finally detaches it and closes the
                     // helper process only after creation succeeded.

@@ -38,7 +38,7 @@ namespace ZALRELIN.Device.Android
                 AsyncTask task = AdbHelper.GetExecuteTask(string.Format("connect {0}", address), string.Empty, completed, userState);
                 // The task is returned unstarted; its Result carries the connection info for the
                 // completion handler.
-                task.Result = info;
+                task.UserResult = info;
                 return task;
             }
             return null;
