@@ -30,9 +30,9 @@ namespace ZALRELIN.Device.Android
             if (Request())
             {
                 st_mode mode;
-                // Result holds whether the path exists. The return value only says whether the
-                // check could run.
-                this.UserResult = sync_readmode(path, out mode);
+                // Result holds whether the path exists (its mode is 0 when it is not there). The
+                // return value only says whether the check could run.
+                this.UserResult = sync_readmode(path, out mode) && mode != 0;
 
                 bRet = true;
                 

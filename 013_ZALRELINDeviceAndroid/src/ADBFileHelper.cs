@@ -65,12 +65,12 @@ namespace ZALRELIN.Device.Android
         }
 
         /// <summary>
-        /// Runs synchronously and returns Run's result, not the task's Result.
+        /// Runs synchronously and returns the task's Result: whether the path exists.
         /// </summary>
         public static bool FileExists(string deviceSn, string path)
         {
             var cmd = new ADBCheckFileTask(deviceSn, path, null, null);
-            return cmd.Run();
+            return cmd.Run() && (bool)cmd.Result;
         }
     }
 }

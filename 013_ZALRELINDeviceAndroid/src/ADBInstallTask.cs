@@ -123,7 +123,7 @@ namespace ZALRELIN.Device.Android
 
             if (!installSuccess)
             {
-                installSuccess = CheckInstallResult((AndroidAppInstallErrorCode)ErrorCode);
+                installSuccess = CheckInstallResult((AndroidAppInstallErrorCode)install.ErrorCode);
                 if (!installSuccess)
                 {
                     return InstallResultFlag.InstallFail;

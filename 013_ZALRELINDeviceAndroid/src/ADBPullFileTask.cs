@@ -104,8 +104,8 @@ namespace ZALRELIN.Device.Android
         }
 
         /// <summary>
-        /// Returns bytes read, 0 at DONE or on an unexpected packet id, and -1 on failure or
-        /// cancellation.
+        /// Returns bytes read, 0 at DONE, and -1 on failure (a FAIL or another unexpected packet
+        /// id) or cancellation.
         /// </summary>
         public int ReadData(byte[] buffer, int offset, int count)
         {
@@ -144,7 +144,7 @@ namespace ZALRELIN.Device.Android
                 }
                 else
                 {
-                    return 0;
+                    return -1;
                 }
             }
 

@@ -99,8 +99,9 @@ namespace ZALRELIN.Device.Android
 
                 var path_data = Encoding.UTF8.GetBytes(path);
                 // The SEND payload is the path followed by ",<mode>" with the mode written in
-                // decimal. namelen covers both parts.
-                var extra_data = Encoding.UTF8.GetBytes(string.Format(System.Globalization.CultureInfo.InvariantCulture, ",{0}", 0x100777));
+                // decimal; 0x81FF is octal 0100777, a regular file open to all. namelen covers
+                // both parts.
+                var extra_data = Encoding.UTF8.GetBytes(string.Format(System.Globalization.CultureInfo.InvariantCulture, ",{0}", 0x81FF));
 
                 // namelen counts UTF-8 bytes, not characters, so a non-ASCII path is longer than
                 // its string length.
@@ -239,9 +240,8 @@ namespace ZALRELIN.Device.Android
                 bRet = bRet && !this.IsCancelled;
             }
 
-            // DONE is sent only when copy_attrs is set. Without it the transfer is never finished
-            // here.
-            if (bRet && this.copy_attrs)
+            // DONE ends every transfer.
+            if (bRet)
             {
                 DateTime modify_time;
                 var src_fileinfo = source as IFileSystemInfo;

@@ -178,9 +178,12 @@ namespace ZALRELIN.Device.Android
 
             // Switches to "false" after we launch it once. 
             bool firstTry = true;
+            bool killed = false;
             // Retries until connected or cancelled. A version that is too low or does not parse
             // sends a kill and loops again. The next connect then fails, and that failure launches
             // the server once. A second socket failure leaves the loop with conn false.
+            // The kill is sent once: a bad version after it, or a FAIL to the version request,
+            // ends the loop with conn false too.
             while (!this.isCancelled && !AsyncTask.RunningIsCancelled && !conn)
             {
                 try
@@ -214,7 +217,7 @@ namespace ZALRELIN.Device.Android
                                     else
                                     {
                                         Loger.WriteLine("adb server is out of date.  killing...", LogLevel.Debug);
-                                        if (this.SendHostKillRequests())
+                                        if (!killed && (killed = this.SendHostKillRequests()))
                                         {
                                             // Gives the killed server a second to exit before
                                             // reconnecting.
@@ -227,7 +230,7 @@ namespace ZALRELIN.Device.Android
                                 else
                                 {
                                     Loger.WriteLine("Invalid adb server version. killing...", LogLevel.Debug);
-                                    if (this.SendHostKillRequests())
+                                    if (!killed && (killed = this.SendHostKillRequests()))
                                     {
                                         AsyncTask.ThreadSleep(1000);
                                     }
@@ -235,6 +238,8 @@ namespace ZALRELIN.Device.Android
                                         return false;
                                 }
                             }
+                            else
+                                break;
                         }
                         else
                         {

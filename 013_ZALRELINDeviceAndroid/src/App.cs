@@ -137,7 +137,7 @@ namespace ZALRELIN.Device.Android
                             }
                             if (errorText.Contains("cannot connect to daemon"))//启动失败
                             {
-                                errorText = "protocol failure";
+                                this.ErrorText = "protocol failure";
                                 return false;
                             }
 

@@ -489,7 +489,7 @@ namespace ZALRELIN.Device.Android
 							}
 							else if (justNeedCheckOnline)
 							{
-								if (AdbHelper.GetDeviceState(device) != AndroidDeviceStatus.Device)
+								if (AdbHelper.GetDeviceState(this, device) != AndroidDeviceStatus.Device)
 								{
 									justNeedCheckOnline = false;
 								}
