@@ -50,7 +50,7 @@ namespace ZALRELIN.Device.Android
                 try
                 {
                     ADBShellUninstallTask task = new ADBShellUninstallTask(deviceSN, packageName, options, null, null);
-                    return ExecuteTask(task, sourcePath: null);
+                    return ExecuteTask(task);
                 }
 
                 catch (AdbDeviceOfflineException ex)
@@ -110,7 +110,7 @@ namespace ZALRELIN.Device.Android
                 {
                     sbText.Length = 0;
                     ADBInstallTask task = new ADBInstallTask(deviceSN, source, installMedia, options, null, null);
-                    if (ExecuteTask(task, sourcePath: null))
+                    if (ExecuteTask(task))
                     {
                         return true;
                     }
@@ -137,7 +137,7 @@ namespace ZALRELIN.Device.Android
                             }
                             if (errorText.Contains("cannot connect to daemon"))//启动失败
                             {
-                                errorText = "protocol failure";
+                                this.ErrorText = "protocol failure";
                                 return false;
                             }
 
