@@ -368,9 +368,9 @@ namespace ZALRELIN.Device.Android
             {
                 try
                 {
-                    // A single-digit version such as "7" becomes "7.0", because Version needs at
-                    // least major and minor parts.
-                    if (!string.IsNullOrEmpty(temp) && temp.Length == 1)
+                    // A version without a minor part such as "7" or "12" becomes "7.0" or "12.0",
+                    // because Version needs at least major and minor parts.
+                    if (!string.IsNullOrEmpty(temp) && !temp.Contains("."))
                     {
                         temp += ".0";
                     }

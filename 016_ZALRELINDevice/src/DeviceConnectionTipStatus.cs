@@ -8,7 +8,8 @@ namespace ZALRELIN.Device
 		None = 0,
 		SugReplug,
 		GoToSetupUsbDebug,
-		NeedDebuggingMode,
+		// The UI names the USB-debugging guide GoToSetupUsbDebug, the Android connection NeedDebuggingMode.
+		NeedDebuggingMode = GoToSetupUsbDebug,
 		RetryAuth,
 		CloseDaemon,
 		WifiOpenning,

@@ -131,11 +131,11 @@ namespace ZALRELIN.Configuration
             }
 
             /// <summary>
-            /// The adb executable; the Drivers folder's adb unless the file names another.
+            /// The adb executable; the stand-in adb server beside the program unless the file names another.
             /// </summary>
             public string ADBPath
             {
-                get { return ReadValue("ADBPath", Path.Combine(DriversPath, ExecutableName("adb"))); }
+                get { return ReadValue("ADBPath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AdbServer", ExecutableName("adb"))); }
                 set { WriteValue("ADBPath", value); }
             }
 

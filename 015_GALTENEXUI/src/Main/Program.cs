@@ -171,6 +171,7 @@ namespace GALTENEX.UI.Main
 
             ConnectionFilter.PlatformFilter = MobilePlatformID.All;
             DeviceManager.RegisterSource(new ZALRELIN.Device.IOS.IOSDeviceSource());
+            DeviceManager.RegisterSource(new ZALRELIN.Device.Android.AndroidDeviceSource());
 
             // Any failure here is swallowed, leaving UserDataConfig.DataCollectConfig unset, while
             // the rest of startup continues.

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PhoneStandIn;
+using Xunit;
+using ZALRELIN.Configuration;
+using ZALRELIN.Device;
+using ZALRELIN.Device.Android;
+using ZALRELIN.Device.Management;
+
+namespace GALTENEX.UI.Tests
+{
+    /// <summary>
+    /// The Android phone through 013's adb client and the stand-in adb server, which the client
+    /// starts itself; each test ends the server it started.
+    /// </summary>
+    [Collection("DeviceManager")]
+    public class AndroidPhoneTests : IDisposable
+    {
+        private const string Serial = "R5CR20TEST1";
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "phones-" + Guid.NewGuid().ToString("N"));
+        private StandInPhone phone;
+
+        public AndroidPhoneTests()
+        {
+            Directory.CreateDirectory(folder);
+            new BaseConfig(Path.Combine(folder, "Eraser.ini"), 0, "Eraser", "Eraser");
+            AdbHelper.KillADBServer(null);
+            UsbPorts.Folder = folder;
+            Environment.SetEnvironmentVariable("STANDIN_PHONES_FOLDER", folder);
+        }
+
+        public void Dispose()
+        {
+            AdbHelper.KillADBServer(null);
+            Environment.SetEnvironmentVariable("STANDIN_PHONES_FOLDER", null);
+            UsbPorts.Folder = null;
+            Directory.Delete(folder, true);
+        }
+
+        private void Plug(string state)
+        {
+            string phoneFolder = Path.Combine(folder, "cara");
+            Directory.CreateDirectory(phoneFolder);
+            phone = new StandInPhone(phoneFolder);
+            SetState(state);
+        }
+
+        private void SetState(string state)
+        {
+            File.WriteAllText(phone.StateFile, "platform = Android\nserial = " + Serial + "\nname = Cara's Galaxy\nmodel = SM-G991B\n"
+                + "version = 12\nstorage = 128 GB\n" + state);
+        }
+
+        [Fact]
+        public void FilesGoBothWaysByteForByteAndTheShellAnswers()
+        {
+            Plug("usbdebugging = on\nauthorized = yes\n");
+            var data = new byte[200 * 1024 + 3];
+            new Random(7).NextBytes(data);
+            string local = Path.Combine(folder, "photo.bin");
+            File.WriteAllBytes(local, data);
+
+            Assert.True(ADBFileHelper.PushFile(Serial, local, "/sdcard/DCIM/photo.bin", false, null, null).WaitDone());
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(phone.Folder, "storage", "DCIM", "photo.bin")));
+            Assert.True(ADBFileHelper.FileExists(Serial, "/sdcard/DCIM/photo.bin"));
+            Assert.False(ADBFileHelper.FileExists(Serial, "/sdcard/DCIM/other.bin"));
+
+            string back = Path.Combine(folder, "back.bin");
+            Assert.True(ADBFileHelper.PullFile(Serial, "/sdcard/DCIM/photo.bin", back, false, null, null).WaitDone());
+            Assert.Equal(data, File.ReadAllBytes(back));
+            Assert.False(ADBFileHelper.PullFile(Serial, "/sdcard/DCIM/other.bin", back, false, null, null).WaitDone());
+
+            string model;
+            Assert.True(AdbHelper.GetDeviceProp(null, Serial, "ro.product.model", -1, out model));
+            Assert.Equal("SM-G991B", model);
+        }
+
+        [Fact]
+        public void SourceListsThePhoneAdbCantSeeAndItsDebugInterfaceOnceAdbSeesIt()
+        {
+            Plug("usbdebugging = off\n");
+            using (var source = new AndroidDeviceSource())
+            {
+                source.Scan(null);
+                AndroidDevice device = (AndroidDevice)DeviceManager.Devices.Single();
+                Assert.Equal(MobilePlatformID.Android, device.DeviceInfo.OSPlatform);
+                Assert.Equal("Cara's Galaxy", device.DeviceInfo.DisplayName);
+                Assert.False(device.AndroidConnection.DeviceInfo.ContainsExpertInterface());
+
+                SetState("usbdebugging = on\nauthorized = no\n");
+                source.Scan(null);
+                Assert.True(device.AndroidConnection.DeviceInfo.ContainsExpertInterface());
+
+                Directory.Delete(phone.Folder, true);
+                source.Scan(null);
+                Assert.Empty(DeviceManager.Devices);
+            }
+        }
+
+        [Fact]
+        public void ConnectingWaitsForDebuggingThenAuthorisationThenInstallsTheHelper()
+        {
+            Plug("usbdebugging = off\nauthorized = no\nhelperapp = no\n");
+            var steps = new List<ConnectionStep>();
+            using (var source = new AndroidDeviceSource())
+            {
+                source.Scan(null);
+                IMobileDevice device = DeviceManager.Devices.Single();
+                device.Connection.ConnectStepChanged += (sender, e) =>
+                {
+                    if (!steps.Contains(e.Step))
+                        steps.Add(e.Step);
+                    if (e.Step == ConnectionStep.SetupUsbDebugMode)
+                        SetState("usbdebugging = on\nauthorized = no\nhelperapp = no\n");
+                    if (e.Step == ConnectionStep.EnsureAuthorization)
+                        SetState("usbdebugging = on\nauthorized = yes\nhelperapp = no\n");
+                };
+                Assert.True(device.Connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
+
+                Assert.Equal(new[] { ConnectionStep.StartConnect, ConnectionStep.SetupUsbDebugMode, ConnectionStep.EnsureAuthorization,
+                    ConnectionStep.OffDaemonService, ConnectionStep.WaitForDaemonRestart }, steps.ToArray());
+                Assert.True(device.Connection.IsOnline);
+                Assert.True(AdbHelper.IsPackageExist(null, Serial, AndroidConnection.HelperPackageName));
+                Assert.Equal("12.0", device.DeviceInfo.OSVersion);
+                Assert.Equal(128L << 30, device.StorageInfos.Memory.Total);
+
+                Directory.Delete(phone.Folder, true);
+                source.Scan(null);
+            }
+        }
+
+        [Fact]
+        public void AnOfflinePhoneFailsTheConnectionAndARetryConnects()
+        {
+            Plug("usbdebugging = on\nauthorized = yes\nhelperapp = yes\nconnect = fails\n");
+            using (var device = new AndroidDevice(Serial, phone))
+            {
+                device.AndroidConnection.SetDebugInterface(true);
+                Assert.False(device.Connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
+                Assert.False(device.Connection.IsOnline);
+
+                SetState("usbdebugging = on\nauthorized = yes\nhelperapp = yes\n");
+                Assert.True(device.Connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
+                Assert.True(device.Connection.IsOnline);
+            }
+        }
+    }
+}
