@@ -89,11 +89,11 @@ namespace ZALRELIN.Device.Android
         }
 
         /// <summary>
-        /// The phone went away (unplugged): the connection is lost.
+        /// The phone went away (unplugged, or adb no longer sees it, as when it restarts): the
+        /// connection is lost.
         /// </summary>
         internal void Lose()
         {
-            DeviceInfo.DeviceNode.IsAvailable = false;
             CancelConnect();
             OnLosted();
         }

@@ -1,12 +1,13 @@
 using System.Drawing;
 using PhoneStandIn;
+using ZALRELIN.Device.DataEraser;
 
 namespace ZALRELIN.Device.Android
 {
     /// <summary>
     /// An Android phone plugged by USB, worked through adb. Its storage is read when it connects.
     /// </summary>
-    public class AndroidDevice : IMobileDevice
+    public class AndroidDevice : IMobileDevice, IWipeManagerProvider
     {
         private readonly AndroidConnection connection;
         private readonly AndroidDeviceInfo deviceInfo;
@@ -61,6 +62,14 @@ namespace ZALRELIN.Device.Android
         public IReminderManager ReminderManager { get { return null; } }
         public IAppDocumentManager AppDocumentManager { get { return null; } }
         public IAppListManager AppListManager { get { return null; } }
+
+        /// <summary>
+        /// The eraser of the whole phone (an Android phone has no private-data erase).
+        /// </summary>
+        public IWipeManager CreateWipeManager(string backupPath)
+        {
+            return new AndroidWipeDevice(connection.DeviceInfo.PSN);
+        }
 
         public Bitmap GetScreenshot()
         {

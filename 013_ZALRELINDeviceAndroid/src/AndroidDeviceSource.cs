@@ -10,8 +10,8 @@ namespace ZALRELIN.Device.Android
     /// Finds the Android phones plugged in: those the adb server lists, and those on the USB ports
     /// that it can't list because USB debugging is off. Each one is listed with
     /// DeviceManager.AddDevice when it appears and unlisted with RemoveDevice when it goes; while
-    /// adb lists a phone, its USB node shows the debug interface. It looks every second, and when a
-    /// scan asks.
+    /// adb lists a phone, its USB node shows the debug interface, and a connected phone that adb
+    /// no longer lists (it restarts) is lost. It looks every second, and when a scan asks.
     /// </summary>
     public class AndroidDeviceSource : IDeviceSource, IDisposable
     {
@@ -52,6 +52,7 @@ namespace ZALRELIN.Device.Android
 
                 var added = new List<AndroidDevice>();
                 var removed = new List<AndroidDevice>();
+                var lost = new List<AndroidConnection>();
                 lock (devices)
                 {
                     foreach (KeyValuePair<string, StandInPhone> pair in plugged)
@@ -62,7 +63,12 @@ namespace ZALRELIN.Device.Android
                             devices.Add(pair.Key, device);
                             added.Add(device);
                         }
-                        devices[pair.Key].AndroidConnection.SetDebugInterface(debugging.Contains(pair.Key));
+                        AndroidConnection connection = devices[pair.Key].AndroidConnection;
+                        connection.SetDebugInterface(debugging.Contains(pair.Key));
+                        if (!debugging.Contains(pair.Key) && connection.IsOnline)
+                        {
+                            lost.Add(connection);
+                        }
                     }
                     foreach (KeyValuePair<string, AndroidDevice> pair in new List<KeyValuePair<string, AndroidDevice>>(devices))
                     {
@@ -72,6 +78,10 @@ namespace ZALRELIN.Device.Android
                             removed.Add(pair.Value);
                         }
                     }
+                }
+                foreach (AndroidConnection connection in lost)
+                {
+                    connection.Lose();
                 }
                 foreach (AndroidDevice device in removed)
                 {

@@ -7,6 +7,7 @@ using Xunit;
 using ZALRELIN.Configuration;
 using ZALRELIN.Device;
 using ZALRELIN.Device.Android;
+using ZALRELIN.Device.DataEraser;
 using ZALRELIN.Device.Management;
 
 namespace GALTENEX.UI.Tests
@@ -144,6 +145,77 @@ namespace GALTENEX.UI.Tests
                 SetState("usbdebugging = on\nauthorized = yes\nhelperapp = yes\n");
                 Assert.True(device.Connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
                 Assert.True(device.Connection.IsOnline);
+            }
+        }
+        /// <summary>
+        /// Plugs a connected phone with files, two apps and the helper, found by the source.
+        /// </summary>
+        private IMobileDevice PlugConnectedPhoneWithData(AndroidDeviceSource source)
+        {
+            Plug("usbdebugging = on\nauthorized = yes\nhelperapp = yes\n");
+            Directory.CreateDirectory(Path.Combine(phone.Folder, "storage", "DCIM", "Camera"));
+            File.WriteAllText(Path.Combine(phone.Folder, "storage", "DCIM", "Camera", "beach.jpg"), "jpeg");
+            File.WriteAllText(Path.Combine(phone.Folder, "storage", "notes.txt"), "notes");
+            File.WriteAllText(Path.Combine(phone.Folder, "apps.txt"), "com.whatsapp 2.22 1\ncom.spotify.music 8.7 2\n");
+            source.Scan(null);
+            IMobileDevice device = DeviceManager.Devices.Single();
+            Assert.True(device.Connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
+            return device;
+        }
+
+        [Fact]
+        public void EraseAllDataEmptiesThePhoneAndOpensItsResetScreenThenTheResetLosesIt()
+        {
+            using (var source = new AndroidDeviceSource())
+            {
+                IMobileDevice device = PlugConnectedPhoneWithData(source);
+                var rows = new List<WipePrivatedStep>();
+                IWipeManager manager = DataEraserManager.GetWipeManager(device, "");
+                IEraserTask task = manager.WipeFull(FullWipeCategory.AppData | FullWipeCategory.ClearMedia | FullWipeCategory.FactoryReset
+                    | FullWipeCategory.Files | FullWipeCategory.Face | FullWipeCategory.Caches | FullWipeCategory.FillData, null, null);
+                task.EraserStep += (oldStep, newStep) => rows.Add(newStep);
+                Assert.True(task.WaitDone());
+
+                Assert.Equal(new[] { WipePrivatedStep.SecurityDeleteFile, WipePrivatedStep.ClearApplications, WipePrivatedStep.ClearSDCard,
+                    WipePrivatedStep.FactoryReset, WipePrivatedStep.Complete }, rows.ToArray());
+                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(phone.Folder, "storage")));
+                Assert.DoesNotContain("com.whatsapp", File.ReadAllText(Path.Combine(phone.Folder, "apps.txt")));
+                Assert.Equal("yes", phone.Read("helperapp"));
+                Assert.Equal("shown", phone.Read("resetscreen"));
+
+                bool lost = false;
+                device.Connection.DisConnected += (sender, e) => lost = true;
+                File.AppendAllText(phone.StateFile, "resetscreen = tapped\n");
+                source.Scan(null);
+                Assert.True(lost);
+                Assert.Equal("off", phone.Read("usbdebugging"));
+
+                Directory.Delete(phone.Folder, true);
+                source.Scan(null);
+            }
+        }
+
+        [Fact]
+        public void ACancelStopsTheEraseBeforeTheNextRow()
+        {
+            using (var source = new AndroidDeviceSource())
+            {
+                IMobileDevice device = PlugConnectedPhoneWithData(source);
+                IEraserTask task = DataEraserManager.GetWipeManager(device, "").WipeFull(FullWipeCategory.AppData | FullWipeCategory.Files, null, null);
+                var rows = new List<WipePrivatedStep>();
+                task.EraserStep += (oldStep, newStep) =>
+                {
+                    rows.Add(newStep);
+                    if (newStep == WipePrivatedStep.ClearApplications)
+                        task.Cancel();
+                };
+                Assert.False(task.WaitDone());
+
+                Assert.Equal(new[] { WipePrivatedStep.SecurityDeleteFile, WipePrivatedStep.ClearApplications }, rows.ToArray());
+                Assert.Contains("com.whatsapp", File.ReadAllText(Path.Combine(phone.Folder, "apps.txt")));
+
+                Directory.Delete(phone.Folder, true);
+                source.Scan(null);
             }
         }
     }
