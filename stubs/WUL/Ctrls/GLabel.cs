@@ -131,11 +131,11 @@ namespace WUL.Ctrls
             Padding p = Padding;
             if (autoHeight)
             {
-                Size text = GTextHelper.Measure(Text, Font, Math.Max(1, Width - p.Horizontal), wordWrap);
+                Size text = GTextHelper.Measure(DrawnText, Font, Math.Max(1, Width - p.Horizontal), wordWrap);
                 return new Size(Width, text.Height + p.Vertical);
             }
             int maxWidth = MaximumSize.Width > 0 ? MaximumSize.Width - p.Horizontal : 0;
-            Size size = GTextHelper.Measure(Text, Font, maxWidth, wordWrap && maxWidth > 0);
+            Size size = GTextHelper.Measure(DrawnText, Font, maxWidth, wordWrap && maxWidth > 0);
             return new Size(size.Width + p.Horizontal, size.Height + p.Vertical);
         }
 
@@ -217,6 +217,12 @@ namespace WUL.Ctrls
             return Enabled ? ForeColor : SystemColors.GrayText;
         }
 
+        /// <summary>The text as it is drawn.</summary>
+        protected virtual string DrawnText
+        {
+            get { return Text; }
+        }
+
         /// <summary>The font the text is drawn in.</summary>
         protected virtual Font GetTextFont()
         {
@@ -227,7 +233,7 @@ namespace WUL.Ctrls
         {
             base.OnPaint(e);
             Rectangle bounds = TextBounds;
-            string text = Text;
+            string text = DrawnText;
             if (autoEllipsis && ellipsisPosition == EllipsisPosition.Middle && !wordWrap)
                 text = GTextHelper.ShortenMiddle(text, GetTextFont(), bounds.Width);
             using (StringFormat format = GTextHelper.MakeFormat(textAlign, wordWrap, autoEllipsis, ellipsisPosition))

@@ -1,4 +1,4 @@
-// Replacement for the outside WUL.Ctrls.GLinkLabel (+ GLinkLabelLinkClickedEventArgs/Handler): a GLabel whose text is a clickable link.
+// Replacement for the outside WUL.Ctrls.GLinkLabel (+ GLinkLabelLinkClickedEventArgs/Handler): a GLabel whose text is a clickable link; its markup tags are not drawn.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -110,6 +110,14 @@ namespace WUL.Ctrls
             if (!HasLink) return base.GetTextColor();
             if (!Enabled) return disabledLinkColor;
             return pressed ? activeLinkColor : linkColor;
+        }
+
+        /// <summary>
+        /// The text without its markup (&lt;a&gt;, &lt;b&gt;, &lt;font ...&gt; and their ends).
+        /// </summary>
+        protected override string DrawnText
+        {
+            get { return System.Text.RegularExpressions.Regex.Replace(Text, "</?(a|b|font)\\b[^>]*>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase); }
         }
 
         protected override Font GetTextFont()
