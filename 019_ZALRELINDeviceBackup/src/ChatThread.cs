@@ -57,20 +57,9 @@ namespace ZALRELIN.Device.Backup
             set { Record.Numbers = value; }
         }
 
-        /// <summary>
-        /// The thread's numbers as number entries; a chat keeps no raw form or country of them.
-        /// </summary>
         public IMsgNumberList NumberInfos
         {
-            get
-            {
-                var list = new MsgNumberList();
-                foreach (string number in Numbers ?? new string[0])
-                {
-                    list.Add(new MsgNumber(number, number, string.Empty));
-                }
-                return list;
-            }
+            get { return Util.NumberInfos(Numbers); }
         }
 
         public SmsContactName[] Names

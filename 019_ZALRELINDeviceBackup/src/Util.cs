@@ -35,5 +35,18 @@ namespace ZALRELIN.Device.Backup
 
             return StoreMedium.Unknown;
         }
+
+        /// <summary>
+        /// A chat's numbers as number entries; a chat keeps no raw form or country of them.
+        /// </summary>
+        public static IMsgNumberList NumberInfos(string[] numbers)
+        {
+            var list = new MsgNumberList();
+            foreach (string number in numbers ?? new string[0])
+            {
+                list.Add(number, number, string.Empty);
+            }
+            return list;
+        }
     }
 }

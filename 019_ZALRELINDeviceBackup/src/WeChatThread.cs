@@ -165,20 +165,9 @@ namespace ZALRELIN.Device.Backup
             get { return Record.names; }
         }
 
-        /// <summary>
-        /// The thread's numbers as number entries; a chat keeps no raw form or country of them.
-        /// </summary>
         public IMsgNumberList NumberInfos
         {
-            get
-            {
-                var list = new MsgNumberList();
-                foreach (string number in Numbers ?? new string[0])
-                {
-                    list.Add(new MsgNumber(number, number, string.Empty));
-                }
-                return list;
-            }
+            get { return Util.NumberInfos(Numbers); }
         }
 
         public WeChatManager Owner { get { return owner; } }

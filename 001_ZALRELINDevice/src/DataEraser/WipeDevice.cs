@@ -141,17 +141,9 @@ namespace ZALRELIN.Device.DataEraser
         {
             AsyncTask task = AsyncTask.NewTask("BackupCustomPrivate", t =>
             {
-                while (phone.BackupEncrypted)
+                if (!WaitWhile(t, () => phone.BackupEncrypted, IOS.BackupErrorCode.BackupIsEncrypted.ToString(), IOS.BackupErrorCode.BackupIsEncrypted))
                 {
-                    if (!t.OnStepChanging(IOS.BackupErrorCode.BackupIsEncrypted.ToString(), IOS.BackupErrorCode.BackupIsEncrypted))
-                    {
-                        t.Cancel();
-                        return false;
-                    }
-                    if (!t.Sleep(500))
-                    {
-                        return false;
-                    }
+                    return false;
                 }
                 Directory.CreateDirectory(BackupDirectoryInfo.FullName);
                 if (File.Exists(phone.ArchivePath) && !CopyFile(t, phone.ArchivePath, CopyPath))
@@ -340,9 +332,18 @@ namespace ZALRELIN.Device.DataEraser
         /// </summary>
         private bool WaitFindMyIPhoneOff(AsyncTask task)
         {
-            while (phone.FindMyIPhone)
+            return WaitWhile(task, () => phone.FindMyIPhone, "FindMyiPhone", null) && task.CanContinue;
+        }
+
+        /// <summary>
+        /// Raises the step while the phone says holds, asking it again every half second; false
+        /// when the user declined the step (the task is then cancelled) or the task was stopped.
+        /// </summary>
+        private static bool WaitWhile(AsyncTask task, Func<bool> holds, string step, object value)
+        {
+            while (holds())
             {
-                if (!task.OnStepChanging("FindMyiPhone", null))
+                if (!task.OnStepChanging(step, value))
                 {
                     task.Cancel();
                     return false;
@@ -352,7 +353,7 @@ namespace ZALRELIN.Device.DataEraser
                     return false;
                 }
             }
-            return task.CanContinue;
+            return true;
         }
 
         /// <summary>
