@@ -1,10 +1,8 @@
-// Replacement for the outside ZALRELIN.Serialization.NSPropertyListFormat: the storage forms of a property list.
+// Replacement for the outside ZALRELIN.Serialization.NSPropertyListFormat: the storage form of a property list (the callers use only the binary one).
 namespace ZALRELIN.Serialization
 {
     public enum NSPropertyListFormat
     {
-        OpenStep = 1,
-        Xml = 100,
         Binary = 200,
     }
 }

@@ -15,7 +15,7 @@ namespace ZALRELIN.Serialization
     /// The members are the fields and properties marked [Obfuscation] (the record classes mark what
     /// they store); a type that marks none stores its public read/write fields and properties.
     /// [XmlIgnore] members are left out. Keys are the member names; nested objects are dictionaries,
-    /// arrays and lists are arrays, enums are numbers, other simple types are their invariant text.
+    /// arrays are arrays, enums are numbers, other simple types are their invariant text.
     /// </summary>
     public class PListSerializer
     {
@@ -27,10 +27,7 @@ namespace ZALRELIN.Serialization
                 return;
             foreach (MemberInfo member in Members(type))
             {
-                MemberInfo target = Resolve(member, content);
-                if (target == null)
-                    continue;
-                NSObject value = ToPList(GetValue(target, content));
+                NSObject value = ToPList(GetValue(member, content));
                 if (value != null)
                     dictionary[member.Name] = value;
             }
@@ -52,10 +49,9 @@ namespace ZALRELIN.Serialization
                 NSObject value;
                 if (!dictionary.TryGetValue(member.Name, out value) || value == null)
                     continue;
-                MemberInfo target = Resolve(member, content);
-                if (target == null || !CanWrite(target))
+                if (!CanWrite(member))
                     continue;
-                SetValue(target, content, FromPList(value, MemberType(target)));
+                SetValue(member, content, FromPList(value, MemberType(member)));
             }
         }
 
@@ -97,16 +93,6 @@ namespace ZALRELIN.Serialization
             return ((PropertyInfo)member).GetSetMethod(true) != null;
         }
 
-        /// <summary>
-        /// The member itself, or the member of the same name on the object when the object is of another type.
-        /// </summary>
-        private static MemberInfo Resolve(MemberInfo member, object content)
-        {
-            if (member.DeclaringType.IsInstanceOfType(content))
-                return member;
-            return content.GetType().GetMember(member.Name, MemberTypes.Field | MemberTypes.Property, Instance).FirstOrDefault();
-        }
-
         private static Type MemberType(MemberInfo member)
         {
             var field = member as FieldInfo;
@@ -139,8 +125,6 @@ namespace ZALRELIN.Serialization
             if (value == null)
                 return null;
             Type type = value.GetType();
-            if (value is NSObject)
-                return (NSObject)value;
             if (value is string)
                 return new NSString((string)value);
             if (value is bool)
@@ -155,17 +139,6 @@ namespace ZALRELIN.Serialization
                 return new NSDate((DateTime)value);
             if (value is byte[])
                 return new NSData((byte[])value);
-            if (value is IDictionary)
-            {
-                var nested = new NSDictionary();
-                foreach (DictionaryEntry entry in (IDictionary)value)
-                {
-                    NSObject item = ToPList(entry.Value);
-                    if (entry.Key != null && item != null)
-                        nested[System.Convert.ToString(entry.Key, CultureInfo.InvariantCulture)] = item;
-                }
-                return nested;
-            }
             if (value is IEnumerable)
             {
                 var array = new NSArray();
@@ -188,8 +161,6 @@ namespace ZALRELIN.Serialization
             Type underlying = Nullable.GetUnderlyingType(type);
             if (underlying != null)
                 type = underlying;
-            if (typeof(NSObject).IsAssignableFrom(type))
-                return type.IsInstanceOfType(value) ? value : null;
             if (type == typeof(string))
             {
                 var text = value as NSString;
@@ -228,22 +199,6 @@ namespace ZALRELIN.Serialization
                 return array;
             }
             var dictionary = value as Claunia.PropertyList.NSDictionary;
-            if (dictionary != null && typeof(IDictionary).IsAssignableFrom(type))
-            {
-                var result = (IDictionary)Activator.CreateInstance(type, true);
-                Type[] arguments = type.IsGenericType ? type.GetGenericArguments() : new[] { typeof(string), typeof(object) };
-                foreach (var pair in dictionary)
-                    result[pair.Key] = arguments[1] == typeof(object) ? pair.Value.ToObject() : FromPList(pair.Value, arguments[1]);
-                return result;
-            }
-            if (value is NSArray && typeof(IList).IsAssignableFrom(type))
-            {
-                var list = (IList)Activator.CreateInstance(type, true);
-                Type elementType = type.IsGenericType ? type.GetGenericArguments()[0] : typeof(object);
-                foreach (NSObject item in (NSArray)value)
-                    list.Add(elementType == typeof(object) ? item.ToObject() : FromPList(item, elementType));
-                return list;
-            }
             if (dictionary != null)
                 return Deserialize(dictionary, type);
             var str = value as NSString;
