@@ -1,4 +1,4 @@
-// Replacement for the Mac host's Foundation.NSDictionary: a dictionary read from a property list file, handed on to plist-cil (leaves kept as NSString of their text).
+// Replacement for the Mac host's Foundation.NSDictionary: a dictionary read from a property list file by plist-cil; its values are handed back as NSString of their text.
 using System;
 using Claunia.PropertyList;
 
@@ -31,7 +31,8 @@ namespace Foundation
         }
 
         /// <summary>
-        /// The value stored under key, or null when there is none.
+        /// The text of the value stored under key (the program reads only strings), or null when
+        /// there is none.
         /// </summary>
         public Foundation.NSObject ObjectForKey(Foundation.NSObject key)
         {
@@ -40,8 +41,7 @@ namespace Foundation
             {
                 return null;
             }
-            Claunia.PropertyList.NSDictionary dict = value as Claunia.PropertyList.NSDictionary;
-            return dict != null ? new NSDictionary(dict) : (Foundation.NSObject)new NSString(value.ToString());
+            return new NSString(value.ToString());
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Mac host's ObjCRuntime.Selector: a selector name, registered with the Objective-C runtime stand-in.
+// Stand-in for the Mac host's ObjCRuntime.Selector: a selector name; GetHandle registers a name with the Objective-C runtime stand-in.
 using System;
 
 namespace ObjCRuntime
@@ -8,12 +8,9 @@ namespace ObjCRuntime
         public Selector(string name)
         {
             Name = name;
-            Handle = GetHandle(name);
         }
 
         public string Name { get; private set; }
-
-        public IntPtr Handle { get; private set; }
 
         /// <summary>
         /// The registered selector (sel_registerName); IntPtr.Zero where the runtime is not beside
@@ -22,11 +19,6 @@ namespace ObjCRuntime
         public static IntPtr GetHandle(string name)
         {
             return Messaging.OrNil(() => Messaging.sel_registerName(name));
-        }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 }

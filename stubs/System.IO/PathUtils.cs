@@ -1,16 +1,11 @@
 // Replacement for the outside helper System.IO.PathUtils: local path helpers beside System.IO.Path.
-using System.Linq;
-
 namespace System.IO
 {
     public static class PathUtils
     {
-        /// <summary>
-        /// Path.Combine over any number of parts.
-        /// </summary>
         public static string Combine(params string[] paths)
         {
-            return paths.Where(p => p != null).Aggregate(string.Empty, Path.Combine);
+            return Path.Combine(paths);
         }
 
         /// <summary>

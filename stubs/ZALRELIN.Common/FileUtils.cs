@@ -1,7 +1,6 @@
 // Replacement for the outside ZALRELIN.Common.FileUtils: opens links in the browser.
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 
 namespace ZALRELIN.Common
@@ -28,7 +27,7 @@ namespace ZALRELIN.Common
         {
             try
             {
-                if (Path.DirectorySeparatorChar == '\\')
+                if (OSUtils.IsWindows)
                     Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
                 else
                     Process.Start(new ProcessStartInfo("xdg-open", "\"" + url.Replace("\"", "%22") + "\"") { UseShellExecute = false });

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using ZALRELIN.Common;
 
 namespace ZALRELIN.Configuration
 {
@@ -21,8 +22,6 @@ namespace ZALRELIN.Configuration
         public BaseConfig(string fileName, int productId, string productShortName, string productFullName)
             : base(fileName)
         {
-            ProductShortName = productShortName;
-            ProductFullName = productFullName;
             system = new SystemSection(this, productId);
             drivers = new DriversSection(this);
             logger = new LoggerSection(this);
@@ -54,10 +53,6 @@ namespace ZALRELIN.Configuration
         {
             get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
-
-        public string ProductShortName { get; private set; }
-
-        public string ProductFullName { get; private set; }
 
         /// <summary>
         /// Folder of the settings file.
@@ -105,7 +100,6 @@ namespace ZALRELIN.Configuration
             public int ProductId
             {
                 get { return ReadInt("ProductId", defaultProductId); }
-                set { WriteInt("ProductId", value); }
             }
 
             /// <summary>
@@ -114,7 +108,6 @@ namespace ZALRELIN.Configuration
             public string DefaultEncryptKey
             {
                 get { return ReadValue("DefaultEncryptKey", string.Empty); }
-                set { WriteValue("DefaultEncryptKey", value); }
             }
         }
 
@@ -136,18 +129,16 @@ namespace ZALRELIN.Configuration
             public string ADBPath
             {
                 get { return ReadValue("ADBPath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AdbServer", ExecutableName("adb"))); }
-                set { WriteValue("ADBPath", value); }
             }
 
             public string FastbootPath
             {
                 get { return ReadValue("FastbootPath", Path.Combine(DriversPath, ExecutableName("fastboot"))); }
-                set { WriteValue("FastbootPath", value); }
             }
 
             private static string ExecutableName(string name)
             {
-                return Path.DirectorySeparatorChar == '\\' ? name + ".exe" : name;
+                return OSUtils.IsWindows ? name + ".exe" : name;
             }
         }
 
@@ -164,13 +155,11 @@ namespace ZALRELIN.Configuration
             public bool AdbLog
             {
                 get { return ReadBool("AdbLog", false); }
-                set { WriteBool("AdbLog", value); }
             }
 
             public string LogPath
             {
                 get { return ReadValue("LogPath", Path.Combine(MyAppDataPath, "Log")); }
-                set { WriteValue("LogPath", value); }
             }
         }
 
@@ -192,7 +181,6 @@ namespace ZALRELIN.Configuration
                         .Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                     return folders.Length > 0 ? folders : new[] { Path.Combine(MyAppDataPath, "Backup") };
                 }
-                set { WriteValue("BackupDirectories", value == null ? string.Empty : string.Join("|", value)); }
             }
 
             /// <summary>
@@ -201,13 +189,11 @@ namespace ZALRELIN.Configuration
             public string LastestDirectory
             {
                 get { return ReadValue("LastestDirectory", BackupDirectories.First()); }
-                set { WriteValue("LastestDirectory", value); }
             }
 
             public bool IsEncryptBackupFile
             {
                 get { return ReadBool("IsEncryptBackupFile", false); }
-                set { WriteBool("IsEncryptBackupFile", value); }
             }
         }
 
@@ -224,7 +210,6 @@ namespace ZALRELIN.Configuration
             public string TransferCachePath
             {
                 get { return ReadValue("TransferCachePath", Path.Combine(Config.ConfigDir, "TransferCache")); }
-                set { WriteValue("TransferCachePath", value); }
             }
         }
     }

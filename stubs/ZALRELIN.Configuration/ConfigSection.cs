@@ -1,6 +1,4 @@
 // Replacement for the outside ZALRELIN.Configuration.ConfigSection: one named section of a BaseConfig.
-using System;
-
 namespace ZALRELIN.Configuration
 {
     public class ConfigSection
@@ -43,16 +41,6 @@ namespace ZALRELIN.Configuration
         protected void WriteInt(string key, int value)
         {
             Config.WriteInt(Section, key, value);
-        }
-
-        protected DateTime ReadDateTime(string key, DateTime defaultValue)
-        {
-            return Config.ReadDateTime(Section, key, defaultValue);
-        }
-
-        protected void WriteDateTime(string key, DateTime value)
-        {
-            Config.WriteDateTime(Section, key, value);
         }
     }
 }

@@ -5,22 +5,19 @@ using ZALRELIN.Device;
 namespace ZALRELIN.Conversion
 {
     /// <summary>
-    /// Encode parameters for one kind of media on one platform. Pictures and videos are fitted to
-    /// the device's screen size; audio has no picture size.
+    /// Encode parameters for one kind of media (the platform does not change them). Pictures and
+    /// videos are fitted to the device's screen size; audio has no picture size.
     /// </summary>
     public sealed class EPEncodeParams : IEncodeParams
     {
-        private EPEncodeParams(MediaType mediaType, MobilePlatformID platform, int width, int height)
+        private EPEncodeParams(MediaType mediaType, int width, int height)
         {
             MediaType = mediaType;
-            Platform = platform;
             VideoWidth = width;
             VideoHeight = height;
         }
 
         public MediaType MediaType { get; private set; }
-
-        public MobilePlatformID Platform { get; private set; }
 
         public int VideoWidth { get; private set; }
 
@@ -34,15 +31,7 @@ namespace ZALRELIN.Conversion
             bool visual = mediaType == MediaType.Video || mediaType == MediaType.Photo;
             int width = visual && screenSize.Width > 0 ? screenSize.Width : 0;
             int height = visual && screenSize.Height > 0 ? screenSize.Height : 0;
-            return new EPEncodeParams(mediaType, platform, width, height);
-        }
-
-        /// <summary>
-        /// Audio parameters for the platform.
-        /// </summary>
-        public static IEncodeParams BuildAudioEncodeParams(MobilePlatformID platform)
-        {
-            return new EPEncodeParams(MediaType.Audio, platform, 0, 0);
+            return new EPEncodeParams(mediaType, width, height);
         }
     }
 }
