@@ -181,12 +181,6 @@ namespace WUL.Ctrls
             Invalidate();
         }
 
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            Invalidate();
-        }
-
         public override Size GetPreferredSize(Size proposedSize)
         {
             Size text = GTextHelper.Measure(Text, Font, 0, false);

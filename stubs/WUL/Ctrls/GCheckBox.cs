@@ -59,7 +59,29 @@ namespace WUL.Ctrls
 
         protected override void DrawGlyph(Graphics g, Rectangle glyph, bool hover)
         {
-            GCheckGlyph.DrawBox(g, glyph, checkState, Enabled, hover);
+            Rectangle box = new Rectangle(glyph.X, glyph.Y, glyph.Width - 1, glyph.Height - 1);
+            g.FillRectangle(Enabled ? SystemBrushes.Window : SystemBrushes.Control, box);
+            using (Pen border = new Pen(hover && Enabled ? SystemColors.Highlight : SystemColors.ControlDark))
+                g.DrawRectangle(border, box);
+            Color mark = Enabled ? SystemColors.ControlText : SystemColors.GrayText;
+            if (checkState == CheckState.Checked)
+            {
+                SmoothingMode old = g.SmoothingMode;
+                g.SmoothingMode = SmoothingMode.AntiAlias;
+                using (Pen pen = new Pen(mark, 2f))
+                    g.DrawLines(pen, new[]
+                    {
+                        new PointF(box.X + 2.5f, box.Y + box.Height / 2f),
+                        new PointF(box.X + box.Width * 0.42f, box.Bottom - 3f),
+                        new PointF(box.Right - 2.5f, box.Y + 3f),
+                    });
+                g.SmoothingMode = old;
+            }
+            else if (checkState == CheckState.Indeterminate)
+            {
+                using (SolidBrush brush = new SolidBrush(mark))
+                    g.FillRectangle(brush, Rectangle.Inflate(box, -3, -3));
+            }
         }
     }
 
@@ -69,6 +91,9 @@ namespace WUL.Ctrls
     /// </summary>
     public abstract class GCheckButtonBase : GControl
     {
+        /// <summary>Side of the square a glyph is drawn in.</summary>
+        const int GlyphSize = 13;
+
         int spacing = 4;
         bool autoSize;
         bool hover;
@@ -124,9 +149,17 @@ namespace WUL.Ctrls
             }
         }
 
+        /// <summary>The glyph and the text beside it, together.</summary>
+        Size ContentSize()
+        {
+            Size t = GTextHelper.Measure(Text, Font, 0, false);
+            return new Size(GlyphSize + (t.Width > 0 ? spacing + t.Width : 0), Math.Max(GlyphSize, t.Height));
+        }
+
         public override Size GetPreferredSize(Size proposedSize)
         {
-            return GCheckGlyph.PreferredSize(Text, Font, Padding, spacing);
+            Size content = ContentSize();
+            return new Size(content.Width + Padding.Horizontal, content.Height + Padding.Vertical);
         }
 
         void AdjustAutoSize()
@@ -148,12 +181,6 @@ namespace WUL.Ctrls
             AdjustAutoSize();
         }
 
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            Invalidate();
-        }
-
         protected override void OnMouseEnter(EventArgs e)
         {
             base.OnMouseEnter(e);
@@ -171,97 +198,31 @@ namespace WUL.Ctrls
         protected override void OnPaint(SkinPaintEventArgs e)
         {
             base.OnPaint(e);
-            Rectangle glyph, text;
-            GCheckGlyph.Layout(ClientRectangle, Padding, GlyphAlignment, spacing, Text, Font, out glyph, out text);
-            DrawGlyph(e.Graphics, glyph, hover);
-            GCheckGlyph.DrawText(e.Graphics, Text, Font, Enabled ? ForeColor : SystemColors.GrayText, text);
-        }
-    }
-
-    /// <summary>Layout and plain drawing of check box and radio button glyphs.</summary>
-    internal static class GCheckGlyph
-    {
-        public const int GlyphSize = 13;
-
-        public static Size PreferredSize(string text, Font font, Padding padding, int spacing)
-        {
-            Size t = GTextHelper.Measure(text, font, 0, false);
-            int width = GlyphSize + (t.Width > 0 ? spacing + t.Width : 0);
-            return new Size(width + padding.Horizontal, Math.Max(GlyphSize, t.Height) + padding.Vertical);
-        }
-
-        public static void Layout(Rectangle client, Padding padding, ContentAlignment align, int spacing, string text, Font font,
-            out Rectangle glyph, out Rectangle textBounds)
-        {
+            Rectangle client = ClientRectangle;
+            Padding padding = Padding;
             Rectangle area = new Rectangle(client.X + padding.Left, client.Y + padding.Top,
                 client.Width - padding.Horizontal, client.Height - padding.Vertical);
-            Size t = GTextHelper.Measure(text, font, 0, false);
-            int width = Math.Min(area.Width, GlyphSize + (t.Width > 0 ? spacing + t.Width : 0));
-            int height = Math.Max(GlyphSize, t.Height);
+            Size content = ContentSize();
+            int width = Math.Min(area.Width, content.Width), height = content.Height;
 
+            StringAlignment horizontal = GTextHelper.Horizontal(GlyphAlignment), vertical = GTextHelper.Vertical(GlyphAlignment);
             int x = area.X;
-            if ((align & (ContentAlignment.TopCenter | ContentAlignment.MiddleCenter | ContentAlignment.BottomCenter)) != 0)
+            if (horizontal == StringAlignment.Center)
                 x = area.X + (area.Width - width) / 2;
-            else if ((align & (ContentAlignment.TopRight | ContentAlignment.MiddleRight | ContentAlignment.BottomRight)) != 0)
+            else if (horizontal == StringAlignment.Far)
                 x = area.Right - width;
             int y = area.Y;
-            if ((align & (ContentAlignment.MiddleLeft | ContentAlignment.MiddleCenter | ContentAlignment.MiddleRight)) != 0)
+            if (vertical == StringAlignment.Center)
                 y = area.Y + (area.Height - height) / 2;
-            else if ((align & (ContentAlignment.BottomLeft | ContentAlignment.BottomCenter | ContentAlignment.BottomRight)) != 0)
+            else if (vertical == StringAlignment.Far)
                 y = area.Bottom - height;
 
-            glyph = new Rectangle(x, y + (height - GlyphSize) / 2, GlyphSize, GlyphSize);
+            Rectangle glyph = new Rectangle(x, y + (height - GlyphSize) / 2, GlyphSize, GlyphSize);
+            DrawGlyph(e.Graphics, glyph, hover);
             int textX = glyph.Right + spacing;
-            textBounds = new Rectangle(textX, y, Math.Max(0, area.Right - textX), height);
-        }
-
-        public static void DrawText(Graphics g, string text, Font font, Color color, Rectangle bounds)
-        {
             using (StringFormat format = GTextHelper.MakeFormat(ContentAlignment.MiddleLeft, false, true, EllipsisPosition.End))
-                GTextHelper.Draw(g, text, font, color, bounds, format);
-        }
-
-        public static void DrawBox(Graphics g, Rectangle r, CheckState state, bool enabled, bool hover)
-        {
-            Rectangle box = new Rectangle(r.X, r.Y, r.Width - 1, r.Height - 1);
-            g.FillRectangle(enabled ? SystemBrushes.Window : SystemBrushes.Control, box);
-            using (Pen border = new Pen(hover && enabled ? SystemColors.Highlight : SystemColors.ControlDark))
-                g.DrawRectangle(border, box);
-            Color mark = enabled ? SystemColors.ControlText : SystemColors.GrayText;
-            if (state == CheckState.Checked)
-            {
-                SmoothingMode old = g.SmoothingMode;
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                using (Pen pen = new Pen(mark, 2f))
-                    g.DrawLines(pen, new[]
-                    {
-                        new PointF(box.X + 2.5f, box.Y + box.Height / 2f),
-                        new PointF(box.X + box.Width * 0.42f, box.Bottom - 3f),
-                        new PointF(box.Right - 2.5f, box.Y + 3f),
-                    });
-                g.SmoothingMode = old;
-            }
-            else if (state == CheckState.Indeterminate)
-            {
-                using (SolidBrush brush = new SolidBrush(mark))
-                    g.FillRectangle(brush, Rectangle.Inflate(box, -3, -3));
-            }
-        }
-
-        public static void DrawRadio(Graphics g, Rectangle r, bool isChecked, bool enabled, bool hover)
-        {
-            Rectangle circle = new Rectangle(r.X, r.Y, r.Width - 1, r.Height - 1);
-            SmoothingMode old = g.SmoothingMode;
-            g.SmoothingMode = SmoothingMode.AntiAlias;
-            g.FillEllipse(enabled ? SystemBrushes.Window : SystemBrushes.Control, circle);
-            using (Pen border = new Pen(hover && enabled ? SystemColors.Highlight : SystemColors.ControlDark))
-                g.DrawEllipse(border, circle);
-            if (isChecked)
-            {
-                using (SolidBrush brush = new SolidBrush(enabled ? SystemColors.ControlText : SystemColors.GrayText))
-                    g.FillEllipse(brush, Rectangle.Inflate(circle, -3, -3));
-            }
-            g.SmoothingMode = old;
+                GTextHelper.Draw(e.Graphics, Text, Font, Enabled ? ForeColor : SystemColors.GrayText,
+                    new Rectangle(textX, y, Math.Max(0, area.Right - textX), height), format);
         }
     }
 }

@@ -10,7 +10,6 @@ namespace WUL.Ctrls
     public class GComboBox : GControl
     {
         readonly ComboBox comboBox;
-        bool autoSize;
 
         public event EventHandler SelectedIndexChanged;
 
@@ -73,14 +72,6 @@ namespace WUL.Ctrls
             }
         }
 
-        /// <summary>Kept for callers; the box keeps the size it is given.</summary>
-        [DefaultValue(false), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        public override bool AutoSize
-        {
-            get { return autoSize; }
-            set { autoSize = value; }
-        }
-
         void OnInnerSelectedIndexChanged(object sender, EventArgs e)
         {
             EventHandler handler = SelectedIndexChanged;
@@ -92,12 +83,7 @@ namespace WUL.Ctrls
             OnTextChanged(e);
         }
 
-        protected override void OnFontChanged(EventArgs e)
-        {
-            base.OnFontChanged(e);
-            comboBox.Font = Font;
-        }
-
+        /// <summary>The inner box takes the Font of this control, but keeps its own ForeColor: it is handed on.</summary>
         protected override void OnForeColorChanged(EventArgs e)
         {
             base.OnForeColorChanged(e);

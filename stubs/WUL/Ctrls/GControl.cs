@@ -14,7 +14,8 @@
 // fills BackColor, then calls the virtual OnPaint(SkinPaintEventArgs) and OnAfterPaintControls(...);
 // skin names (BackgroundSkin, SkinName) are stored only, no image is ever loaded. OnLoad(EventArgs)
 // raises Load once when the control is first created; OnLanguageChanged(EventArgs) (which calls OnLoadLanguage)
-// runs just before it and again on ML.LanguageChanged. ToolTip is a plain string shown by one shared ToolTip.
+// runs just before it (the program loads its language before it creates any control). ToolTip is a
+// plain string shown by one shared ToolTip.
 // SafeInvoke/SafeBeginInvoke run a delegate on the UI thread (see SafeInvoker). GControl also
 // implements ISupportInitialize (BeginInit/EndInit suspend/resume layout; override if needed), has
 // BorderColor (a plain frame unless Empty/transparent), a Layout event typed GLayoutEventHandler and
@@ -24,7 +25,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WUL.Forms;
-using WUL.Localization;
 
 namespace WUL.Ctrls
 {
@@ -110,9 +110,9 @@ namespace WUL.Ctrls
             {
                 GControl control = e.AssociatedControl as GControl;
                 if (control == null) return;
-                GControlToolTipEventArgs args = new GControlToolTipEventArgs(control.toolTip);
+                GControlToolTipEventArgs args = new GControlToolTipEventArgs();
                 control.OnGetToolTip(args);
-                if (args.Cancel || string.IsNullOrEmpty(args.ToolTip)) e.Cancel = true;
+                if (args.Cancel || string.IsNullOrEmpty(control.toolTip)) e.Cancel = true;
             };
             return tip;
         }
@@ -131,7 +131,7 @@ namespace WUL.Ctrls
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            Layout?.Invoke(this, new GLayoutEventArgs(levent.AffectedControl, levent.AffectedProperty));
+            Layout?.Invoke(this, new GLayoutEventArgs());
         }
 
         public event EventHandler Load;
@@ -151,7 +151,6 @@ namespace WUL.Ctrls
             if (!loaded)
             {
                 loaded = loading = true;
-                ML.LanguageChanged += OnMLLanguageChanged;
                 try
                 {
                     OnLanguageChanged(EventArgs.Empty);
@@ -165,19 +164,13 @@ namespace WUL.Ctrls
             }
         }
 
-        void OnMLLanguageChanged(object sender, EventArgs e)
-        {
-            if (IsDisposed) return;
-            SafeBeginInvoke(new MethodInvoker(() => OnLanguageChanged(EventArgs.Empty)));
-        }
-
         /// <summary>Raised once, when the control is first created.</summary>
         protected virtual void OnLoad(EventArgs e)
         {
             Load?.Invoke(this, e);
         }
 
-        /// <summary>Runs before OnLoad and whenever ML loads another language; calls OnLoadLanguage.</summary>
+        /// <summary>Runs before OnLoad; calls OnLoadLanguage.</summary>
         protected virtual void OnLanguageChanged(EventArgs args)
         {
             OnLoadLanguage(args);
@@ -260,11 +253,8 @@ namespace WUL.Ctrls
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
-            {
-                ML.LanguageChanged -= OnMLLanguageChanged;
-                if (toolTip != null) sharedToolTip.SetToolTip(this, null);
-            }
+            if (disposing && toolTip != null)
+                sharedToolTip.SetToolTip(this, null);
             base.Dispose(disposing);
         }
     }

@@ -5,14 +5,8 @@ namespace WUL.Ctrls
 {
     public delegate void GControlToolTipHandler(object sender, GControlToolTipEventArgs e);
 
-    /// <summary>Raised before a G control shows its tool tip: the text may be changed, or the tip cancelled.</summary>
+    /// <summary>Raised before a G control shows its tool tip: the handler may cancel it.</summary>
     public class GControlToolTipEventArgs : CancelEventArgs
     {
-        public GControlToolTipEventArgs(string toolTip)
-        {
-            ToolTip = toolTip;
-        }
-
-        public string ToolTip { get; set; }
     }
 }

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace WUL.Ctrls
@@ -204,11 +205,11 @@ namespace WUL.Ctrls
             }
         }
 
-        internal void RemoveItem(GCustomListItem item, bool dispose)
+        internal void RemoveItem(GCustomListItem item)
         {
             if (item == null || !itemList.Contains(item)) return;
             GControls.Remove(item);
-            if (dispose && DisposeRemovedItem) item.Dispose();
+            if (DisposeRemovedItem) item.Dispose();
         }
 
         internal void ClearItems()
@@ -217,7 +218,7 @@ namespace WUL.Ctrls
             BeginUpdate();
             try
             {
-                foreach (GCustomListItem item in itemList.ToArray()) RemoveItem(item, true);
+                foreach (GCustomListItem item in itemList.ToArray()) RemoveItem(item);
             }
             finally
             {
@@ -262,15 +263,10 @@ namespace WUL.Ctrls
         public void Sort(IComparer comparer)
         {
             if (comparer == null) return;
-            List<KeyValuePair<int, GCustomListItem>> list = new List<KeyValuePair<int, GCustomListItem>>();
-            for (int i = 0; i < itemList.Count; i++) list.Add(new KeyValuePair<int, GCustomListItem>(i, itemList[i]));
-            list.Sort((a, b) =>
-            {
-                int c = comparer.Compare(a.Value, b.Value);
-                return c != 0 ? c : a.Key.CompareTo(b.Key);
-            });
+            // OrderBy is a stable sort.
+            List<GCustomListItem> sorted = itemList.OrderBy(item => item, Comparer<GCustomListItem>.Create((a, b) => comparer.Compare(a, b))).ToList();
             itemList.Clear();
-            foreach (var pair in list) itemList.Add(pair.Value);
+            itemList.AddRange(sorted);
             LayoutItems();
             Invalidate(true);
         }
@@ -378,7 +374,7 @@ namespace WUL.Ctrls
         }
 
         /// <summary>Sets one item's selection; single-selection lists then select only it.</summary>
-        internal void SetItemSelected(GCustomListItem item, bool value, bool fromUser)
+        internal void SetItemSelected(GCustomListItem item, bool value)
         {
             if (!itemList.Contains(item)) { item.SetSelectedState(value); return; }
             if (selectionMode == SelectionMode.None) return;
@@ -407,7 +403,7 @@ namespace WUL.Ctrls
             bool multi = selectionMode == SelectionMode.MultiSimple || selectionMode == SelectionMode.MultiExtended;
             if (multi && (mods & Keys.Control) != 0)
             {
-                SetItemSelected(item, !item.Selected, true);
+                SetItemSelected(item, !item.Selected);
             }
             else if (selectionMode == SelectionMode.MultiExtended && (mods & Keys.Shift) != 0 && anchorIndex >= 0 && anchorIndex < itemList.Count)
             {
@@ -535,7 +531,7 @@ namespace WUL.Ctrls
         /// <summary>Removes the item (disposing it when the list's DisposeRemovedItem is set).</summary>
         public void Remove(GCustomListItem item)
         {
-            owner.RemoveItem(item, true);
+            owner.RemoveItem(item);
         }
 
         public void Clear()

@@ -30,17 +30,9 @@ namespace WUL.Ctrls
         public bool NewState { get; private set; }
     }
 
-    /// <summary>An item's tick changed from OldState to NewState.</summary>
+    /// <summary>An item's tick changed; its Checked tells the new state.</summary>
     public class CheckStateChangedEventArgs : EventArgs
     {
-        public CheckStateChangedEventArgs(CheckState oldState, CheckState newState)
-        {
-            OldState = oldState;
-            NewState = newState;
-        }
-
-        public CheckState OldState { get; private set; }
-        public CheckState NewState { get; private set; }
     }
 
     public delegate void CheckStateChangedEventHandler(object sender, CheckStateChangedEventArgs e);
@@ -56,7 +48,6 @@ namespace WUL.Ctrls
         GCheckBox checkBox;
         bool isChecked, selected, hot, pressed;
         View view = View.Details;
-        CheckState lastState = CheckState.Unchecked;
 
         /// <summary>Raised when the tick changes.</summary>
         public event CheckStateChangedEventHandler CheckedChanged;
@@ -103,7 +94,6 @@ namespace WUL.Ctrls
                     if (checkBox != null)
                     {
                         checkBox.Checked = isChecked;
-                        lastState = checkBox.CheckState;
                         checkBox.CheckedChanged += OnCheckBoxCheckedChanged;
                     }
                 }
@@ -134,21 +124,19 @@ namespace WUL.Ctrls
                 }
                 if (isChecked == value) return;
                 isChecked = value;
-                RaiseChecked(value ? CheckState.Checked : CheckState.Unchecked);
+                RaiseChecked();
             }
         }
 
         void OnCheckBoxCheckedChanged(object sender, EventArgs e)
         {
             isChecked = checkBox.Checked;
-            RaiseChecked(checkBox.CheckState);
+            RaiseChecked();
         }
 
-        void RaiseChecked(CheckState state)
+        void RaiseChecked()
         {
-            CheckState old = lastState;
-            lastState = state;
-            OnCheckedChanged(new CheckStateChangedEventArgs(old, state));
+            OnCheckedChanged(new CheckStateChangedEventArgs());
             GCustomListBox owner = Owner;
             if (owner != null) owner.RaiseItemCheck(this);
             Invalidate();
@@ -166,7 +154,7 @@ namespace WUL.Ctrls
             set
             {
                 GCustomListBox owner = Owner;
-                if (owner != null) owner.SetItemSelected(this, value, false);
+                if (owner != null) owner.SetItemSelected(this, value);
                 else SetSelectedState(value);
             }
         }

@@ -12,7 +12,6 @@ namespace WUL.Ctrls
     {
         readonly TextBox textBox;
         bool numberOnly;
-        bool autoSize;
 
         public GEdit()
         {
@@ -65,14 +64,6 @@ namespace WUL.Ctrls
         [DefaultValue(null)]
         public string SkinName { get; set; }
 
-        /// <summary>Kept for callers; the box keeps the size it is given.</summary>
-        [DefaultValue(false), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        public override bool AutoSize
-        {
-            get { return autoSize; }
-            set { autoSize = value; }
-        }
-
         public new bool Focus()
         {
             return textBox.Focus();
@@ -112,12 +103,7 @@ namespace WUL.Ctrls
             OnTextChanged(e);
         }
 
-        protected override void OnFontChanged(EventArgs e)
-        {
-            base.OnFontChanged(e);
-            textBox.Font = Font;
-        }
-
+        /// <summary>The inner box takes the Font of this control, but keeps its own ForeColor: it is handed on.</summary>
         protected override void OnForeColorChanged(EventArgs e)
         {
             base.OnForeColorChanged(e);

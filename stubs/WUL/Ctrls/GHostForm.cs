@@ -3,33 +3,21 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WUL.Localization;
 
 namespace WUL.Ctrls
 {
     /// <summary>
     /// A top-level window of G controls. Skin settings are kept only; the window keeps its plain
-    /// frame. OnLanguageChanged runs when the form is loaded and whenever ML loads a language.
+    /// frame. OnLanguageChanged runs when the form is loaded (the program loads its language first).
     /// </summary>
     public class GHostForm : WUL.Forms.SkinForm, IGControlContainer
     {
         GControlCollection gcontrols;
 
-        public GHostForm()
-        {
-            ML.LanguageChanged += OnMLLanguageChanged;
-        }
-
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public GControlCollection GControls
         {
             get { return gcontrols ?? (gcontrols = new GControlCollection(this)); }
-        }
-
-        void OnMLLanguageChanged(object sender, EventArgs e)
-        {
-            if (IsDisposed) return;
-            SafeBeginInvoke(new MethodInvoker(() => OnLanguageChanged(EventArgs.Empty)));
         }
 
         protected override void OnLoad(EventArgs e)
@@ -38,7 +26,7 @@ namespace WUL.Ctrls
             base.OnLoad(e);
         }
 
-        /// <summary>Runs at load and whenever ML loads another language; calls OnLoadLanguage.</summary>
+        /// <summary>Runs at load; calls OnLoadLanguage.</summary>
         protected virtual void OnLanguageChanged(EventArgs args)
         {
             OnLoadLanguage(args);
@@ -71,12 +59,6 @@ namespace WUL.Ctrls
         public void SafeBeginInvoke(MethodInvoker method)
         {
             SafeInvoker.BeginInvoke(this, method, null);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing) ML.LanguageChanged -= OnMLLanguageChanged;
-            base.Dispose(disposing);
         }
     }
 }

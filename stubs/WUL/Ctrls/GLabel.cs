@@ -182,7 +182,6 @@ namespace WUL.Ctrls
         {
             base.OnFontChanged(e);
             AdjustAutoSize();
-            Invalidate();
         }
 
         protected override void OnPaddingChanged(EventArgs e)
@@ -203,12 +202,6 @@ namespace WUL.Ctrls
         {
             base.OnDockChanged(e);
             AdjustAutoSize();
-        }
-
-        protected override void OnForeColorChanged(EventArgs e)
-        {
-            base.OnForeColorChanged(e);
-            Invalidate();
         }
 
         /// <summary>The colour the text is drawn in (before opacity).</summary>
@@ -246,11 +239,11 @@ namespace WUL.Ctrls
             if (!AutoToolTip || !autoEllipsis || !string.IsNullOrEmpty(ToolTip)
                 || !GTextHelper.DoesNotFit(Text, Font, TextBounds, wordWrap))
                 return;
-            GControlToolTipEventArgs args = new GControlToolTipEventArgs(Text);
+            GControlToolTipEventArgs args = new GControlToolTipEventArgs();
             OnGetToolTip(args);
-            if (args.Cancel || string.IsNullOrEmpty(args.ToolTip))
+            if (args.Cancel)
                 return;
-            ellipsisToolTip.SetToolTip(this, args.ToolTip);
+            ellipsisToolTip.SetToolTip(this, Text);
             showingEllipsisTip = true;
         }
 

@@ -11,12 +11,6 @@ namespace WUL.Ctrls
     /// <summary>Raised when the link of a <see cref="GLinkLabel"/> is clicked.</summary>
     public class GLinkLabelLinkClickedEventArgs : EventArgs
     {
-        public GLinkLabelLinkClickedEventArgs(MouseButtons button)
-        {
-            Button = button;
-        }
-
-        public MouseButtons Button { get; private set; }
     }
 
     /// <summary>
@@ -147,7 +141,6 @@ namespace WUL.Ctrls
         {
             base.OnEnabledChanged(e);
             UpdateCursor();
-            Invalidate();
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -183,7 +176,7 @@ namespace WUL.Ctrls
             pressed = false;
             Invalidate();
             if (wasPressed && e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location) && HasLink && Enabled)
-                OnLinkClicked(new GLinkLabelLinkClickedEventArgs(e.Button));
+                OnLinkClicked(new GLinkLabelLinkClickedEventArgs());
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -192,7 +185,7 @@ namespace WUL.Ctrls
             if ((e.KeyCode == Keys.Enter || e.KeyCode == Keys.Space) && HasLink && Enabled)
             {
                 e.Handled = true;
-                OnLinkClicked(new GLinkLabelLinkClickedEventArgs(MouseButtons.Left));
+                OnLinkClicked(new GLinkLabelLinkClickedEventArgs());
             }
         }
 

@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace WUL.Ctrls
@@ -69,7 +70,18 @@ namespace WUL.Ctrls
 
         protected override void DrawGlyph(Graphics g, Rectangle glyph, bool hover)
         {
-            GCheckGlyph.DrawRadio(g, glyph, isChecked, Enabled, hover);
+            Rectangle circle = new Rectangle(glyph.X, glyph.Y, glyph.Width - 1, glyph.Height - 1);
+            SmoothingMode old = g.SmoothingMode;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            g.FillEllipse(Enabled ? SystemBrushes.Window : SystemBrushes.Control, circle);
+            using (Pen border = new Pen(hover && Enabled ? SystemColors.Highlight : SystemColors.ControlDark))
+                g.DrawEllipse(border, circle);
+            if (isChecked)
+            {
+                using (SolidBrush brush = new SolidBrush(Enabled ? SystemColors.ControlText : SystemColors.GrayText))
+                    g.FillEllipse(brush, Rectangle.Inflate(circle, -3, -3));
+            }
+            g.SmoothingMode = old;
         }
     }
 }

@@ -66,17 +66,5 @@ namespace WUL.Ctrls
         {
             OnTextChanged(e);
         }
-
-        protected override void OnFontChanged(EventArgs e)
-        {
-            base.OnFontChanged(e);
-            upDown.Font = Font;
-        }
-
-        protected override void OnForeColorChanged(EventArgs e)
-        {
-            base.OnForeColorChanged(e);
-            upDown.ForeColor = ForeColor;
-        }
     }
 }

@@ -43,7 +43,7 @@ namespace WUL.Ctrls
             return format;
         }
 
-        static StringAlignment Horizontal(ContentAlignment align)
+        public static StringAlignment Horizontal(ContentAlignment align)
         {
             if ((align & (ContentAlignment.TopCenter | ContentAlignment.MiddleCenter | ContentAlignment.BottomCenter)) != 0)
                 return StringAlignment.Center;
@@ -52,7 +52,7 @@ namespace WUL.Ctrls
             return StringAlignment.Near;
         }
 
-        static StringAlignment Vertical(ContentAlignment align)
+        public static StringAlignment Vertical(ContentAlignment align)
         {
             if ((align & (ContentAlignment.MiddleLeft | ContentAlignment.MiddleCenter | ContentAlignment.MiddleRight)) != 0)
                 return StringAlignment.Center;

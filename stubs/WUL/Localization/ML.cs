@@ -17,9 +17,6 @@ namespace WUL.Localization
         static readonly Dictionary<string, string> languageFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         static Dictionary<string, string> table;
 
-        /// <summary>Raised after another language table is loaded.</summary>
-        public static event EventHandler LanguageChanged;
-
         public static string GetText(string key)
         {
             return GetText(key, key);
@@ -70,7 +67,6 @@ namespace WUL.Localization
                 }
                 table = loaded;
             }
-            LanguageChanged?.Invoke(null, EventArgs.Empty);
         }
     }
 }

@@ -39,11 +39,6 @@ namespace WUL.Zip
             get { return entry.IsFile; }
         }
 
-        public bool IsDirectory
-        {
-            get { return entry.IsDirectory; }
-        }
-
         /// <summary>Uncompressed size in bytes.</summary>
         public long Size
         {

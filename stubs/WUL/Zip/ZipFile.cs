@@ -46,11 +46,6 @@ namespace WUL.Zip
             get { return zip.IsUpdating; }
         }
 
-        public long Count
-        {
-            get { return zip.Count; }
-        }
-
         public void BeginUpdate()
         {
             zip.BeginUpdate();

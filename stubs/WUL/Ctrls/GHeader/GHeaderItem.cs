@@ -190,14 +190,6 @@ namespace WUL.Ctrls.GHeader
             foreach (GHeaderItem item in items) Add(item);
         }
 
-        public void Remove(GHeaderItem item)
-        {
-            if (item == null || !list.Remove(item)) return;
-            item.Collection = null;
-            strip.Controls.Remove(item);
-            strip.PerformLayout();
-        }
-
         public int IndexOf(GHeaderItem item)
         {
             return list.IndexOf(item);
