@@ -237,13 +237,13 @@ namespace WUL.Ctrls
         {
             base.OnMouseEnter(e);
             if (!AutoToolTip || !autoEllipsis || !string.IsNullOrEmpty(ToolTip)
-                || !GTextHelper.DoesNotFit(Text, Font, TextBounds, wordWrap))
+                || !GTextHelper.DoesNotFit(DrawnText, Font, TextBounds, wordWrap))
                 return;
             GControlToolTipEventArgs args = new GControlToolTipEventArgs();
             OnGetToolTip(args);
             if (args.Cancel)
                 return;
-            ellipsisToolTip.SetToolTip(this, Text);
+            ellipsisToolTip.SetToolTip(this, DrawnText);
             showingEllipsisTip = true;
         }
 
