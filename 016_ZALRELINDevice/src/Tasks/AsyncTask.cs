@@ -7,9 +7,7 @@ namespace ZALRELIN.Device
 {
     public delegate bool AsyncTaskWorkCallback(AsyncTask task, object workUserState);
     public delegate bool AsyncTaskFunc(AsyncTask task);
-    public delegate bool AsyncTaskFunc<T1>(AsyncTask task, T1 arg1);
     public delegate bool AsyncTaskFunc<T1, T2>(AsyncTask task, T1 arg1, T2 arg2);
-    public delegate bool AsyncTaskFunc<T1, T2, T3>(AsyncTask task, T1 arg1, T2 arg2, T3 arg3);
 
     /// <summary>
     /// A unit of work run once on its own background thread (or in the caller's thread).
@@ -63,19 +61,9 @@ namespace ZALRELIN.Device
             return new AsyncTask((t, s) => func(t), null, completed, userState) { Name = name };
         }
 
-        public static AsyncTask NewTask<T1>(string name, AsyncTaskFunc<T1> func, T1 arg1, SyncCompletedHandler completed, object userState)
-        {
-            return new AsyncTask((t, s) => func(t, arg1), null, completed, userState) { Name = name };
-        }
-
         public static AsyncTask NewTask<T1, T2>(string name, AsyncTaskFunc<T1, T2> func, T1 arg1, T2 arg2, SyncCompletedHandler completed, object userState)
         {
             return new AsyncTask((t, s) => func(t, arg1, arg2), null, completed, userState) { Name = name };
-        }
-
-        public static AsyncTask NewTask<T1, T2, T3>(string name, AsyncTaskFunc<T1, T2, T3> func, T1 arg1, T2 arg2, T3 arg3, SyncCompletedHandler completed, object userState)
-        {
-            return new AsyncTask((t, s) => func(t, arg1, arg2, arg3), null, completed, userState) { Name = name };
         }
 
         #endregion

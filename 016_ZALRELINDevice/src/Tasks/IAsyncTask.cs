@@ -4,10 +4,12 @@ using System.ComponentModel;
 namespace ZALRELIN.Device
 {
     /// <summary>
-    /// A running or finished asynchronous device operation.
+    /// A running or finished asynchronous device operation, with its step and completion events.
     /// </summary>
-    public interface IAsyncTask : IAsyncResult, IAsyncTaskEvents, ISyncTaskEvents, IDisposable
+    public interface IAsyncTask : IAsyncResult, ISyncTaskEvents, IDisposable
     {
+        event IAsyncTaskStepEventHandler StepChanged;
+        event SyncCompletedHandler Completed;
         string Name { get; }
         bool IsStarted { get; }
         bool IsCancelled { get; }
@@ -22,15 +24,6 @@ namespace ZALRELIN.Device
         bool WaitDone();
         bool WaitDone(int millisecondsTimeout);
         IAsyncTaskCompletedEventArgs WaitResult(int millisecondsTimeout);
-    }
-
-    /// <summary>
-    /// Step and completion events of a task.
-    /// </summary>
-    public interface IAsyncTaskEvents
-    {
-        event IAsyncTaskStepEventHandler StepChanged;
-        event SyncCompletedHandler Completed;
     }
 
     /// <summary>

@@ -29,11 +29,6 @@ namespace ZALRELIN.Device
             this.itemCompleted = itemCompleted;
         }
 
-        public int Count
-        {
-            get { lock (tasks) { return tasks.Count; } }
-        }
-
         public void Add(IAsyncTask task)
         {
             if (task != null)

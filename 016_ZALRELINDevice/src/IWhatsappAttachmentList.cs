@@ -1,9 +1,0 @@
-namespace ZALRELIN.Device
-{
-	/// <summary>
-	/// Attachments of one WhatsApp message
-	/// </summary>
-	public interface IWhatsappAttachmentList : IAttachmentList
-	{
-	}
-}
