@@ -9,7 +9,6 @@ namespace ZALRELIN.Device
 	public enum AppInstallOptions
 	{
 		None = 0,
-		Default = 0,
 		Overwrite = 1,
 		AllowDowngrade = 2,
 		ForceOverwrite = Overwrite | AllowDowngrade,

@@ -9,7 +9,6 @@ namespace ZALRELIN.Device
 	public enum AppUninstallOptions
 	{
 		None = 0,
-		Default = 0,
 		/// <summary>
 		/// Keep the application's data and cache
 		/// </summary>

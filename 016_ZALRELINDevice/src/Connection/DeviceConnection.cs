@@ -30,7 +30,6 @@ namespace ZALRELIN.Device
 		{
 			this.deviceInfo = baseInfo;
 			this.mode = mode;
-			ConnectTimeout = TimeSpan.FromMinutes(2);
 		}
 
 		#region State
@@ -66,7 +65,7 @@ namespace ZALRELIN.Device
 		/// <summary>
 		/// How long the waits of a connect attempt may last
 		/// </summary>
-		public TimeSpan ConnectTimeout { get; set; }
+		private static readonly TimeSpan ConnectTimeout = TimeSpan.FromMinutes(2);
 
 		/// <summary>
 		/// Bytes per second the device is read / written at, for time estimates
@@ -264,26 +263,6 @@ namespace ZALRELIN.Device
 		{
 			CancelConnect();
 			return StartTask("DisConnect", t => DoDisConnect(t, userState), completed, userState);
-		}
-
-		public IAsyncTask Shutdown(DeviceShutdownKind kind, SyncCompletedHandler completed, object userState)
-		{
-			return StartTask("Shutdown", t => DoShutdown(t, kind), completed, userState);
-		}
-
-		public IAsyncTask Eject(EjectDeviceOptions options, SyncCompletedHandler completed, object userState)
-		{
-			return StartTask("Eject", t => DoEject(t, options), completed, userState);
-		}
-
-		public IAsyncTask StartTcpListen(IPEndPoint host, SyncCompletedHandler completed, object userState)
-		{
-			return StartTask("StartTcpListen", t => DoStartTcpListen(t, host), completed, userState);
-		}
-
-		public IAsyncTask StopTcpListen(SyncCompletedHandler completed, object userState)
-		{
-			return StartTask("StopTcpListen", t => DoStopTcpListen(t), completed, userState);
 		}
 
 		/// <summary>
@@ -545,14 +524,6 @@ namespace ZALRELIN.Device
 		public void AddService(Type serviceType, ServiceCreatorCallback callback, bool promote)
 		{
 			services.AddService(serviceType, callback, promote);
-		}
-
-		/// <summary>
-		/// Adds a service made by creator when first asked for.
-		/// </summary>
-		public void AddService<T>(Func<T> creator)
-		{
-			services.AddService(typeof(T), (container, type) => creator());
 		}
 
 		public void RemoveService(Type serviceType)

@@ -44,7 +44,11 @@ namespace ZALRELIN.Device
 
         public void RaiseItemChanging(IDataItem row, DataItemAction action)
         {
-            OnItemChanging(new DataItemChangeEventArgs(row, action));
+            DataItemChangeEventHandler handler = ItemChanging;
+            if (handler != null)
+            {
+                handler(this, new DataItemChangeEventArgs(row, action));
+            }
         }
 
         public void RaiseItemChanged(IDataItem row, DataItemAction action)
@@ -68,15 +72,6 @@ namespace ZALRELIN.Device
             if (handler != null)
             {
                 handler(this, new DataItemCommitEventArgs(row, state));
-            }
-        }
-
-        protected virtual void OnItemChanging(DataItemChangeEventArgs e)
-        {
-            DataItemChangeEventHandler handler = ItemChanging;
-            if (handler != null)
-            {
-                handler(this, e);
             }
         }
 

@@ -44,14 +44,6 @@ namespace ZALRELIN.Device.Management
 			}
 		}
 
-		public static void UnregisterSource(IDeviceSource source)
-		{
-			lock (sources)
-			{
-				sources.Remove(source);
-			}
-		}
-
 		/// <summary>
 		/// Lists a phone a source found and raises DeviceInserted; false (and no event) when it is
 		/// listed already or its platform is filtered out.

@@ -37,7 +37,6 @@ namespace ZALRELIN.Device
         public object UserState { get; private set; }
         public int ErrorCode { get; private set; }
         public string ErrorText { get; private set; }
-        public string Message { get { return ErrorText; } }
         public Exception Error { get; private set; }
         public TimeSpan ElapsedTime { get; private set; }
         public bool IsSuccessCompleted { get { return Result == SyncResult.Success; } }
