@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GALTENEX.UI.iOS.PrivacyErase;
 using PhoneStandIn;
+using WUL.Ctrls;
 using Xunit;
 using ZALRELIN.Device;
 using ZALRELIN.Device.Backup;
@@ -14,8 +18,10 @@ namespace GALTENEX.UI.Tests
 {
     /// <summary>
     /// The iPhone's private-data eraser, as the erase page drives it behind the purchase gate:
-    /// back up, load, erase the checked items, fill, restore.
+    /// back up, load, erase the checked items, fill, restore; and the view's pages over what was
+    /// loaded (WinForms, so in the collection of the other tests that make controls).
     /// </summary>
+    [Collection("DeviceManager")]
     public class PrivateEraseTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "private-" + Guid.NewGuid().ToString("N"));
@@ -102,6 +108,58 @@ namespace GALTENEX.UI.Tests
                 Done(chats.Load(null, null));
                 Assert.Single(chats.Threads.Cast<IMsgThread>());
             }
+        }
+
+        [Fact]
+        public void ATickByHandOnAFreshlyShownContactRowIsHeardByItsKind()
+        {
+            IWipeManager manager = Manager();
+            Done(manager.BackupCustomPrivate(PrivateCategory.Contact, null, null, null));
+            Done(manager.LoadCustomPrivate(PrivateCategory.Contact, null, null));
+            using (var kind = new PrivacyKindListItem(manager, PrivateCategory.Contact))
+            {
+                kind.LoadData();
+                kind.DoClick();
+                var rows = (GCustomListView)Field(kind.AssociatedPage, "contactListView");
+                var row = (ContactListItem)rows.Items.First(item => ((ContactListItem)item).Contact.GivenName == "Bob");
+
+                ((GCheckBox)Field(row, "ckbSelect")).Checked = true;
+
+                Assert.Equal(CheckState.Indeterminate, kind.CheckState);
+                Assert.Equal("Bob", kind.CheckedList.Cast<IContact>().Single().GivenName);
+            }
+            manager.Dispose();
+        }
+
+        [Fact]
+        public void ClearingAConversationPaneLeavesTheShownThreadItsMessages()
+        {
+            IWipeManager manager = Manager();
+            Done(manager.BackupCustomPrivate(PrivateCategory.Sms | PrivateCategory.WhatsApp, null, null, null));
+            Done(manager.LoadCustomPrivate(PrivateCategory.Sms | PrivateCategory.WhatsApp, null, null));
+            ISmsThread thread = manager.SmsManager.Threads.Cast<ISmsThread>().Single();
+            IMsgThread chat = DeviceConnectionHelper.GetWhatsappManager(manager).Threads.Cast<IMsgThread>().Single();
+
+            // As the Messages and chat-app pages do on each search key or deleted-only change.
+            using (var pane = new MsgDetailViewControl())
+            {
+                pane.ShowSmsItems(manager.ContactManager.Contacts, thread, "x", "x", true);
+                pane.ClearSubItems();
+            }
+            using (var pane = new SocialAppDetailViewControl())
+            {
+                pane.ShowSmsItems(manager.ContactManager.Contacts, chat, true);
+                pane.ClearSubItems();
+            }
+
+            Assert.Equal("hi", thread.Items.Cast<ISmsItem>().Single().Body);
+            Assert.Single(chat.Items.Cast<IMsgItem>());
+            manager.Dispose();
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace WUL.Ctrls
             set { Visible = value; }
         }
 
-        /// <summary>The check box that holds the tick (from InitCheckBox), or null.</summary>
+        /// <summary>The check box that holds the tick (from InitCheckBox), or null; the item's flag follows it.</summary>
         public GCheckBox CheckBox
         {
             get
@@ -93,7 +93,7 @@ namespace WUL.Ctrls
                     checkBox = InitCheckBox();
                     if (checkBox != null)
                     {
-                        checkBox.Checked = isChecked;
+                        isChecked = checkBox.Checked;
                         checkBox.CheckedChanged += OnCheckBoxCheckedChanged;
                     }
                 }

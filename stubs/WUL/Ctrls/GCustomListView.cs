@@ -223,15 +223,16 @@ namespace WUL.Ctrls
             get { return subItems; }
         }
 
-        /// <summary>Puts sub item i under column i (the view gives the column lefts and widths).</summary>
+        /// <summary>Puts sub item i under column i (the view gives the column lefts and widths); hides those past the last column.</summary>
         internal void ArrangeSubItems(int[] lefts, int[] widths)
         {
             SuspendLayout();
             for (int i = 0; i < subItems.Count; i++)
             {
                 GCustomListViewSubItem sub = subItems[i];
+                // A sub item with no column of its own is not shown, as in a list view.
+                sub.Visible = i < lefts.Length;
                 if (i < lefts.Length) sub.SetBounds(lefts[i], 0, widths[i], Height);
-                else sub.Height = Height;
             }
             ResumeLayout(true);
         }

@@ -149,11 +149,8 @@ namespace GALTENEX.UI.iOS.PrivacyErase
         /// </summary>
         public void ClearSubItems() 
         {
-            if (selectedSmsList != null)
-            {
-                // This clears the list passed to ShowSmsItems, not only the rows on screen.
-                selectedSmsList.Clear();
-            }
+            // Forgets the list passed to ShowSmsItems; the thread keeps its messages.
+            selectedSmsList = null;
 
             this.smsListBox.Scroll -= new ScrollEventHandler(smsListBox_Scroll);
             smsListBox.Items.Clear();

@@ -151,12 +151,8 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 
         public void ClearSubItems()
         {
-            if (this.selectedMsgList != null)
-            {
-                // This clears the caller's list object itself, not just this control's reference
-                // to it.
-                this.selectedMsgList.Clear();
-            }
+            // Forgets the caller's list; the thread keeps its messages.
+            this.selectedMsgList = null;
 
             this.smsListBox.Scroll -= new ScrollEventHandler(this.smsListBox_Scroll);
             this.smsListBox.Items.Clear();
