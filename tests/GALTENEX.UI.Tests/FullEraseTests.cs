@@ -71,12 +71,17 @@ namespace GALTENEX.UI.Tests
             IWipeManager manager = DataEraserManager.GetWipeManager(device, "");
             manager.SetWipeLevel(WipeLevel.High);
             IEraserTask task = manager.WipeFull(FullWipeCategory.MaxWipe, null, null);
-            var steps = new List<WipePrivatedStep>();
-            task.EraserStep += (oldStep, newStep) => steps.Add(newStep);
+            var left = new List<WipePrivatedStep>();
+            var begun = new List<WipePrivatedStep>();
+            task.EraserStep += (oldStep, newStep) => { left.Add(oldStep); begun.Add(newStep); };
             Assert.True(task.WaitDone());
 
             Assert.Equal(new[] { "DeviceInfo.list" }, Entries(phone.ArchivePath));
-            Assert.Equal(new[] { WipePrivatedStep.FormatStorage, WipePrivatedStep.WipingMobileBackup, WipePrivatedStep.WhiteFilling, WipePrivatedStep.RevertWipeOptions }, steps.ToArray());
+            // Each step follows the one before, from the first the wiping page shows.
+            var order = new[] { WipePrivatedStep.CheckDeviceStatus, WipePrivatedStep.WipingIDevice, WipePrivatedStep.FormatStorage,
+                WipePrivatedStep.WipingMobileBackup, WipePrivatedStep.WhiteFilling, WipePrivatedStep.RevertWipeOptions };
+            Assert.Equal(order.Take(5), left);
+            Assert.Equal(order.Skip(1), begun);
             Assert.True(offline);
             Assert.True(device.Connection.BeginConnect(DeviceConnectionToStatus.Connected, IntPtr.Zero).WaitDone());
         }

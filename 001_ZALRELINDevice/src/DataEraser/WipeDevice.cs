@@ -264,7 +264,8 @@ namespace ZALRELIN.Device.DataEraser
         #region Full wipe
 
         /// <summary>
-        /// Erases all the phone's data: its lists (WipingIDevice), its files (FormatStorage), the
+        /// Checks the phone (CheckDeviceStatus: Find My iPhone off), then erases all its data: its
+        /// lists (WipingIDevice), its files (FormatStorage), the
         /// backups kept on it (WipingMobileBackup), fills the free space once per wipe level
         /// (WhiteFilling, with FillData), then the phone restarts (RevertWipeOptions).
         /// </summary>
@@ -277,6 +278,7 @@ namespace ZALRELIN.Device.DataEraser
                 {
                     return false;
                 }
+                eraser.OnEraserStep(WipePrivatedStep.WipingIDevice);
                 device.CloseStore();
                 using (ArchiveInfo archive = new ArchiveInfo(phone.ArchivePath, FileAccess.ReadWrite))
                 {
@@ -297,7 +299,7 @@ namespace ZALRELIN.Device.DataEraser
                 }
                 eraser.OnEraserStep(WipePrivatedStep.RevertWipeOptions);
                 return true;
-            }, WipePrivatedStep.WipingIDevice, completed, userState);
+            }, WipePrivatedStep.CheckDeviceStatus, completed, userState);
             task.Completed += OnRestarting;
             task.Start();
             return task;
