@@ -4,8 +4,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using GALTENEX.UI.iOS.SpaceClean;
 using PhoneStandIn;
+using WUL.Ctrls;
 using Xunit;
 using ZALRELIN.Device;
 using ZALRELIN.Device.Backup;
@@ -18,8 +21,10 @@ namespace GALTENEX.UI.Tests
 {
     /// <summary>
     /// Space clean on the iPhone, through the manager DataEraserManager hands out, as the pages
-    /// drive it behind their purchase gates.
+    /// drive it behind their purchase gates; and the scan page's rows (WinForms, so in the
+    /// collection of the other tests that make controls).
     /// </summary>
+    [Collection("DeviceManager")]
     public class SpaceCleanTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "spaceclean-" + Guid.NewGuid().ToString("N"));
@@ -152,17 +157,39 @@ namespace GALTENEX.UI.Tests
         }
 
         [Fact]
-        public void ExportedPhotosAreInTheFolderAndGoneFromThePhoneWhenAsked()
+        public void ExportedPhotosAreInTheFolderAndGoneFromThePhoneWhenAskedThenThePhoneRestarts()
         {
             Done(manager.ScanSpace(CleanKind.Photo, null, null));
             var photos = manager.PhotoManager.Photos.Cast<IPhoto>().ToList();
             string export = Path.Combine(folder, "export");
+            var restarted = new ManualResetEventSlim();
+            device.Connection.DisConnected += (sender, e) => restarted.Set();
 
             Done(manager.PhotoManager.Export(new CheckedPhotoList(photos.ToList()), export, true, null, null));
+            // The photo page waits for the restart that follows a delete.
+            Assert.True(restarted.Wait(5000));
             Assert.Equal(new[] { "IMG_1.JPG", "IMG_2.JPG" }, Directory.GetFiles(export).Select(Path.GetFileName).OrderBy(n => n).ToArray());
             Assert.DoesNotContain(PhoneFiles(), f => f.StartsWith("DCIM/"));
             Done(device.PhotoManager.Load(null, null));
             Assert.Equal(0, device.PhotoManager.PhotoCount);
+        }
+
+        [Fact]
+        public void EachRowOfTheScanPageOpensItsKind()
+        {
+            using (var page = new SpaceScanPage())
+            {
+                var opened = new List<CleanKind>();
+                page.ItemStartClick += (sender, e) => opened.Add(e.Kind);
+                page.StartScan();
+                page.ScanAllComplete();
+                var rows = (GFlowLayoutPanel)typeof(SpaceScanPage).GetField("pnlCleanKinds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                // What each row's Clean button does.
+                foreach (CleanKindItem row in rows.GControls)
+                    typeof(CleanKindItem).GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(row, null);
+
+                Assert.Equal(new[] { CleanKind.TempFile, CleanKind.App, CleanKind.LargeFile, CleanKind.Photo }, opened.ToArray());
+            }
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using ZALRELIN.Device.Backup;
 using ZALRELIN.Device.Backup.Archive;
 using ZALRELIN.Device.IOS;
@@ -17,6 +18,7 @@ namespace ZALRELIN.Device.DataEraser
     /// </summary>
     public class SpaceCleanDevice : ISpaceCleanManager
     {
+        private const int RestartDelay = 1000;
         private readonly IOSDevice device;
         private readonly JunkFiles junk;
         private readonly AppCleaner apps;
@@ -106,6 +108,19 @@ namespace ZALRELIN.Device.DataEraser
         internal void Flush()
         {
             device.Store.Archive.Flush();
+        }
+
+        /// <summary>
+        /// The phone restarts a moment after a delete (its task has completed by then), as after
+        /// the other erases.
+        /// </summary>
+        internal void RestartSoon()
+        {
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                Thread.Sleep(RestartDelay);
+                device.Reboot();
+            });
         }
 
         /// <summary>
@@ -533,7 +548,7 @@ namespace ZALRELIN.Device.DataEraser
 
         /// <summary>
         /// Copies each photo into exportPath (made when missing), then deletes it from the phone
-        /// when asked; fails when the folder cannot be written.
+        /// when asked (the phone then restarts); fails when the folder cannot be written.
         /// </summary>
         public IAsyncTask Export(IPhotoList list, string exportPath, bool delete, SyncCompletedHandler completed, object userState)
         {
@@ -563,6 +578,10 @@ namespace ZALRELIN.Device.DataEraser
                 {
                     owner.Flush();
                     owner.ForgetPhotos(deleted);
+                    if (t.CanContinue)
+                    {
+                        owner.RestartSoon();
+                    }
                 }
                 return t.CanContinue;
             }, completed, userState);

@@ -1761,6 +1761,7 @@ namespace GALTENEX.UI.iOS.SpaceClean
             {
                 // Runs on a worker thread so the existence check and the Explorer launch do not
                 // block the UI. The path is read when the work item runs, not when it is queued.
+                // A failure to open it is ignored there, as the worker thread has no catch above it.
                 ThreadPool.QueueUserWorkItem(delegate
                 {
                     if (!string.IsNullOrEmpty(backupPath))
@@ -1768,7 +1769,12 @@ namespace GALTENEX.UI.iOS.SpaceClean
                         string path = backupPath;
                         if (File.Exists(path) || Directory.Exists(path))
                         {
-                            System.Diagnostics.Process.Start(path);
+                            try
+                            {
+                                System.Diagnostics.Process.Start(path);
+                            }
+                            catch
+                            { }
                         }
                     }
                 });

@@ -72,11 +72,11 @@ namespace GALTENEX.UI.iOS.SpaceClean
             appListItem.ItemStartClick += OnItemStartClick;
             pnlCleanKinds.GControls.Add(appListItem);
 
-            CleanKindItem iTunesTempItem = new CleanKindItem(CleanKind.PhotoCache);
+            CleanKindItem iTunesTempItem = new CleanKindItem(CleanKind.LargeFile);
             iTunesTempItem.ItemStartClick += OnItemStartClick;
             pnlCleanKinds.GControls.Add(iTunesTempItem);
 
-            CleanKindItem system = new CleanKindItem(CleanKind.SystemRubbish);
+            CleanKindItem system = new CleanKindItem(CleanKind.Photo);
             system.ItemStartClick += OnItemStartClick;
             pnlCleanKinds.GControls.Add(system);
         }

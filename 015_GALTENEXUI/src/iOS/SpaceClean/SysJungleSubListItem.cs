@@ -28,7 +28,7 @@ namespace GALTENEX.UI.iOS.SpaceClean {
         case ZALRELIN.Device.CleanKind.Media: {
           this.lbTitle.Text = ML.GetText( "DF_iTunesMediaSync_Title", "iTunes Media Cache files" );
         } break;
-        case ZALRELIN.Device.CleanKind.Photo: {
+        case ZALRELIN.Device.CleanKind.PhotoCache: {
           this.lbTitle.Text = ML.GetText( "DF_iTunesPhotoSync_Title", "iTunes Photos Cache files" );
         } break;
       }
