@@ -61,6 +61,26 @@ namespace GALTENEX.UI.Tests
         }
 
         [Fact]
+        public void PhonesPluggedAtOnceAreAllListedBeforeTheFirstIsAnnounced()
+        {
+            Plug("ann", "platform = iOS\nserial = 0001\n");
+            Plug("ben", "platform = iOS\nserial = 0002\n");
+            var listedWhenAnnounced = new List<int>();
+            DeviceListChangedEventHandler inserted = device => listedWhenAnnounced.Add(DeviceManager.Devices.Count);
+            DeviceManager.DeviceInserted += inserted;
+            using (var source = new IOSDeviceSource())
+            {
+                source.Scan(null);
+            }
+            DeviceManager.DeviceInserted -= inserted;
+            foreach (IMobileDevice listed in DeviceManager.Devices.ToArray())
+                DeviceManager.RemoveDevice(listed);
+
+            // The page that asks which phone to use needs both in the list at the first announcement.
+            Assert.Equal(new[] { 2, 2 }, listedWhenAnnounced.ToArray());
+        }
+
+        [Fact]
         public void ConnectionWaitsForTrustThenThePasscodeAndGoesOnline()
         {
             StandInPhone phone = Plug("ann", "platform = iOS\nserial = 0001\ntrusted = no\nlocked = yes\n");

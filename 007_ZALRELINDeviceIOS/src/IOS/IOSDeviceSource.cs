@@ -7,9 +7,9 @@ using ZALRELIN.Device.Management;
 namespace ZALRELIN.Device.IOS
 {
     /// <summary>
-    /// Finds the iPhones and iPads plugged in: each one is listed with DeviceManager.AddDevice when
-    /// it appears and unlisted with RemoveDevice when it goes. It looks every second, and when a
-    /// scan asks.
+    /// Finds the iPhones and iPads plugged in: those that one look finds are listed together with
+    /// DeviceManager.AddDevices, and each is unlisted with RemoveDevice when it goes. It looks
+    /// every second, and when a scan asks.
     /// </summary>
     public class IOSDeviceSource : IDeviceSource, IDisposable
     {
@@ -57,10 +57,7 @@ namespace ZALRELIN.Device.IOS
                 DeviceManager.RemoveDevice(device);
                 device.Dispose();
             }
-            foreach (IOSDevice device in added)
-            {
-                DeviceManager.AddDevice(device);
-            }
+            DeviceManager.AddDevices(added);
         }
 
         public void Dispose()

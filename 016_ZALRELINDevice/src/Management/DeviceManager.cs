@@ -50,6 +50,33 @@ namespace ZALRELIN.Device.Management
 		/// </summary>
 		public static bool AddDevice(IMobileDevice device)
 		{
+			if (!List(device))
+			{
+				return false;
+			}
+			Announce(device);
+			return true;
+		}
+
+		/// <summary>
+		/// Lists the phones one scan found, then raises DeviceInserted for each one listed, so that
+		/// the first announced already sees the others in the list.
+		/// </summary>
+		public static void AddDevices(IEnumerable<IMobileDevice> found)
+		{
+			List<IMobileDevice> listed = new List<IMobileDevice>();
+			foreach (IMobileDevice device in found)
+			{
+				if (List(device))
+				{
+					listed.Add(device);
+				}
+			}
+			listed.ForEach(Announce);
+		}
+
+		private static bool List(IMobileDevice device)
+		{
 			if (device == null || device.Connection == null || !ConnectionFilter.IsAccepted(device.Connection.DeviceInfo))
 			{
 				return false;
@@ -59,12 +86,16 @@ namespace ZALRELIN.Device.Management
 				return false;
 			}
 			USBDriverManager.AddDeviceInfo(device.Connection.DeviceInfo as DeviceBaseInfo);
+			return true;
+		}
+
+		private static void Announce(IMobileDevice device)
+		{
 			DeviceListChangedEventHandler handler = DeviceInserted;
 			if (handler != null)
 			{
 				handler(device);
 			}
-			return true;
 		}
 
 		/// <summary>
