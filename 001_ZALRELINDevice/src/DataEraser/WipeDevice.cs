@@ -265,9 +265,9 @@ namespace ZALRELIN.Device.DataEraser
 
         /// <summary>
         /// Checks the phone (CheckDeviceStatus: Find My iPhone off), then erases all its data: its
-        /// lists (WipingIDevice), its files (FormatStorage), the
-        /// backups kept on it (WipingMobileBackup), fills the free space once per wipe level
-        /// (WhiteFilling, with FillData), then the phone restarts (RevertWipeOptions).
+        /// lists (WipingIDevice), its files (FormatStorage), the backups kept on it
+        /// (WipingMobileBackup), fills the free space once per wipe level (WhiteFilling, with
+        /// FillData), then the phone restarts (RevertWipeOptions).
         /// </summary>
         public IEraserTask WipeFull(FullWipeCategory category, SyncCompletedHandler completed, object userState)
         {

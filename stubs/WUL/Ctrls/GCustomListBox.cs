@@ -234,8 +234,8 @@ namespace WUL.Ctrls
             if (insertAt >= 0 && insertAt < itemList.Count) itemList.Insert(insertAt, item);
             else itemList.Add(item);
             item.View = view;
-            // Joins the item's check box, so that a tick by hand is heard from the start.
-            GCheckBox box = item.CheckBox;
+            // Reading CheckBox joins the item's box, so that a tick by hand is heard from the start.
+            _ = item.CheckBox;
             item.SizeChanged += ItemResized;
             item.VisibleChanged += ItemVisibleChanged;
             LayoutItems();
