@@ -8,8 +8,8 @@ namespace ZALRELIN.Device.Android
 {
     /// <summary>
     /// Finds the Android phones plugged in: those the adb server lists, and those on the USB ports
-    /// that it can't list because USB debugging is off. Each one is listed with
-    /// DeviceManager.AddDevice when it appears and unlisted with RemoveDevice when it goes; while
+    /// that it can't list because USB debugging is off. Those that one look finds come or go are
+    /// listed together with DeviceManager.AddDevices, or unlisted with RemoveDevices; while
     /// adb lists a phone, its USB node shows the debug interface, and a connected phone that adb
     /// no longer lists (it restarts) is lost. It looks every second, and when a scan asks.
     /// </summary>
@@ -86,13 +86,10 @@ namespace ZALRELIN.Device.Android
                 foreach (AndroidDevice device in removed)
                 {
                     device.AndroidConnection.Lose();
-                    DeviceManager.RemoveDevice(device);
-                    device.Dispose();
                 }
-                foreach (AndroidDevice device in added)
-                {
-                    DeviceManager.AddDevice(device);
-                }
+                DeviceManager.RemoveDevices(removed);
+                removed.ForEach(device => device.Dispose());
+                DeviceManager.AddDevices(added);
             }
             finally
             {

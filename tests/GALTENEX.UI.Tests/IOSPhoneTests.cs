@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using PhoneStandIn;
 using Xunit;
+using ZALRELIN.Configuration;
 using ZALRELIN.Device;
+using ZALRELIN.Device.Android;
 using ZALRELIN.Device.IOS;
 using ZALRELIN.Device.Management;
 
@@ -60,24 +62,35 @@ namespace GALTENEX.UI.Tests
             }
         }
 
-        [Fact]
-        public void PhonesPluggedAtOnceAreAllListedBeforeTheFirstIsAnnounced()
+        [Theory]
+        [InlineData("iOS")]
+        [InlineData("Android")]
+        public void PhonesPluggedOrUnpluggedAtOnceAreAllListedOrUnlistedBeforeTheFirstIsAnnounced(string platform)
         {
-            Plug("ann", "platform = iOS\nserial = 0001\n");
-            Plug("ben", "platform = iOS\nserial = 0002\n");
+            Plug("ann", "platform = " + platform + "\nserial = 0001\n");
+            Plug("ben", "platform = " + platform + "\nserial = 0002\n");
             var listedWhenAnnounced = new List<int>();
-            DeviceListChangedEventHandler inserted = device => listedWhenAnnounced.Add(DeviceManager.Devices.Count);
-            DeviceManager.DeviceInserted += inserted;
-            using (var source = new IOSDeviceSource())
+            DeviceListChangedEventHandler announced = device => listedWhenAnnounced.Add(DeviceManager.Devices.Count);
+            DeviceManager.DeviceInserted += announced;
+            DeviceManager.DeviceRemoved += announced;
+            // The Android source also asks adb, which it starts; USB debugging is off, so adb lists neither.
+            new BaseConfig(Path.Combine(folder, "Eraser.ini"), 0, "Eraser", "Eraser");
+            using (IDisposable source = platform == "iOS" ? (IDisposable)new IOSDeviceSource() : new AndroidDeviceSource())
             {
-                source.Scan(null);
+                ((IDeviceSource)source).Scan(null);
+                Directory.Delete(Path.Combine(folder, "ann"), true);
+                Directory.Delete(Path.Combine(folder, "ben"), true);
+                ((IDeviceSource)source).Scan(null);
             }
-            DeviceManager.DeviceInserted -= inserted;
+            AdbHelper.KillADBServer(null);
+            DeviceManager.DeviceInserted -= announced;
+            DeviceManager.DeviceRemoved -= announced;
             foreach (IMobileDevice listed in DeviceManager.Devices.ToArray())
                 DeviceManager.RemoveDevice(listed);
 
-            // The page that asks which phone to use needs both in the list at the first announcement.
-            Assert.Equal(new[] { 2, 2 }, listedWhenAnnounced.ToArray());
+            // The page that asks which phone to use needs both in the list at the first announcement;
+            // unplugged at once, both are gone at the first removal, so the welcome page follows.
+            Assert.Equal(new[] { 2, 2, 0, 0 }, listedWhenAnnounced.ToArray());
         }
 
         [Fact]

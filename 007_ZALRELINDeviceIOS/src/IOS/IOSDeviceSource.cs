@@ -7,9 +7,9 @@ using ZALRELIN.Device.Management;
 namespace ZALRELIN.Device.IOS
 {
     /// <summary>
-    /// Finds the iPhones and iPads plugged in: those that one look finds are listed together with
-    /// DeviceManager.AddDevices, and each is unlisted with RemoveDevice when it goes. It looks
-    /// every second, and when a scan asks.
+    /// Finds the iPhones and iPads plugged in: those that one look finds come or go are listed
+    /// together with DeviceManager.AddDevices, or unlisted with RemoveDevices. It looks every
+    /// second, and when a scan asks.
     /// </summary>
     public class IOSDeviceSource : IDeviceSource, IDisposable
     {
@@ -54,9 +54,9 @@ namespace ZALRELIN.Device.IOS
             foreach (IOSDevice device in removed)
             {
                 device.IOSConnection.Lose();
-                DeviceManager.RemoveDevice(device);
-                device.Dispose();
             }
+            DeviceManager.RemoveDevices(removed);
+            removed.ForEach(device => device.Dispose());
             DeviceManager.AddDevices(added);
         }
 

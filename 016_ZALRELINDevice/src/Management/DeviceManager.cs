@@ -109,13 +109,36 @@ namespace ZALRELIN.Device.Management
 			{
 				return false;
 			}
+			AnnounceRemoved(listed);
+			return true;
+		}
+
+		/// <summary>
+		/// Unlists the phones one look found gone, then announces each as RemoveDevice does, so
+		/// that the first announced already sees the others gone from the list.
+		/// </summary>
+		public static void RemoveDevices(IEnumerable<IMobileDevice> gone)
+		{
+			List<IMobileDevice> unlisted = new List<IMobileDevice>();
+			foreach (IMobileDevice device in gone)
+			{
+				IMobileDevice listed = devices.Remove(device);
+				if (listed != null)
+				{
+					unlisted.Add(listed);
+				}
+			}
+			unlisted.ForEach(AnnounceRemoved);
+		}
+
+		private static void AnnounceRemoved(IMobileDevice listed)
+		{
 			ConnectionHub.Remove(listed.Connection);
 			DeviceListChangedEventHandler handler = DeviceRemoved;
 			if (handler != null)
 			{
 				handler(listed);
 			}
-			return true;
 		}
 
 		#endregion
