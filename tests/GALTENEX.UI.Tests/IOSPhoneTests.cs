@@ -75,12 +75,13 @@ namespace GALTENEX.UI.Tests
             DeviceManager.DeviceRemoved += announced;
             // The Android source also asks adb, which it starts; USB debugging is off, so adb lists neither.
             new BaseConfig(Path.Combine(folder, "Eraser.ini"), 0, "Eraser", "Eraser");
-            using (IDisposable source = platform == "iOS" ? (IDisposable)new IOSDeviceSource() : new AndroidDeviceSource())
+            IDeviceSource source = platform == "iOS" ? (IDeviceSource)new IOSDeviceSource() : new AndroidDeviceSource();
+            using ((IDisposable)source)
             {
-                ((IDeviceSource)source).Scan(null);
+                source.Scan(null);
                 Directory.Delete(Path.Combine(folder, "ann"), true);
                 Directory.Delete(Path.Combine(folder, "ben"), true);
-                ((IDeviceSource)source).Scan(null);
+                source.Scan(null);
             }
             AdbHelper.KillADBServer(null);
             DeviceManager.DeviceInserted -= announced;
