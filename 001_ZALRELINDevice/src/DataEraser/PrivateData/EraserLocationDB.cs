@@ -71,7 +71,7 @@ namespace ZALRELIN.Device.DataEraser.PrivateData
         }
 
         /// <summary>
-        /// Clears both coordinates on every asset whose values textually contain the given numbers;
+        /// Clears both coordinates on every asset whose values equal the given numbers;
         /// a null item changes nothing and still reports success.
         /// </summary>
         public bool DeleteItem(ILocation item)
@@ -80,7 +80,7 @@ namespace ZALRELIN.Device.DataEraser.PrivateData
             {
                 if (item != null)
                 {
-                    this.helper.ExecuteNonQuery("update ZGENERICASSET set ZLATITUDE = null,  ZLONGITUDE = null  where ZLATITUDE like '%' || @latitude || '%' and ZLONGITUDE like '%' || @longitude || '%'",
+                    this.helper.ExecuteNonQuery("update ZGENERICASSET set ZLATITUDE = null,  ZLONGITUDE = null  where ZLATITUDE = @latitude and ZLONGITUDE = @longitude",
                         new System.Data.SQLite.SQLiteParameter("@latitude", item.Latitude),
                         new System.Data.SQLite.SQLiteParameter("@longitude", item.Longitude));
                 }
