@@ -75,6 +75,7 @@ namespace ZALRELIN.Device.IOS.Protocols
                     string servicetype;
                     if (!this.QueryState(out servicetype))
                     {
+                        this.Close();
                         return eResult;
                     }
 
