@@ -131,7 +131,8 @@ namespace ZALRELIN.Device.iTunesBackup.WeChat
                 //Documents / accountdir / session / session.db
                 //Documents / accountdir / DB / MM.sqlite
                 //可以直接读取
-                ReloadDBFile();
+                if (!ReloadDBFile())
+                    return false;
 
                 //检测 session.db文件是否存在
                 FileInfo finfo = new FileInfo(wechatthreaddbPath);
