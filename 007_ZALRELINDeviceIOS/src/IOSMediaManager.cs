@@ -193,7 +193,8 @@ namespace ZALRELIN.Device.IOS
                                 // Returns null when the file can't be opened or parsed, since the
                                 // exception is logged and swallowed.
                                 iPodMedia iPodMeida = this.GetiPodMeida(mediaId, mediapath, driveName, locationlist);
-                                iTunesCDBHelper.AddMedia(outCDB, iPodMeida,iPodMeida.Category);
+                                if (iPodMeida != null)
+                                    iTunesCDBHelper.AddMedia(outCDB, iPodMeida,iPodMeida.Category);
                                 base.OnProgress((int)(currentProgress * progressFactor));
                                 mediaId++;
                             }
@@ -457,7 +458,7 @@ namespace ZALRELIN.Device.IOS
             {
                 mediaManager.syncState = SyncState.ClearAll;
 
-                mediaManager.playlists.ListClear();
+                mediaManager.medias.ListClear();
                 mediaManager.albums.Clear();
                 mediaManager.artists.Clear();
                 mediaManager.genres.Clear();
@@ -492,7 +493,7 @@ namespace ZALRELIN.Device.IOS
                 if (syncResult == SyncResult.Succeeded)
                 {
                     mediaManager.syncState = SyncState.Initialized;
-                    mediaManager.playlists.AcceptChanges();
+                    mediaManager.medias.AcceptChanges();
                     mediaManager.playlists.AcceptChanges();
                 }
                 else
