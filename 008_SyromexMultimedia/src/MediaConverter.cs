@@ -714,9 +714,9 @@ namespace Syromex.Multimedia
 			int lastIndex = -1;
 			int videoTrack = -1;
 			int audioTrack = -1;
-			// EncodeParams must have been read at least once before start, since encParams is only
-			// created lazily by that property.
-			bool videoDisable = encParams.encParam.VideoDisable;
+			// encParams is only created lazily by the EncodeParams property, so it is read through
+			// that property here.
+			bool videoDisable = EncodeParams.encParam.VideoDisable;
 			bool audioDisable = encParams.encParam.AudioDisable;
 			double currentLength = 0;
             double mediaLength = 0;
@@ -778,10 +778,15 @@ namespace Syromex.Multimedia
 						// s.
 						if (clipStart > currentLength)
 						{
-							trim.StartTime = (long)((clipStart - currentLength) * TIME_SCALE);
+							double skip = clipStart - currentLength;
+							if (mediaLength > 0 && skip > mediaLength)
+							{
+								skip = mediaLength;
+							}
+							trim.StartTime = (long)(skip * TIME_SCALE);
 							// mediaClipLen ends as the part of this source inside the clip window
 							// and adds to totalLength for progress.
-							mediaClipLen -= clipStart - currentLength;
+							mediaClipLen -= skip;
 						}
 						if (clipStart + clipLen < currentLength + mediaLength)
 						{
