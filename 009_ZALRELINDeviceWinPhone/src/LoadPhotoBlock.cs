@@ -101,6 +101,10 @@ namespace ZALRELIN.Device.WinPhone
                         start += (int)valueLength + (TotalRecordLength - dataValueIndex);
                         dataValueIndex = TotalRecordLength;
                     }
+                    else
+                    {
+                        dataValueIndex += 3;
+                    }
                 }
 
                 return start;
