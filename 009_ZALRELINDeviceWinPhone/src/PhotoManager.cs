@@ -470,7 +470,7 @@ namespace ZALRELIN.Device.WinPhone
             this.category = category;
             photos = new PhotoList(this);
             ((DataItemListInternal)Items).ItemChanged += new DataItemChangeEventHandler(photos_ItemChanged);
-            attributes |= MediaAttributes.NormalLoad;
+            this.attributes = attributes | MediaAttributes.NormalLoad;
         }
 
         internal void Assign(int id)
