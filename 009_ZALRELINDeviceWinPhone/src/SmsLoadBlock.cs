@@ -169,7 +169,7 @@ namespace ZALRELIN.Device.WinPhone
                     else
                         index += 3;
 
-                    if (index <= 0) break;
+                    if (index <= 0 || index >= TotalRecordLength) break;
                 }
 
                 this.record.Record.Number = this.record.Record.Number.TrimEnd(new char[] { ',' });
