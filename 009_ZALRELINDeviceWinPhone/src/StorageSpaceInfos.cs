@@ -121,9 +121,8 @@ namespace ZALRELIN.Device.WinPhone
         int syncVersion;
         public int SyncVersion
         {
-            // Each read returns the current value and then increments it, so consecutive reads
-            // differ.
-            get { return syncVersion++; }
+            // Each read returns the current value without changing it.
+            get { return syncVersion; }
         }
         #endregion
 
