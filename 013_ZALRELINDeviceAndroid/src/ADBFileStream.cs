@@ -69,6 +69,11 @@ namespace ZALRELIN.Device.Android
 					fileTime = node.Time;
 					length = node.Length;
 				}
+				else
+				{
+					pullTask.Dispose();
+					pullTask = null;
+				}
 			}
 			return result;
 		}
@@ -80,6 +85,11 @@ namespace ZALRELIN.Device.Android
 			{
 				pushTask = new ADBPushFileTask(deviceSn, (IFileProvider)null, path, false, null, null);
 				result = pushTask.RequestWrite();
+				if (!result)
+				{
+					pushTask.Dispose();
+					pushTask = null;
+				}
 			}
 			return result;
 		}
