@@ -170,6 +170,7 @@ namespace ZALRELIN.Device.Android
                                     ErrorCode = 0;
                                 }
                                 errorText.Append(this.ErrorText);
+                                success = false;
                                 break;
                             }
                             else if (s.StartsWith("failed to copy"))
@@ -177,6 +178,7 @@ namespace ZALRELIN.Device.Android
                                 // A failed copy is reported as a storage shortage.
                                 errorText.Append("Insufficient Storage");
                                 ErrorCode = (int)AndroidAppInstallErrorCode.InsufficientStorage;
+                                success = false;
                                 break;
                             }
                         }
