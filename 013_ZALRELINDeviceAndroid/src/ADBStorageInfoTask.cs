@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using ZALRELIN.Device;
 
 namespace ZALRELIN.Device.Android
@@ -80,33 +81,33 @@ namespace ZALRELIN.Device.Android
 			double result = defaultValue;
 			if (value.EndsWith("M", StringComparison.OrdinalIgnoreCase))
 			{
-				if (double.TryParse(value.Substring(0, value.Length - 1), out result))
+				if (double.TryParse(value.Substring(0, value.Length - 1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 				{
 					result *= 1048576;
 				}
 			}
 			else if (value.EndsWith("K", StringComparison.OrdinalIgnoreCase))
 			{
-				if (double.TryParse(value.Substring(0, value.Length - 1), out result))
+				if (double.TryParse(value.Substring(0, value.Length - 1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 				{
 					result *= 1024;
 				}
 			}
 			else if (value.EndsWith("G", StringComparison.OrdinalIgnoreCase))
 			{
-				if (double.TryParse(value.Substring(0, value.Length - 1), out result))
+				if (double.TryParse(value.Substring(0, value.Length - 1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 				{
 					result *= 1073741824;
 				}
 			}
 			else if (value.EndsWith("T", StringComparison.OrdinalIgnoreCase))
 			{
-				if (double.TryParse(value.Substring(0, value.Length - 1), out result))
+				if (double.TryParse(value.Substring(0, value.Length - 1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 				{
 					result *= 1099511627776;
 				}
 			}
-			else if (double.TryParse(value, out result))
+			else if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 			{
 				result *= 1024;
 			}
