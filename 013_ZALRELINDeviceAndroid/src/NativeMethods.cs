@@ -18,10 +18,10 @@ namespace ZALRELIN.Device.Android {
 		public struct PROCESS_BASIC_INFORMATION {
 			public int ExitStatus;
 			public IntPtr PebBaseAddress;
-			public int AffinityMask;
+			public IntPtr AffinityMask;
 			public int BasePriority;
-			public int UniqueProcessId;
-			public int InheritedFromUniqueProcessId;
+			public IntPtr UniqueProcessId;
+			public IntPtr InheritedFromUniqueProcessId;
 		}
 
 		public struct UNICODE_STRING {
@@ -36,7 +36,7 @@ namespace ZALRELIN.Device.Android {
 		/// </summary>
 		public struct PEB {
 			public Int32 AllocationSize;
-			public Int32 Unknown1;
+			public IntPtr Unknown1;
 			public IntPtr ProcessHinstance;
 			public IntPtr ListDlls;
 			public IntPtr ProcessParameters;
