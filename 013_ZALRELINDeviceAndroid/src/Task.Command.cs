@@ -152,7 +152,10 @@ namespace ZALRELIN.Device.Android
                         {
                             // Example: "forward tcp:6100 tcp:7100" becomes
                             // "host...:forward:tcp:6100;tcp:7100". Both specs must be present.
-                            realCmd = string.Format("{0}:{1};{2}", GetHostCmd("forward"), tempArray[1], tempArray[2]);
+                            if (argCmd == "reverse")
+                                realCmd = string.Format("reverse:forward:{0};{1}", tempArray[1], tempArray[2]);
+                            else
+                                realCmd = string.Format("{0}:{1};{2}", GetHostCmd("forward"), tempArray[1], tempArray[2]);
                         }
                         break;
                     case "shell":
