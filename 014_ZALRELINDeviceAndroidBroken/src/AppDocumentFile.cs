@@ -76,9 +76,10 @@ namespace ZALRELIN.Device.Android.Broken
         {
             while (this.downloadState != DownloadStateType.Failed)
             {
-                if (File.Exists(this.Path)) 
+                string target = string.IsNullOrEmpty(this.LocalPath) ? this.Path : this.LocalPath;
+                if (File.Exists(target)) 
                 {
-                    return File.OpenRead(this.Path); 
+                    return File.OpenRead(target); 
                 }
                 System.Threading.Thread.Sleep(500);
             }
