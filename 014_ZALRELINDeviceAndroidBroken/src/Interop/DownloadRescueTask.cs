@@ -61,7 +61,7 @@ namespace ZALRELIN.Device.Android.Broken.Interop
                             case BRATADEX_DownloadState.kBRATADEX_Download_Downloading:
                                 // Multiplies before dividing so the result is a percentage, e.g.
                                 // current 3,000,000 of total 12,000,000 gives 25.
-                                int value = (int)(downloadInfo.current * 100 / downloadInfo.total);
+                                int value = downloadInfo.total > 0 ? (int)(downloadInfo.current * 100 / downloadInfo.total) : 0;
                                 this.OnProgress(value);
                                 break;
                             case BRATADEX_DownloadState.kBRATADEX_Download_Done:
