@@ -415,12 +415,13 @@ namespace ZALRELIN.Device.Android.Broken {
 
         /// <summary>
         /// The scan task captures the file types present at its first creation. Types added later
-        /// with AddScanfileType do not reach a task that already exists.
+        /// with AddScanfileType do not reach a task that already exists. A cancelled scan is
+        /// replaced by a new one.
         /// </summary>
         internal ScanSDFileTask ScanSDTask {
             get {
                 lock (lockObj) {
-                    if (scanSDTask == null) {
+                    if (scanSDTask == null || scanSDTask.IsCancelled) {
                         scanSDTask = new ScanSDFileTask(this, scanfileType);
                     }
                 }

@@ -184,9 +184,9 @@ namespace ZALRELIN.Device.Android.Broken
                     if (task.IsCancelled && !device.ScanSDTask.IsCompleted)
                         device.ScanSDTask.Cancel();
 
-                    // The load counts as succeeded even after a cancel or an unfinished scan, so
-                    // the state still becomes Loaded.
-                    succeeded = true;
+                    // The load counts as succeeded only when the scan was not cancelled; otherwise
+                    // the state does not become Loaded and a later load starts a new scan.
+                    succeeded = !device.ScanSDTask.IsCancelled;
                 }
                 else
                 {
