@@ -114,9 +114,9 @@ namespace ZALRELIN.Device.Android.Broken
                     // A cancelled load cancels the shared scan only if that scan is still running.
                     if (task.IsCancelled && (false == this.device.ScanSDTask.IsCompleted)) this.device.ScanSDTask.Cancel();
 
-                    // The result is true even after a cancel, so the state becomes Done and later
-                    // loads won't rescan.
-                    ret = true;
+                    // The result is false when the scan was cancelled, so the state is not marked
+                    // Done and a later load starts a new scan.
+                    ret = (false == this.device.ScanSDTask.IsCancelled);
                 }
 
                 if (ret)
