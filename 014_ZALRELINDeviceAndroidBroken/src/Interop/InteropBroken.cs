@@ -458,7 +458,7 @@ namespace ZALRELIN.Device.Android.Broken.Interop
         internal static int StartWSDBNormalScan(string srcPath, string savePath, DBScanType scanType, ScanProgressCallback callback)
         {
             Trace.WriteLine(string.Format("Begin {0} WDFDBRecoveryLib.WSDBNormalScan...", scanType.ToString()));
-            int Ret = WSAndroidDBRecovery.WSDBNormalScan(srcPath, savePath, scanType, new ScanProgressCallback(callback));
+            int Ret = WSAndroidDBRecovery.WSDBNormalScan(srcPath, savePath, scanType, callback);
             Trace.WriteLine(string.Format("End WDFDBRecoveryLib.WSDBNormalScan type {0}, ret {1}", scanType.ToString(), Ret));
             return Ret;
         }

@@ -45,13 +45,15 @@ namespace ZALRELIN.Device.Android.Broken.Recovery
             if (System.IO.Directory.Exists(scanResultPath)) System.IO.Directory.Delete(scanResultPath, true);
             System.IO.Directory.CreateDirectory(scanResultPath);
 
-            int nRet = InteropBroken.StartWSDBNormalScan(dbFilePath, scanResultPath, this.scanType, new ScanProgressCallback(ScanProgressCallback)); 
+            ScanProgressCallback callback = new ScanProgressCallback(ScanProgressCallback);
+            int nRet = InteropBroken.StartWSDBNormalScan(dbFilePath, scanResultPath, this.scanType, callback); 
             if (nRet == 0)
             {//WARNNING:  block current thread, please change calling thread
                 // Waits until the callback's FireCompleted; a nonzero start code fails the task
                 // without waiting.
                 ret = WaitDone();
             }
+            System.GC.KeepAlive(callback);
             return ret;
         }
 
