@@ -73,7 +73,7 @@ namespace ZALRELIN.Device.Android.Broken
         public IAsyncTask GetThumbnail(IFileConsumer storage, Size resolution, SyncCompletedHandler completed, object userState)
         {
             // Returned unstarted; the caller starts it.
-            AsyncTask task = new ThumbnailTask(Path, storage, resolution, completed, userState);
+            AsyncTask task = new ThumbnailTask(Path, storage, resolution, completed, userState) { owner = this };
             return task;
         }
 
@@ -118,6 +118,7 @@ namespace ZALRELIN.Device.Android.Broken
             private IFileConsumer storage;
             private Size resolution;
             private string filePath;
+            internal Video owner;
 
             public ThumbnailTask(string filePath, IFileConsumer storage, Size resolution,
                 SyncCompletedHandler completed, object userState)
@@ -132,9 +133,13 @@ namespace ZALRELIN.Device.Android.Broken
             {
                 bool result = false;
 
-                // No timeout here; the task waits until the scan saves the file.
+                // No timeout here; the task waits until the scan saves the file or the download fails.
                 while (!System.IO.File.Exists(filePath))
                 {
+                    if (owner != null && owner.downloadState == DownloadStateType.Failed)
+                    {
+                        return false;
+                    }
                     Sleep(500);
                 }
 
