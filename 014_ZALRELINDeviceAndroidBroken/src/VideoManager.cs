@@ -213,9 +213,9 @@ namespace ZALRELIN.Device.Android.Broken
                         }
                     }
 
-                    // Success is set even after cancellation, so the state still becomes Part and
-                    // a later load will not rescan.
-                    success = true;
+                    // Success is set only when the scan was not cancelled, so a cancelled scan
+                    // leaves the state short of Part and a later load starts a new scan.
+                    success = !device.ScanSDTask.IsCancelled;
                 }
                 if (success)
                 {
