@@ -44,6 +44,7 @@ namespace ZALRELIN.Device.Android.Broken
 			{
 				MemoryStream memStream = new MemoryStream();
 				StreamHelper.CopyTo(stream, memStream);
+				memStream.Position = 0;
 				return System.Drawing.Image.FromStream(memStream);
 			}
 		}
