@@ -2,6 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GALTENEX.UI.Android.FullErase;
+using GALTENEX.UI.Configs;
+using GALTENEX.UI.Main;
+using GALTENEX.UI.Utils;
 using PhoneStandIn;
 using Xunit;
 using ZALRELIN.Configuration;
@@ -193,6 +199,44 @@ namespace GALTENEX.UI.Tests
                 Directory.Delete(phone.Folder, true);
                 source.Scan(null);
             }
+        }
+
+        [Fact]
+        public void AnEraseThePhoneStopsAnsweringEndsOnTheCompletePage()
+        {
+            using (var source = new AndroidDeviceSource())
+            using (var page = new AndroidFullWipePage(null))
+            {
+                ZalrelinConfig.AppConfig = new ZalrelinConfig(Path.Combine(folder, "Eraser.ini"), 0, "Eraser", "Eraser");
+                MainForm.CurrentDevice = PlugConnectedPhoneWithData(source);
+                // The phone takes back its USB-debugging permission, so every row's adb command fails.
+                SetState("usbdebugging = on\nauthorized = no\nhelperapp = yes\n");
+                try
+                {
+                    // What the confirm page's Next button does, besides the memory-card notice.
+                    Invoke(page, "InitWipingPage");
+                    Invoke(page, "StartWipe");
+                    var task = (IEraserTask)typeof(AndroidFullWipePage).GetField("eraseTask", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                    Assert.False(task.WaitDone());
+
+                    var title = (Control)typeof(AndroidFullWipePage).GetField("lbWipingTitle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                    for (int i = 0; i < 50 && title.Text != MainConstant.UserCancelWipeStr; i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Equal(MainConstant.UserCancelWipeStr, title.Text);
+                }
+                finally
+                {
+                    MainForm.CurrentDevice = null;
+                    ZalrelinConfig.AppConfig = null;
+                    Directory.Delete(phone.Folder, true);
+                    source.Scan(null);
+                }
+            }
+        }
+
+        private static void Invoke(object page, string method)
+        {
+            page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
         }
 
         [Fact]

@@ -277,6 +277,10 @@ namespace GALTENEX.UI.Android.FullErase
                             }
                         }
                     }
+                    else
+                    {
+                        this.InitCompletePage(args.Result);
+                    }
                 }
             }));
         }
