@@ -149,6 +149,7 @@ namespace GALTENEX.UI.Utils
                     )
                 );
 
+                animateThread.IsBackground = true;
                 animateThread.Start();
             }
             catch { }
