@@ -114,11 +114,13 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 						if (ZALRELIN.Device.IFileMediaHelper.Read(attach, stream, null, null).WaitDone() && stream.Length > 0)
 						{
 							stream.Position = 0;
-							Bitmap image = new Bitmap(Image.FromStream(stream));
-							
-							CommonNewUtil.RotateImg(image);
-							CommonNewUtil.ClipSourceImg(image, 120, thumbImgPath);
-							this.FileName = thumbImgPath;
+							using (Image decoded = Image.FromStream(stream))
+							using (Bitmap image = new Bitmap(decoded))
+							{
+								CommonNewUtil.RotateImg(image);
+								CommonNewUtil.ClipSourceImg(image, 120, thumbImgPath);
+								this.FileName = thumbImgPath;
+							}
 						}
 					}
 					catch (System.Exception ex)
