@@ -82,6 +82,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // nothing.
             curLoadingSmsItemIndex = smsList == null ? -1 : smsList.Count - 1;
             lastMultiThreadUserName = string.Empty;
+            needScrollBottom = true;
             if (smsList == null)
                 return;
 
