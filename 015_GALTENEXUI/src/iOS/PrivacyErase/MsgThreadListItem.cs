@@ -101,7 +101,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             List<String> contactStrList = new List<string>();
             // Several numbers can map to the same contact or the same unknown text; the Contains
             // check keeps each name once, so "Ann; Ann" becomes "Ann".
-            foreach (string number in threadItem.Numbers)
+            foreach (string number in threadItem.Numbers ?? new string[0])
             {
                 // contactItem keeps the match for the last number only, which the picture code
                 // below relies on when the thread is not a group.
