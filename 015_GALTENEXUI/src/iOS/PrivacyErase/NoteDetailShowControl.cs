@@ -39,6 +39,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             NoteImageListSubItem imgItem;
 
             listSms.Items.Clear();
+            customListItemList.Clear();
             // Empty entries are dropped, so blank lines in the note leave no gap in the view.
             string[] st = noteItem.Content.Split("\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             int index = -1;
