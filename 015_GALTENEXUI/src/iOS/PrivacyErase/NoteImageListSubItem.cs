@@ -31,7 +31,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     if (noteAttachment.Read(imgStream, null, null).WaitDone() && imgStream.Length > 0)
                     {
                         Image src = Image.FromStream(imgStream);
-                        CommonNewUtil.RotateImg(new Bitmap(src));
+                        CommonNewUtil.RotateImg(src as Bitmap);
                         int imgWidth = src.Width;
                         int imgHeight = src.Height;
                         Bitmap img = null;
