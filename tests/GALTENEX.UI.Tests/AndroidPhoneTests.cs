@@ -214,8 +214,8 @@ namespace GALTENEX.UI.Tests
                 try
                 {
                     // What the confirm page's Next button does, besides the memory-card notice.
-                    Invoke(page, "InitWipingPage");
-                    Invoke(page, "StartWipe");
+                    PrivateEraseTests.Invoke(page, "InitWipingPage");
+                    PrivateEraseTests.Invoke(page, "StartWipe");
                     var task = (IEraserTask)typeof(AndroidFullWipePage).GetField("eraseTask", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
                     Assert.False(task.WaitDone());
 
@@ -232,11 +232,6 @@ namespace GALTENEX.UI.Tests
                     source.Scan(null);
                 }
             }
-        }
-
-        private static void Invoke(object page, string method)
-        {
-            page.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
         }
 
         [Fact]

@@ -4,7 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using GALTENEX.UI.Configs;
 using GALTENEX.UI.iOS.PrivacyErase;
+using GALTENEX.UI.Main;
+using GALTENEX.UI.Utils;
 using PhoneStandIn;
 using WUL.Ctrls;
 using Xunit;
@@ -160,6 +163,63 @@ namespace GALTENEX.UI.Tests
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        internal static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// The private-data view the erase page runs from, and the main window around it.
+        /// </summary>
+        private class ShowingPage : IShowingPageInfo, IIOSMainEraser
+        {
+            public bool IsBackupFinished { get; set; }
+            public PrivacyDataCheckedInfo CheckedDataInfo { get; set; }
+            public IWipeManager Manager { get; set; }
+            public IMainLisener Listener { get { return null; } }
+            public string RebootingIOSDevicePsn { get; set; }
+            public void ExpandSiderbar() { }
+            public void CollapseSiderbar() { }
+            public void DisableSidebar() { }
+            public void EnableSiderbar() { }
+        }
+
+        [Fact]
+        public void APhoneUnpluggedWhileItsBackupRunsIsNotErasedWhenTheBackupEnds()
+        {
+            IWipeManager manager = Manager();
+            Done(manager.BackupCustomPrivate(PrivateCategory.Contact, null, null, null));
+            Done(manager.LoadCustomPrivate(PrivateCategory.Contact, null, null));
+            var checkedInfo = new PrivacyDataCheckedInfo();
+            checkedInfo.AddCheckedCategoryList(PrivateCategory.Contact, manager.ContactManager.Contacts.ToArray());
+            var shown = new ShowingPage { CheckedDataInfo = checkedInfo, Manager = manager };
+            ZalrelinConfig.AppConfig = new ZalrelinConfig(Path.Combine(folder, "Eraser.ini"), 0, "Eraser", "Eraser");
+            MainForm.CurrentDevice = device;
+            try
+            {
+                using (var page = new PrivacyErasingPage(shown, shown))
+                {
+                    // What the confirm page's Next button does; the erase waits for the backup.
+                    Invoke(page, "InitWipingPage");
+                    Invoke(page, "StartWipe");
+                    Invoke(page, "Connection_DisConnected", null, EventArgs.Empty);
+                    shown.IsBackupFinished = true;
+
+                    var title = (Control)Field(page, "lbWipingTitle");
+                    for (int i = 0; i < 30 && title.Text != MainConstant.UserCancelWipeStr; i++)
+                        System.Threading.Thread.Sleep(100);
+                    Assert.Equal(MainConstant.UserCancelWipeStr, title.Text);
+                    Assert.Equal(2, manager.ContactManager.Contacts.Count());
+                }
+            }
+            finally
+            {
+                MainForm.CurrentDevice = null;
+                ZalrelinConfig.AppConfig = null;
+                manager.Dispose();
+            }
         }
 
         [Fact]

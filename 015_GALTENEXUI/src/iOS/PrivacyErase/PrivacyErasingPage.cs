@@ -333,12 +333,12 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     else
                     {
                         // When the backup is not finished, this background thread polls it once a
-                        // second and starts the erase from off the UI thread; currentStepItem is
+                        // second and then hands the erase back to the UI thread; currentStepItem is
                         // read when the wait ends, not when the thread starts.
                         new Thread(() =>
                         {
                             int wait = 0;
-                            while (!showingPage.IsBackupFinished) //每判断一次，等待1000ms
+                            while (!showingPage.IsBackupFinished && !this.isUserCancel && !isDisconnected) //每判断一次，等待1000ms
                             {
                                 System.Threading.Thread.Sleep(1000);
 
@@ -351,7 +351,15 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                                     System.Diagnostics.Trace.WriteLine("<SE_PP> waiting backup finished.");
                                 }
                             }
-                            EraseItemKind(currentStepItem.Category);
+                            SafeBeginInvoke(delegate
+                            {
+                                if (this.isUserCancel || isDisconnected)
+                                {
+                                    InitCompletePage(SyncResult.Cancelled);
+                                    return;
+                                }
+                                EraseItemKind(currentStepItem.Category);
+                            });
                         })
                         {
                             IsBackground = true
