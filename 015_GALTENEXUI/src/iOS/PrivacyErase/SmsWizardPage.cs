@@ -379,6 +379,8 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 
         private bool IsMatch(MsgThreadListItem threadItem, string searchText)
         {
+            if (threadItem.DisplayName == null)
+                threadItem.LoadSMSThread();
             if (CommonNewUtil.IsStringMatch(threadItem.DisplayName, searchText))
                 return true;
             if (threadItem.Thread.Numbers != null)
