@@ -301,9 +301,11 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 						return;
 					if(task.WaitDone() && s.Length > 0)
 					{
-						Bitmap srcImage = new Bitmap(s);
-						CommonNewUtil.RotateImg(srcImage);
-						newBmp = GetThumbImg(srcImage, GetNeedSize(srcImage) );
+						using(Bitmap srcImage = new Bitmap(s))
+						{
+							CommonNewUtil.RotateImg(srcImage);
+							newBmp = GetThumbImg(srcImage, GetNeedSize(srcImage) );
+						}
 					}
 				}
 			}
