@@ -131,6 +131,12 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // For example, chat "Alice" with 3 valid messages shows as "Alice(3)".
             lbRecevier.Text = string.Format("{0}({1})", chatName, TotalMsgCount);
 
+            if (IRecoveryDataItemHelper.IsRecovered(threadItem))
+            {
+                // Recovered conversations are drawn in orange, RGB 255,120,0.
+                lbRecevier.ForeColor = lbContent.ForeColor = lbDate.ForeColor = Color.FromArgb(255, 120, 0);
+            }
+
             // Image errors are swallowed, so a bad avatar leaves the row with its text and no
             // picture.
             try
@@ -174,12 +180,6 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                 }
             }
             catch { }
-
-            if (IRecoveryDataItemHelper.IsRecovered(threadItem))
-            {
-                // Recovered conversations are drawn in orange, RGB 255,120,0.
-                lbRecevier.ForeColor = lbContent.ForeColor = lbDate.ForeColor = Color.FromArgb(255, 120, 0);
-            }
         }
 
         /// <summary>
