@@ -112,11 +112,14 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                             if (((task != null) && task.WaitDone()) && (stream.Length > 0L))
                             {
                                 stream.Position = 0L;
-                                Bitmap image = new Bitmap(Image.FromStream(stream));
-                                CommonNewUtil.RotateImg(image);
-                                // Writes a 120-pixel clipped thumbnail to thumbImgPath, which is
-                                // then used as the item's image file.
-                                CommonNewUtil.ClipSourceImg(image, 120, this.thumbImgPath);
+                                using (Image source = Image.FromStream(stream))
+                                using (Bitmap image = new Bitmap(source))
+                                {
+                                    CommonNewUtil.RotateImg(image);
+                                    // Writes a 120-pixel clipped thumbnail to thumbImgPath, which is
+                                    // then used as the item's image file.
+                                    CommonNewUtil.ClipSourceImg(image, 120, this.thumbImgPath);
+                                }
                                 base.FileName = this.thumbImgPath;
                             }
                         }
