@@ -195,6 +195,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // item. Checking an unselected item affects only that item.
             if (this.whatsAppAttachListView.SelectedItems.Contains(e.Item))
             {
+                this.whatsAppAttachListView.ItemCheck -= new GCustomListItemCheckEventHandler(this.photoView_ItemCheck);
                 foreach (WhatsAppAttachListItem item2 in this.whatsAppAttachListView.SelectedItems)
                 {
                     if (!object.ReferenceEquals(item2, item))
@@ -203,6 +204,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     this.UpdateItemCheckState(item2);
                 }
+                this.whatsAppAttachListView.ItemCheck += new GCustomListItemCheckEventHandler(this.photoView_ItemCheck);
             }
             else
             {
