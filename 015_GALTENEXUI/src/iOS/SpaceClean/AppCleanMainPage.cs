@@ -145,15 +145,20 @@ namespace GALTENEX.UI.iOS.SpaceClean
             {
                 this.appListView.EndUpdate();
             }
-            // The background pass below reads appListView.Items off the UI thread. Items removed
-            // after an uninstall can shift the indexes it walks, so keep that in mind before
-            // touching item removal.
+            // The background pass below walks a copy of appListView.Items taken on the UI thread,
+            // so items removed after an uninstall do not shift the indexes it walks.
             appListView.SelectedIndex = 0;
+            List<AppUninstallListItem> infoItems = new List<AppUninstallListItem>();
+            foreach (AppUninstallListItem listItem in appListView.Items)
+            {
+                infoItems.Add(listItem);
+            }
             ThreadPool.QueueUserWorkItem(obj =>
             {
-                for (int i = 0; i < appListView.Items.Count; i++)
+                for (int i = 0; i < infoItems.Count; i++)
                 {
-                    (appListView.Items[i] as AppUninstallListItem).LoadAppInfo(true);
+                    if (this.IsDisposed || this.Disposing) break;
+                    infoItems[i].LoadAppInfo(true);
                 }
             });
         }
