@@ -61,7 +61,10 @@ namespace GALTENEX.UI.iOS.SpaceClean
                             if (stream.Length > 0)
                             {
                                 stream.Position = 0;
-                                appBitmap = new Bitmap(stream);
+                                using (Bitmap decoded = new Bitmap(stream))
+                                {
+                                    appBitmap = new Bitmap(decoded);
+                                }
                                 // The bitmap is decoded on the calling thread, but the control is
                                 // changed on the UI thread.
                                 SafeBeginInvoke(new MethodInvoker(delegate ()
