@@ -1178,10 +1178,10 @@ namespace GALTENEX.UI.iOS.SpaceClean
                             lbCompressTitle.Text = string.Format(MainConstant.CompressCompleteTitle, compressSize);
                             this.lkCompressResult.Text = string.Format(MainConstant.CompressCompleteStr,
                                 GetPhotoCountStr(compressedPhotoIndex, true),
-                                GetPhotoCountStr(compressingPhotoCount - compressedPhotoIndex, true));
+                                GetPhotoCountStr(realCompressingCount - compressedPhotoIndex, true));
                         }
 
-                        this.btnCompressRetry.Visible = (compressedPhotoIndex != compressingPhotoCount);
+                        this.btnCompressRetry.Visible = (compressedPhotoIndex != realCompressingCount);
                         GATracker.Instance.TrackEvent("Do_Erase", "EraseiOS_PhotoCompressCount", GetGAPhotoLabel(compressedPhotoIndex));
                     }
                     else
@@ -1447,9 +1447,9 @@ namespace GALTENEX.UI.iOS.SpaceClean
 
             //把所有选中的图片放进去
             CheckedPhotoList photos = new CheckedPhotoList(allCheckedPhotos);
-            // The delete flag is read from the checkbox, not from needDelete; the Delete button
+            // The delete flag is read from needDelete, not from the checkbox; the Delete button
             // passes isDelete true without changing the checkbox.
-            curTask = this.manager.PhotoManager.Export(photos, backupPath, this.checkBoxSelectDelete.Checked, this.OnExportOrDeleteAllCompleted, null);
+            curTask = this.manager.PhotoManager.Export(photos, backupPath, needDelete, this.OnExportOrDeleteAllCompleted, null);
 
             //Events
             this.RemoveEvents();
@@ -1546,9 +1546,8 @@ namespace GALTENEX.UI.iOS.SpaceClean
                                 ? MainConstant.ExportPhotoSuccessTitleStr : MainConstant.ExportPhotoCompleteTitleStr;
 
                             string succStr = GetPhotoCountStr(exportOrDeleteSuccessCount, false);
-                            // The failure count is measured against totalPhotoCount, every photo
-                            // loaded from the Camera folder, not just the selected ones.
-                            string failStr = GetPhotoCountStr(totalPhotoCount - exportOrDeleteSuccessCount, false);
+                            // The failure count is measured against the selected photos only.
+                            string failStr = GetPhotoCountStr(allCheckedPhotos.Count - exportOrDeleteSuccessCount, false);
 
                             StringBuilder sb = new StringBuilder();
                             sb.Append("1. ");
