@@ -306,14 +306,15 @@ namespace GALTENEX.UI.iOS.SpaceClean {
 
             // Thumbnails load on a pool thread one item at a time. The loop stops once Back was
             // clicked or the device is gone or offline.
+            var thumbItems = new List<LargeFileListItem>(this.fullList);
             System.Threading.ThreadPool.QueueUserWorkItem(obj => {
-                for (int i = 0; i < this.largeFileListView.Items.Count; i++) {
+                for (int i = 0; i < thumbItems.Count; i++) {
                     if (this.isClickBack || MainForm.CurrentDevice == null
                         || !MainForm.CurrentDevice.Connection.IsOnline) {
                         return;
                     }
 
-                    var item = this.largeFileListView.Items[i] as LargeFileListItem;
+                    var item = thumbItems[i];
                     if (item.FileType == WMD.MediaType.Image) {
                         item.LoadImageThumb();
                     }
