@@ -95,12 +95,12 @@ namespace GALTENEX.UI.iOS.SpaceClean
 
         void exportTask_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            int doneCount = exportedCount;
             base.SafeBeginInvoke(new MethodInvoker(() =>
             {
                 // Overall percent equals finished files plus the current file's share. With 4
-                // files, 2 finished and the current one at 50%, that gives 200/4 + 50/4 = 50 + 12
-                // = 62.
-                progressBarValue.Value = exportedCount * 100 / fileList.Count + e.ProgressPercentage / fileList.Count;
+                // files, 2 finished and the current one at 50%, that gives (200 + 50)/4 = 62.
+                progressBarValue.Value = (doneCount * 100 + e.ProgressPercentage) / fileList.Count;
 
                 // Reaching 100 is taken as completion and reported once to tracking.
                 if (progressBarValue.Value == 100)
