@@ -102,6 +102,7 @@ namespace GALTENEX.UI.iOS.SpaceClean
                     destImg = new Bitmap(originalImg, wantedHeight, originalHeight * wantedHeight / originalWidth);
                 }
 
+                originalImg.Dispose();
                 imgFileIcon.Image = destImg;
             }
             catch (Exception ex)
