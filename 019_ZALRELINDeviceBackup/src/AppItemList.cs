@@ -52,6 +52,8 @@ namespace ZALRELIN.Device.Backup
                     AppItem appItem = new AppItem(owner, record);
                     ListAdd(appItem);
                     appItem.AcceptChanges();
+                    if (appItem.Id > maxId)
+                        maxId = appItem.Id;
                 }
             }
             return true;
