@@ -218,6 +218,8 @@ namespace ZALRELIN.Device.Backup.Archive
                 string parentPath = UnixPath.GetDirectoryName(path);
                 if (parentPath == null)
                     return null;
+                if (parentPath.Length == 0)
+                    return this.archive;
 
                 ArchiveDirectoryInfo parent = new ArchiveDirectoryInfo(
                     this.archive, parentPath + '/');
