@@ -27,13 +27,13 @@ namespace ZALRELIN.Device.Backup.Archive
         #region IArchiveDirectoryInfo
 
         /// <summary>
-        /// Passes an empty search pattern to DirectoryInfo.GetDirectories; a recursive search
+        /// Passes a match-all search pattern to DirectoryInfo.GetDirectories; a recursive search
         /// returns every descendant.
         /// </summary>
         public IArchiveDirectoryInfo[] GetDirectories(SearchOption searchOption)
         {
             List<IArchiveDirectoryInfo> list = new List<IArchiveDirectoryInfo>();
-            DirectoryInfo[] dirs = this.dirInfo.GetDirectories(string.Empty, searchOption);
+            DirectoryInfo[] dirs = this.dirInfo.GetDirectories("*", searchOption);
             foreach (DirectoryInfo dir in dirs)
             {
                 list.Add(new ArchiveHostDirectoryInfo(dir));
@@ -43,13 +43,13 @@ namespace ZALRELIN.Device.Backup.Archive
         }
 
         /// <summary>
-        /// Like GetDirectories, this passes an empty search pattern; every result is wrapped as a
+        /// Like GetDirectories, this passes a match-all search pattern; every result is wrapped as a
         /// host file.
         /// </summary>
         public IArchiveFileInfo[] GetFiles(SearchOption searchOption)
         {
             List<IArchiveFileInfo> list = new List<IArchiveFileInfo>();
-            FileInfo[] files = this.dirInfo.GetFiles(string.Empty, searchOption);
+            FileInfo[] files = this.dirInfo.GetFiles("*", searchOption);
             foreach (FileInfo file in files)
             {
                 list.Add(new ArchiveHostFileInfo(file));
