@@ -127,7 +127,7 @@ namespace ZALRELIN.Device.Backup.Archive
             if (extStr.Length > 0)
                 fc = extStr[0];
 
-            string pattern = Path.ChangeExtension(fileInfo.Name, null) + "." + fc + new string('?', extStr.Length - 1);
+            string pattern = Path.ChangeExtension(fileInfo.Name, null) + "." + fc + new string('?', Math.Max(extStr.Length - 1, 0));
             return dir.GetFiles(pattern, System.IO.SearchOption.TopDirectoryOnly);
         }
 
@@ -230,6 +230,8 @@ namespace ZALRELIN.Device.Backup.Archive
                 case FileMode.Truncate:
                     foreach (FileInfo file in fileParts)
                         file.Delete();
+                    // The old parts are gone, so the parts are opened as new files.
+                    fileMode = FileMode.Create;
                     break;
                 case FileMode.CreateNew:
                     if (fileParts.Length > 0)
