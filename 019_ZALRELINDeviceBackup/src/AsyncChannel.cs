@@ -339,27 +339,30 @@ namespace ZALRELIN.Device.Backup
         /// </summary>
         private void InitThread()
         {
-            if (workEvent == null)
+            lock (queue.SyncRoot)
             {
-                workEvent = new AutoResetEvent(false);
+                if (workEvent == null)
+                {
+                    workEvent = new AutoResetEvent(false);
+                }
+
+                if (workerThread == null || !workerThread.IsAlive)
+                {
+                    workerThread = new Thread(new ThreadStart(ThreadWorkProc));
+                    workerThread.Name = channelName;
+
+                    workerThread.IsBackground = true;
+
+                    workerThread.TrySetApartmentState(ApartmentState.MTA);
+
+                    workerThread.Start();
+                }
+
+                // Sets the auto-reset event so a waiting worker wakes and drains the whole queue. One
+                // signal is enough for several tasks queued together.
+                workEvent.Reset();
+                workEvent.Set();    // Notify the thread begin to working
             }
-
-            if (workerThread == null || !workerThread.IsAlive)
-            {
-                workerThread = new Thread(new ThreadStart(ThreadWorkProc));
-                workerThread.Name = channelName;
-
-                workerThread.IsBackground = true;
-
-                workerThread.TrySetApartmentState(ApartmentState.MTA);
-
-                workerThread.Start();
-            }
-
-            // Sets the auto-reset event so a waiting worker wakes and drains the whole queue. One
-            // signal is enough for several tasks queued together.
-            workEvent.Reset();
-            workEvent.Set();    // Notify the thread begin to working
         }
 
         private void ThreadWorkProc()
