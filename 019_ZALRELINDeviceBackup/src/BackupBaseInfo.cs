@@ -37,6 +37,9 @@ namespace ZALRELIN.Device.Backup
 			base(archiveInfo.FullName, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, MobilePlatformID.iPhone, string.Empty, string.Empty, false)
 		{
 			this.archive = archiveInfo;
+			this.path = archiveInfo.FullName;
+			this.password = archiveInfo.Password;
+			this.mode = mode;
 		}
 		#endregion
 
