@@ -66,6 +66,10 @@ namespace ZALRELIN.Device.Backup
                     {
                         newItem = new BlockedCallItem(owner, record);
                         base.ListAdd(newItem);
+                        if (newItem.Id > maxId)
+                        {
+                            maxId = newItem.Id;
+                        }
                         // Items read from the file start unchanged, so they are not saved back as
                         // edits.
                         newItem.AcceptChanges();
@@ -82,8 +86,7 @@ namespace ZALRELIN.Device.Backup
         public IBlockedCallItem Add(string number, string unCanonNumber)
         {
             BlockedCallItem newItem = new BlockedCallItem(owner, number, unCanonNumber);
-            // A new id is maxId + 1, starting at 1. maxId does not see ids of loaded records, so a
-            // new id can collide with a loaded one.
+            // A new id is maxId + 1, starting at 1. maxId includes the ids of loaded records.
             newItem.Id = maxId = maxId + 1;
             base.Add(newItem);
             return newItem;
