@@ -112,6 +112,10 @@ namespace ZALRELIN.Device.Backup
                         newItem = new CallItem(owner, record);
                         base.ListAdd(newItem);
                         newItem.AcceptChanges();
+                        if (newItem.Id > maxId)
+                        {
+                            maxId = newItem.Id;
+                        }
                     }
                 }
 
@@ -124,8 +128,7 @@ namespace ZALRELIN.Device.Backup
         public ICallItem Add(string number, System.DateTime time, System.TimeSpan duration, CallType calltype)
         {
             CallItem newItem = new CallItem(owner, number, time, duration, calltype);
-            // Ids count up from 1 per list. Loaded records' ids are not counted, so a new id can
-            // repeat a loaded one.
+            // Ids count up per list, starting after the highest id seen among loaded records.
             newItem.Id = maxId = maxId + 1;
             base.Add(newItem);
             return newItem;
