@@ -15,8 +15,8 @@ namespace ZALRELIN.Device.Backup {
         }
 
         /// <summary>
-        /// The list is not cleared here before adding, unlike the contact list, so loading twice
-        /// adds the records again.
+        /// The list is not cleared here before adding, unlike the contact list, so a record whose
+        /// id is already listed is skipped when loading again.
         /// </summary>
         protected override bool OnLoad(AsyncTask task, object userState) {
             GroupContent contents = owner.Device.FileManager.LoadPList<GroupContent>(GroupListName);
@@ -24,6 +24,9 @@ namespace ZALRELIN.Device.Backup {
                 ContactGroup c;
                 foreach (ContactGroupRecord r in contents.Groups) {
                     c = new ContactGroup(owner, r);
+                    if (Find(c.Id) != null) {
+                        continue;
+                    }
                     if (c.Id > maxId) {
                         maxId = c.Id;
                     }
