@@ -30,7 +30,7 @@ namespace ZALRELIN.Device.Backup {
       folder.Title = name;
       folder.SubClass = subClass;
       // Ids come from a per-list counter starting at 0, so the first new folder gets 1; loading
-      // from the file does not advance this counter.
+      // from the file advances this counter past the highest loaded id.
       folder.Id = maxId += 1;
       base.Add(folder);
       return folder;
@@ -53,6 +53,8 @@ namespace ZALRELIN.Device.Backup {
           // does not see them as new.
           this.ListAdd(folder);
           folder.AcceptChanges();
+          if (folder.Id is long && (long)folder.Id > maxId)
+            maxId = (long)folder.Id;
           foreach (var itemRecord in folderRecord.Items) {
             var item = new FavoriteItem(folder, itemRecord);
             folder.Items.ListAdd(item);
