@@ -18,6 +18,10 @@ namespace ZALRELIN.Device.Backup {
     private long maxId;
 
     public IFavoriteItem Add(object folderId, object photoId) {
+      foreach (IFavoriteItem existing in this) {
+        long existingId = Convert.ToInt64(existing.Id);
+        if (existingId > maxId) maxId = existingId;
+      }
       FavoriteItem item = new FavoriteItem(folder);
       // The first item added gets id 1; FolderId and MediaId must be longs or the setters throw.
       item.Id = maxId += 1;
