@@ -11,7 +11,7 @@ namespace ZALRELIN.Device.Backup
         private IPlayableMedia music;
         /// <summary>
         /// Shared by every playlist in the process, so ids handed out here never repeat within a
-        /// run, but they start again at 1 on each start and are not seeded from loaded records.
+        /// run; it is raised to the highest id among loaded records.
         /// </summary>
         private static int maxId = 0;
 
@@ -19,6 +19,10 @@ namespace ZALRELIN.Device.Backup
         {
             this.owner = owner;
             Record = record;
+            if (record.Id > PlaylistItem.maxId)
+            {
+                PlaylistItem.maxId = (int)record.Id;
+            }
         }
 
         /// <summary>
