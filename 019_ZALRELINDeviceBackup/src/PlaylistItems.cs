@@ -53,9 +53,9 @@ namespace ZALRELIN.Device.Backup
         {
             foreach(PlaylistItem item in this)
             {
-                // Compares the boxed int id with Equals, so a long or string with the same number
-                // never matches.
-                if (item.Id.Equals(id))
+                // Compares the object id with Equals, so an id of another boxed type with the same
+                // number never matches.
+                if (((IObjectIdKeyDataItem)item).Id.Equals(id))
                 {
                     return item;
                 }
