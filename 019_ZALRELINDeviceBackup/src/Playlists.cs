@@ -11,8 +11,8 @@ namespace ZALRELIN.Device.Backup
         private const string PlayListName = "Playlist.list";
         private BackupDevice device;
         /// <summary>
-        /// Starts at 0 each time and is not raised by loaded playlists, so a new playlist can get
-        /// the same id as one already loaded.
+        /// Starts at 0 and is raised by loaded playlists, so a new playlist gets an id above any
+        /// already loaded.
         /// </summary>
         private int maxId = 0;
 
@@ -42,6 +42,10 @@ namespace ZALRELIN.Device.Backup
                     var playlist = new Playlist(this, record);
 
                     this.ListAdd(playlist);
+                    if (playlist.Id > this.maxId)
+                    {
+                        this.maxId = playlist.Id;
+                    }
                     // Marks each loaded playlist and item unchanged so loading alone does not
                     // count as an edit; ListAdd is used so the add does not go through the
                     // change-tracking path.
