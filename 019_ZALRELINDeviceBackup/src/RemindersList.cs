@@ -55,13 +55,15 @@ namespace ZALRELIN.Device.Backup
                     Reminder reminder = new Reminder(owner, record); 
                     ListAdd(reminder);
                     reminder.AcceptChanges();
+                    if (reminder.Id > maxId)
+                        maxId = reminder.Id;
                 }
             }
             return true;
         }
 
         /// <summary>
-        /// The id counter starts at zero and is not raised by OnLoad, so ids given here can equal
+        /// The id counter is raised by OnLoad to the highest loaded id, so ids given here follow
         /// ids of loaded reminders.
         /// </summary>
         public IReminder Add(string title, DateTime dueTime)
