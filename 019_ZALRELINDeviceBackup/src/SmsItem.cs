@@ -27,14 +27,14 @@ namespace ZALRELIN.Device.Backup
 		}
 
 		/// <summary>
-		/// The stored time is read as UTC and turned into local time. The record's Attachments are
+		/// The stored time is read as UTC and Time shows it in local time. The record's Attachments are
 		/// added as unmodified items.
 		/// </summary>
 		internal SmsItem(SmsThread thread, MsgItemRecord record)
 			: this(thread)
 		{
 			Record = record;
-			Record.Time = DateTimeUtility.UtcToLocal(record.Time);
+			Record.Time = DateTime.SpecifyKind(record.Time, DateTimeKind.Utc);
 			if (record.Attachments != null)
 			{
 				foreach (MsgAttachmentRecord attRecord in record.Attachments)
