@@ -161,6 +161,10 @@ namespace ZALRELIN.Device.Backup
 				foreach (MsgThreadRecord row in content.Threads)
 				{
 					SmsThread thread = new SmsThread(owner, row);
+					if (thread.Id > maxId)
+					{
+						maxId = thread.Id;
+					}
 					if (row.NumberInfos != null)
 					{
 						foreach (MsgNumberRecord recNumber in row.NumberInfos)
@@ -262,7 +266,7 @@ namespace ZALRELIN.Device.Backup
 		{
 			SmsThread item = new SmsThread(owner, id, numbers, lastTime);
 			// The id passed in is ignored. Each new thread gets the next maxId, starting at 1 in a
-			// fresh list. maxId is not raised by threads loaded from the file.
+			// fresh list. maxId is also raised past the ids of threads loaded from the file.
 			item.Id = ++maxId;
 			this.Add(item);
 			return item;
@@ -367,6 +371,13 @@ namespace ZALRELIN.Device.Backup
 		public SmsItem Add()
 		{
 			SmsItem item = new SmsItem(thread);
+			foreach (SmsItem existing in this)
+			{
+				if (existing.Id > maxId)
+				{
+					maxId = existing.Id;
+				}
+			}
 			item.Id = ++maxId;
 			this.Add(item);
 			return item;
