@@ -66,6 +66,7 @@ namespace ZALRELIN.Device.Backup
 			// The thread always ends up with exactly one number, even when that number is null or
 			// empty.
 			Record.Numbers = new string[] { number };
+			Record.DisplayName = contactName;
 		}
 
 		#region DataItem
