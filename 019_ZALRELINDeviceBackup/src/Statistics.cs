@@ -147,6 +147,7 @@ namespace ZALRELIN.Device.Backup
       {
         records.Add(new StatRecord(stat));
       }
+      content.Stats = records.ToArray();
       return this.device.FileManager.SavePList(StatisticsPListFileName, content);
     }
 

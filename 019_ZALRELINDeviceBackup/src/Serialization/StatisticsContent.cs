@@ -22,6 +22,10 @@ namespace ZALRELIN.Device.Backup.Serialization
 		[Obfuscation]
 		public long Size;
 
+		public StatRecord()
+		{
+		}
+
 		/// <summary>
 		/// Copies one live statistic item into a record ready to save.
 		/// </summary>
