@@ -75,7 +75,7 @@ internal class VoicemailList : ReadWriteSyncItemList<Voicemail, IVoicemail>, IVo
         fileName = UnixPath.CombineExtension(id.ToString(), UnixPath.GetExtensionWithoutDot(fileName));
         var path = UnixPath.Combine(owner.Device.StorageInfos.Card.RootPath, "Voicemails", fileName);
         var newVoice = new Voicemail(owner, path, number, time, duration, state);
-        newVoice.Id = ++maxId;
+        newVoice.Id = id;
         Add(newVoice);
         return newVoice;
     }
