@@ -33,7 +33,7 @@ namespace ZALRELIN.Device.Backup
         pathName = UnixPath.Combine(owner.Device.StorageInfos.Card.RootPath,
             UnixPath.Combine(FileFolder, PathUtils.ReplaceFileNameInvalidChars(fileName)));
       }
-      else { pathName = PathUtils.ReplaceFileNameInvalidChars(fileName); }
+      else { pathName = fileName; }
 
       Wallpaper wall = new Wallpaper(this.owner, pathName, category);
       this.Add(wall);
