@@ -49,7 +49,10 @@ internal class WeChatAttachment : FileMedia<WeChatAttachmentRecord>, IWeChatAtta
         // Without a file name no path is set. Otherwise a fresh GUID folder under the attachments
         // root keeps files with the same name apart.
         if (!string.IsNullOrEmpty(fileName))
+        {
+            Record.FileName = fileName;
             Record.Path = UnixPath.Combine(basicPath, Guid.NewGuid().ToString("N"), Record.FileName);
+        }
     }
 
     public WeChatAttachment(WeChatMsgItem msgItem, WeChatAttachmentRecord newRecord) :
