@@ -114,6 +114,7 @@ namespace ZALRELIN.Device.Symbian
         /// </summary>
         private bool LoadAndClearContacts(AsyncTask task, object userState)
         {
+            bool loaded = false;
             this.ListClear();
             try
             {
@@ -154,6 +155,7 @@ namespace ZALRELIN.Device.Symbian
                 t.WaitDone();
                 t = null;
                 this.ListClear();
+                loaded = this.syncState == SyncState.Loaded;
                 // Commit calls NeedReload, which sets this list's state to Error after the clear.
                 this.owner.Commit(-1, null, null);
             }
@@ -162,7 +164,7 @@ namespace ZALRELIN.Device.Symbian
                 this.syncState = SyncState.Error;
                 throw new ArgumentException(ex.Message); 
             }
-            return this.syncState == SyncState.Loaded;
+            return loaded;
         }
 
 
