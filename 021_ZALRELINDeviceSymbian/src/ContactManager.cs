@@ -120,7 +120,11 @@ namespace ZALRELIN.Device.Symbian
         
         public bool InTransaction
         {
-            get { return this.sdk.InTrasaction; }
+            get
+            {
+                ContactSDK sdk = this.sdk;
+                return sdk != null && sdk.InTrasaction;
+            }
         }
 
         public int BatchCount
