@@ -120,7 +120,7 @@ namespace ZALRELIN.Device.Symbian
                 // readCount 10.
                 if (position + count > length)
                 {
-                    readCount = (int)(length - position);
+                    readCount = (int)Math.Max(0, length - position);
                 }
                 if (readCount > 0)
                 {
@@ -158,6 +158,7 @@ namespace ZALRELIN.Device.Symbian
                 writeBufferStream.Position = position;
                 writeBufferStream.Write(buffer, offset, count);
                 position += count;
+                if (position > length) length = position;
             }
         }
 
