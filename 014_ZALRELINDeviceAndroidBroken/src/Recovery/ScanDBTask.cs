@@ -64,9 +64,8 @@ namespace ZALRELIN.Device.Android.Broken.Recovery
                 switch(callbackType)
                 {
                     case DBCallbackType.Callback_Progress:
-                        // Integer division gives 0 for every step until current equals total, e.g.
-                        // 3/10 is 0; a total of 0 throws.
-                        this.OnProgress(current / total);
+                        // The step is given as a percentage; a total of 0 gives 0.
+                        this.OnProgress(total > 0 ? current * 100 / total : 0);
                         break;
                     case DBCallbackType.Callback_Begin:
                         break;
