@@ -71,7 +71,7 @@ namespace ZALRELIN.Device.Android.Broken
 
         public IAsyncTask GetThumbnail(IFileConsumer storage, Size resolution, SyncCompletedHandler completed, object userState)
         {
-            AsyncTask task = new ThumbnailTask(Path, storage, resolution, completed, userState);
+            AsyncTask task = new ThumbnailTask(Path, storage, resolution, completed, userState) { owner = this };
             return task;
         }
 
@@ -89,6 +89,7 @@ namespace ZALRELIN.Device.Android.Broken
             private IFileConsumer storage;
             private Size resolution;
             private string filePath;
+            internal Photo owner;
 
             public ThumbnailTask(string filePath, IFileConsumer storage, Size resolution,
                 SyncCompletedHandler completed, object userState)
@@ -110,10 +111,13 @@ namespace ZALRELIN.Device.Android.Broken
             {
                 bool result = false;
 
-                // Waits with no timeout and no check of the download state, so a file that never
-                // arrives keeps this task waiting until it is cancelled or the process ends.
+                // Waits with no timeout until the file arrives or its download fails.
                 while (!File.Exists(filePath))
                 {
+                    if (owner != null && owner.downloadState == DownloadStateType.Failed)
+                    {
+                        return false;
+                    }
                     Sleep(500);
                 }
 
