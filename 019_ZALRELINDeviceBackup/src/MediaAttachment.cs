@@ -129,7 +129,7 @@ namespace ZALRELIN.Device.Backup
     internal class AttachmentList : ReadWriteSyncItemList<Attachment, IAttachment>, IAttachmentList
     {
         private SmsItem smsItem;
-        private int maxId;
+        private long maxId;
 
         public AttachmentList(SmsItem smsItem)
         {
@@ -149,12 +149,19 @@ namespace ZALRELIN.Device.Backup
         #region IAttachmentList Members
 
         /// <summary>
-        /// Ids are handed out one after another starting at 1 from this list's counter. Loaded
-        /// attachments do not move the counter.
+        /// Ids are handed out one after another starting at 1 from this list's counter. The counter
+        /// is first raised past the ids already in the list, so loaded attachments move it too.
         /// </summary>
         public IAttachment Add(string title, string fileName, string mimeType, MediaType mediaType)
         {
             Attachment attachment = new Attachment(smsItem, title, fileName, mimeType, mediaType);
+            foreach (Attachment existing in this)
+            {
+                if (existing.Id > maxId)
+                {
+                    maxId = existing.Id;
+                }
+            }
             attachment.Id = ++maxId;
             this.Add(attachment);
             return attachment;

@@ -50,6 +50,13 @@ namespace ZALRELIN.Device.Backup
             {
                 fullName = destFileName.ReplacePathInvalidChars();
             }
+            foreach (Music existing in this)
+            {
+                if ((long)existing.Id > maxId)
+                {
+                    maxId = (long)existing.Id;
+                }
+            }
             Music multi = new Music(owner, ++maxId, fullName, MediaCategoryType.Audio);
             Add(multi);
             return multi;

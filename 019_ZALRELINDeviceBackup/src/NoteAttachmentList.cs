@@ -30,8 +30,15 @@ namespace ZALRELIN.Device.Backup
         public INoteAttachment Add(string fileName)
         {
             NoteAttachment newAttachment = new NoteAttachment(owner, fileName);
-            // Ids count up from 1 for this list only. maxId is never read from existing items, so
-            // ids restart at 1 for each new list instance.
+            // Ids count up from 1 for this list only. maxId is first raised past the ids of the
+            // attachments already in the list, so a new id never repeats a loaded one.
+            foreach (NoteAttachment existing in this)
+            {
+                if (existing.Id > maxId)
+                {
+                    maxId = existing.Id;
+                }
+            }
             newAttachment.Id = maxId = maxId + 1;
             base.Add(newAttachment);
             return newAttachment;

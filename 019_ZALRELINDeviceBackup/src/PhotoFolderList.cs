@@ -17,6 +17,10 @@ namespace ZALRELIN.Device.Backup {
 
     public IPhotoFolder Add(string path, MediaFolderCategory category) {
       path = UnixPath.ReplaceDirectorySeparatorChars(path);
+      foreach (PhotoFolder existing in this) {
+        if ((long)existing.Id > maxId)
+          maxId = (long)existing.Id;
+      }
 
       PhotoFolder inst = new PhotoFolder(owner, ++maxId, path, category);
       Add(inst);
@@ -37,6 +41,8 @@ namespace ZALRELIN.Device.Backup {
         foreach (PhotoFolder photoFolder in this) {
           if (photoFolder.Category == MediaFolderCategory.Photo)
             return photoFolder;
+          if ((long)photoFolder.Id > maxId)
+            maxId = (long)photoFolder.Id;
         }
 
         PhotoFolder newFolder = new PhotoFolder(owner, ++maxId,

@@ -93,6 +93,7 @@ namespace ZALRELIN.Device.Backup
             Photo photo = new Photo(folder, item);
             folder.Items.ListAdd(photo);
             photo.AcceptChanges();
+            if (item.Id > this.maxId) { this.maxId = item.Id; }
           }
         }
       }

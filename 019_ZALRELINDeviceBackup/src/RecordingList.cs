@@ -25,14 +25,17 @@ namespace ZALRELIN.Device.Backup
 		public IRecordingMedia Add(string destFileName, MediaCategoryType category)
 		{
 			string fullName;
-			// A bare file name goes under Recordings on the card root; a path with a folder keeps
-			// that folder. Invalid characters are replaced in both cases.
+			// A bare file name goes under Recordings on the card root, with invalid characters
+			// replaced; a path with a folder is kept as given.
 			if (string.IsNullOrEmpty(System.IO.UnixPath.GetDirectoryName(destFileName)))
 				fullName = System.IO.UnixPath.Combine(this.owner.Device.StorageInfos.Card.RootPath, System.IO.UnixPath.Combine(recordingsFolder, System.IO.PathUtils.ReplaceFileNameInvalidChars(destFileName)));
 			else
-				fullName = System.IO.PathUtils.ReplaceFileNameInvalidChars(destFileName);
-			// New Ids count up from maxId, which starts at zero and is not raised by loaded
-			// records.
+				fullName = destFileName;
+			// New Ids count up from maxId, which is first raised past the ids of the recordings
+			// already in the list, including loaded ones.
+			foreach (RecordingMedia existing in this)
+				if ((long)existing.Id > maxId)
+					maxId = (long)existing.Id;
 			RecordingMedia media = new RecordingMedia(this.owner, ++maxId, fullName, MediaCategoryType.Default);
 
 			this.Add(media);

@@ -41,9 +41,16 @@ namespace ZALRELIN.Device.Backup
 			}
 			else
 			{
-				fileName = PathUtils.ReplaceFileNameInvalidChars(destFileName);
+				fileName = destFileName;
 			}
 
+			foreach (Ringtone existing in this)
+			{
+				if ((long)existing.Id > maxId)
+				{
+					maxId = (long)existing.Id;
+				}
+			}
 			// Pre-increment makes the first id 1; the counter only rises, so ids are never reused
 			// after removal.
 			Ringtone item = new Ringtone(owner, ++maxId, fileName, category);

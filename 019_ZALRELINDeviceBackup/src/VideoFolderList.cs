@@ -17,6 +17,10 @@ namespace ZALRELIN.Device.Backup {
 
     public IVideoFolder Add(string path, MediaFolderCategory category) {
       path = UnixPath.ReplaceDirectorySeparatorChars(path);
+      foreach (VideoFolder existing in this) {
+        if ((long)existing.Id > maxId)
+          maxId = (long)existing.Id;
+      }
 
       VideoFolder inst = new VideoFolder(owner, ++maxId, path, category);
       Add(inst);
@@ -37,6 +41,8 @@ namespace ZALRELIN.Device.Backup {
         foreach (VideoFolder videoFolder in this) {
           if (videoFolder.Category == MediaFolderCategory.Photo)
             return videoFolder;
+          if ((long)videoFolder.Id > maxId)
+            maxId = (long)videoFolder.Id;
         }
 
         VideoFolder newFolder = new VideoFolder(owner, ++maxId,

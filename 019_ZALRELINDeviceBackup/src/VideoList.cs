@@ -20,6 +20,10 @@ namespace ZALRELIN.Device.Backup {
 
     public IVideo Add(string destFileName, MediaCategoryType category) {
       string thisPath = UnixPath.Combine (folder.Path, PathUtils.ReplaceFileNameInvalidChars (destFileName));
+      foreach (Video existing in this) {
+        if ((long)existing.Id > maxId)
+          maxId = (long)existing.Id;
+      }
       Video video = new Video(folder, ++maxId, thisPath, category);
       video.StoreMedium = folder.StoreMedium;
       Add(video);

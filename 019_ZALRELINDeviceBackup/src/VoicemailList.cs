@@ -53,6 +53,8 @@ internal class VoicemailList : ReadWriteSyncItemList<Voicemail, IVoicemail>, IVo
                 {
                     var item = new Voicemail(owner, record);
                     ListAdd(item);
+                    if (record.Id > maxId)
+                        maxId = record.Id;
                     // Records loaded from the file start unchanged, so they are not saved again as
                     // new.
                     item.AcceptChanges();

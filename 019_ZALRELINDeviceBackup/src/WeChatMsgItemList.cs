@@ -13,8 +13,8 @@ namespace ZALRELIN.Device.Backup
     {
         WeChatThread thread;
         /// <summary>
-        /// Starts at 0 and only goes up; messages loaded from a file do not move it, so a new id
-        /// can equal a loaded one.
+        /// Starts at 0 and only goes up; Add first raises it past the ids of messages already in
+        /// the list, so a new id never equals a loaded one.
         /// </summary>
         int autoId;
 
@@ -41,6 +41,10 @@ namespace ZALRELIN.Device.Backup
         public IWeChatMsgItem Add(WeChatMsgType type, string number, string body, DateTime time)
         {
             WeChatMsgItem item = new WeChatMsgItem(thread, type, number, body, time);
+            foreach (WeChatMsgItem existing in this)
+            {
+                if (existing.Id > autoId) autoId = existing.Id;
+            }
             // Pre-increment, so the first added message gets id 1 and the next gets 2.
             item.Id = ++autoId;
             this.Add(item);
