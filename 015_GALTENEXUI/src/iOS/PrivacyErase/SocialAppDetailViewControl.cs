@@ -87,6 +87,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // nothing to load.
             curLoadingSmsItemIndex = records != null ? records.Count - 1 : -1;
             lastMultiThreadUserName = string.Empty;
+            needScrollBottom = true;
 
             if (records == null)
             {
