@@ -296,9 +296,11 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     {
                         if (attachStream.Length > 0)
                         {
-                            var srcBmp = new System.Drawing.Bitmap(attachStream);
-                            GALTENEX.UI.Utils.CommonNewUtil.RotateImg(srcBmp);
-                            newBmp = GetThumbImg(srcBmp, GetNeedSize(srcBmp));
+                            using (var srcBmp = new System.Drawing.Bitmap(attachStream))
+                            {
+                                GALTENEX.UI.Utils.CommonNewUtil.RotateImg(srcBmp);
+                                newBmp = GetThumbImg(srcBmp, GetNeedSize(srcBmp));
+                            }
                         }
                     }
                 }
