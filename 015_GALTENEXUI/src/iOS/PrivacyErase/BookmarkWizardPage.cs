@@ -275,6 +275,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // row; a row outside the selection changes alone.
             if ( bookmarkListView.SelectedItems.Contains( e.Item ) )
             {
+                this.bookmarkListView.ItemCheck -= new GCustomListItemCheckEventHandler( this.bookmarkListView_ItemCheck );
                 foreach ( BookmarkListItem selItem in bookmarkListView.SelectedItems )
                 {
                     if ( selItem != item )
@@ -283,6 +284,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     UpdateItemCheckState( selItem );
                 }
+                this.bookmarkListView.ItemCheck += new GCustomListItemCheckEventHandler( this.bookmarkListView_ItemCheck );
             }
             else
             {

@@ -203,6 +203,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 			// row.
 			if (browserHistoryListView.SelectedItems.Contains(e.Item))
 			{
+				this.browserHistoryListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.bookmarkListView_ItemCheck);
 				foreach (BrowseHistoryListItem selectedItem in browserHistoryListView.SelectedItems)
 				{
 					if (selectedItem != item)
@@ -211,6 +212,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 					}
 					UpdateItemCheckState(selectedItem);
 				}
+				this.browserHistoryListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.bookmarkListView_ItemCheck);
 			}
 			else
 			{

@@ -208,6 +208,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // selected row. A row outside the selection changes alone.
             if (this.cacheListView.SelectedItems.Contains(e.Item))
             {
+                this.cacheListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.cacheListView_ItemCheck);
                 foreach (BrowserCacheListItem item in this.cacheListView.SelectedItems)
                 {
                     if (item != bookmarkItem)
@@ -217,6 +218,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 
                     UpdateItemCheckState(item);
                 }
+                this.cacheListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.cacheListView_ItemCheck);
             }
             else
             {

@@ -257,6 +257,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 			BrowserCookieListItem item = e.Item as BrowserCookieListItem;
 			if (cookieListView.SelectedItems.Contains(e.Item))
 			{
+				this.cookieListView.ItemCheck -= new GCustomListItemCheckEventHandler(this.bookmarkListView_ItemCheck);
 				foreach (BrowserCookieListItem subItem in cookieListView.SelectedItems)
 				{
 					if (subItem != item)
@@ -265,6 +266,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 					}
 					UpdateItemCheckState(subItem);
 				}
+				this.cookieListView.ItemCheck += new GCustomListItemCheckEventHandler(this.bookmarkListView_ItemCheck);
 			}
 			else
 			{

@@ -221,16 +221,18 @@ namespace GALTENEX.UI.iOS.PrivacyErase
         {
             CalendarListItem item = e.Item as CalendarListItem;
             // Ticking a row that is part of the selection applies the same state to every selected
-            // row. Setting Checked directly on the others does not raise ItemCheck, so each one is
-            // recorded here.
+            // row. Setting Checked on the others raises ItemCheck again, so this handler is detached
+            // while they are set and each one is recorded here.
             if (this.calendarListView.SelectedItems.Contains(e.Item))
             {
+                this.calendarListView.ItemCheck -= new GCustomListItemCheckEventHandler(this.CalendarListView_ItemCheck);
                 foreach (CalendarListItem curItem in this.calendarListView.SelectedItems)
                 {
                     if (curItem != item)
                         curItem.Checked = item.Checked;
-                    UpdateItemCheckState(curItem); //直接check 不触发check事件
+                    UpdateItemCheckState(curItem);
                 }
+                this.calendarListView.ItemCheck += new GCustomListItemCheckEventHandler(this.CalendarListView_ItemCheck);
             }
             else
                 UpdateItemCheckState(item);

@@ -398,6 +398,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // row. Ticking a row outside the selection affects only that row.
             if (this.callLogListView.SelectedItems.Contains(e.Item))
             {
+                this.callLogListView.ItemCheck -= new GCustomListItemCheckEventHandler(this.CallLogListView_ItemCheck);
                 foreach (CallHistoryListItem item2 in this.callLogListView.SelectedItems)
                 {
                     if (item2 != item)
@@ -406,6 +407,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     this.UpdateItemCheckState(item2);
                 }
+                this.callLogListView.ItemCheck += new GCustomListItemCheckEventHandler(this.CallLogListView_ItemCheck);
             }
             else
             {

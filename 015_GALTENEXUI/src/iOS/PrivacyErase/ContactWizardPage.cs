@@ -240,6 +240,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // Multi Selected && Checked
             if (contactListView.SelectedItems.Contains(item))
             {
+                this.contactListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.contactListView_ItemCheck);
                 foreach (ContactListItem it in contactListView.SelectedItems)
                 {
                     if (it != item)
@@ -248,6 +249,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     UpdateItemCheckState(it);
                 }
+                this.contactListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.contactListView_ItemCheck);
             }
             else
             {

@@ -180,12 +180,14 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // selected tile.
             if (this.voicememoListView.SelectedItems.Contains(e.Item))
             {
+                this.voicememoListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.photoView_ItemCheck);
                 foreach (VoiceMemoListItem selectedItem in this.voicememoListView.SelectedItems)
                 {
                     if(selectedItem != item)
                         selectedItem.Checked = item.Checked;
                     this.UpdateItemCheckState(selectedItem);
                 }
+                this.voicememoListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.photoView_ItemCheck);
             }
             else
                 this.UpdateItemCheckState(item);

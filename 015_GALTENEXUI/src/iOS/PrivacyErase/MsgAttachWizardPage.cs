@@ -191,6 +191,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 			// item.
 			if (this.msgAttachListView.SelectedItems.Contains(e.Item))
 			{
+				this.msgAttachListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.photoView_ItemCheck);
 				foreach (MsgAttachListItem selectedItem in this.msgAttachListView.SelectedItems)
 				{
 					if (selectedItem != item)
@@ -199,6 +200,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 					}
 					UpdateItemCheckState(selectedItem);
 				}
+				this.msgAttachListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.photoView_ItemCheck);
 			}
 			else
 			{

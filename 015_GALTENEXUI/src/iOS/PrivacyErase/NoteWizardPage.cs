@@ -166,6 +166,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 			// item.
 			if (threadListView.SelectedItems.Contains(e.Item))
 			{
+				this.threadListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.SMSListView_ItemCheck);
 				foreach (NoteListItem chk in threadListView.SelectedItems)
 				{
 					if (chk != item)
@@ -174,6 +175,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
 					}
 					UpdateItemCheckState(chk);
 				}
+				this.threadListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.SMSListView_ItemCheck);
 			}
 			else
 			{

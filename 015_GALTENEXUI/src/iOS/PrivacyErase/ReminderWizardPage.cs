@@ -238,6 +238,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             ReminderListItem item = e.Item as ReminderListItem;
             if (this.reminderListView.SelectedItems.Contains(e.Item))
             {
+                this.reminderListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.reminderListView_ItemCheck);
                 foreach (ReminderListItem curItem in this.reminderListView.SelectedItems)
                 {
                     if (curItem != item)
@@ -246,6 +247,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     this.UpdateItemCheckState(curItem);
                 }
+                this.reminderListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.reminderListView_ItemCheck);
             }
             else
             {

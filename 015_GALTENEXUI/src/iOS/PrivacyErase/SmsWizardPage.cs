@@ -222,6 +222,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             if(threadListView.SelectedItems.Contains(e.Item))
             {
                 //用户多选中的情况
+                this.threadListView.ItemCheck -= new WUL.Ctrls.GCustomListItemCheckEventHandler(this.SMSListView_ItemCheck);
                 foreach (MsgThreadListItem selectedThread in threadListView.SelectedItems)
                 {
                     if(selectedThread!=thread)
@@ -230,6 +231,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     UpdateItemCheckState(selectedThread);
                 }
+                this.threadListView.ItemCheck += new WUL.Ctrls.GCustomListItemCheckEventHandler(this.SMSListView_ItemCheck);
             }else{
                 UpdateItemCheckState(thread);
             }

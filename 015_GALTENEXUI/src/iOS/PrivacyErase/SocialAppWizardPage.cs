@@ -295,6 +295,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
             // selected row; checking an unselected row affects only that row.
             if (threadListView.SelectedItems.Contains(e.Item))
             {
+                this.threadListView.ItemCheck -= new GCustomListItemCheckEventHandler(this.SMSListView_ItemCheck);
                 foreach (SocialAppThreadListItem tempItem in threadListView.SelectedItems)
                 {
                     if (tempItem != item)
@@ -303,6 +304,7 @@ namespace GALTENEX.UI.iOS.PrivacyErase
                     }
                     UpdateItemCheckState(tempItem);
                 }
+                this.threadListView.ItemCheck += new GCustomListItemCheckEventHandler(this.SMSListView_ItemCheck);
             }
             else
             {

@@ -202,6 +202,7 @@ namespace GALTENEX.UI.iOS.SpaceClean
             // new check state. A click on an unselected item affects only that item.
             if (appListView.SelectedItems.Contains(e.Item))
             {
+                this.appListView.ItemCheck -= new GCustomListItemCheckEventHandler(this.appListView_ItemCheck);
                 foreach (AppUninstallListItem selectedItem in appListView.SelectedItems)
                 {
                     if (selectedItem != item)
@@ -210,6 +211,7 @@ namespace GALTENEX.UI.iOS.SpaceClean
                     }
                     UpdateItemCheckState(selectedItem);
                 }
+                this.appListView.ItemCheck += new GCustomListItemCheckEventHandler(this.appListView_ItemCheck);
             }
             else
             {

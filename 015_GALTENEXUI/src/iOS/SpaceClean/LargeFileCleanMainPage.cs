@@ -366,6 +366,7 @@ namespace GALTENEX.UI.iOS.SpaceClean {
             // Checking a row that is part of a multi-selection applies the same state to every
             // selected row.
             if (this.largeFileListView.SelectedItems.Contains(e.Item)) {
+                this.largeFileListView.ItemCheck -= new WUC.GCustomListItemCheckEventHandler(this.largeFileListView_ItemCheck);
                 foreach (LargeFileListItem htmlListItem in this.largeFileListView.SelectedItems) {
                     if (htmlListItem != item) {
                         htmlListItem.Checked = item.Checked;
@@ -373,6 +374,7 @@ namespace GALTENEX.UI.iOS.SpaceClean {
 
                     UpdateItemCheckState(htmlListItem);
                 }
+                this.largeFileListView.ItemCheck += new WUC.GCustomListItemCheckEventHandler(this.largeFileListView_ItemCheck);
             }
             else {
                 UpdateItemCheckState(item);
