@@ -776,6 +776,7 @@ namespace GALTENEX.UI.Utils
 				bitmap = new Bitmap(srcImg, size, ((oldHeight * size) / oldWidth));
 			}
 			bitmap.Save(thumbImgPath);
+			bitmap.Dispose();
 		}
 
 		private static Color NormalColor = Color.FromArgb(204, 204, 204);

@@ -156,9 +156,11 @@ namespace GALTENEX.UI.iOSErase
                             && ms.Length > 0)
                         {
                             ms.Position = 0;
-                            var sourceImg = Image.FromStream(ms);
-                            thumbImgPath = CommonNewUtil.GetThumbPath(photo.FileName); 
-                            CommonNewUtil.ClipSourceImg(sourceImg, 120, thumbImgPath);
+                            using (var sourceImg = Image.FromStream(ms))
+                            {
+                                thumbImgPath = CommonNewUtil.GetThumbPath(photo.FileName); 
+                                CommonNewUtil.ClipSourceImg(sourceImg, 120, thumbImgPath);
+                            }
                         }
                         ms.Close();
                         ms.Dispose();
