@@ -53,7 +53,7 @@ namespace ZALRELIN.Device.Backup {
           // does not see them as new.
           this.ListAdd(folder);
           folder.AcceptChanges();
-          if (folder.Id is long && (long)folder.Id > maxId)
+          if ((long)folder.Id > maxId)
             maxId = (long)folder.Id;
           foreach (var itemRecord in folderRecord.Items) {
             var item = new FavoriteItem(folder, itemRecord);
