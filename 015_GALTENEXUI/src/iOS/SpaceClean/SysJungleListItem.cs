@@ -231,8 +231,8 @@ namespace GALTENEX.UI.iOS.SpaceClean {
     }
 
     /// <summary>
-    /// Pushes the parent's state onto the sized children only. Each child raises CheckedChanged,
-    /// which recomputes the parent, but that ends in the same state.
+    /// Pushes the parent's state onto the sized children only. A child's Checked setter raises no
+    /// CheckedChanged, so the parent is not recomputed on the way.
     /// </summary>
     private void checkboxSelect_CheckedChanged( object sender, EventArgs e ) {
       foreach( SysJungleSubListItem item in this.children ) {
