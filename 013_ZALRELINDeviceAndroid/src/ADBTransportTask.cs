@@ -71,6 +71,7 @@ namespace ZALRELIN.Device.Android
 							case '\\':
 							case '$':
 							case '`':
+							case '"':
 								buf.Append('\\');
 								buf.Append(c);
 								break;

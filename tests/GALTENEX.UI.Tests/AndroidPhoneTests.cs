@@ -73,6 +73,11 @@ namespace GALTENEX.UI.Tests
             Assert.Equal(data, File.ReadAllBytes(Path.Combine(phone.Folder, "storage", "DCIM", "photo.bin")));
             Assert.True(ADBFileHelper.FileExists(Serial, "/sdcard/DCIM/photo.bin"));
             Assert.False(ADBFileHelper.FileExists(Serial, "/sdcard/DCIM/other.bin"));
+            // A name with both quote characters reaches the phone's shell as one word.
+            string quoted = "/sdcard/DCIM/it's \"x\".bin";
+            Assert.True(ADBFileHelper.PushFile(Serial, local, quoted, false, null, null).WaitDone());
+            Assert.True(ADBFileHelper.DeleteFile(Serial, quoted, null, null).WaitDone());
+            Assert.Equal(new[] { "photo.bin" }, Directory.GetFiles(Path.Combine(phone.Folder, "storage", "DCIM")).Select(Path.GetFileName).ToArray());
 
             string back = Path.Combine(folder, "back.bin");
             Assert.True(ADBFileHelper.PullFile(Serial, "/sdcard/DCIM/photo.bin", back, false, null, null).WaitDone());
