@@ -193,6 +193,31 @@ namespace GALTENEX.UI.Tests
         }
 
         [Fact]
+        public void TheCancelButtonOfTheUninstallingAndDeletingFormsAsksWhetherToStop()
+        {
+            foreach (GHostForm form in new GHostForm[] { new AppUninstallingForm(new List<AppUninstallListItem>()), new LargeFileCleaningForm(manager, new List<ICleanFile>()) })
+                using (form)
+                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    int asked = 0;
+                    // Answers No to the question the button asks.
+                    answer.Tick += (sender, e) =>
+                    {
+                        foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray())
+                        {
+                            asked++;
+                            box.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                        }
+                    };
+                    answer.Start();
+                    object cancel = form.GetType().GetField("btnExportCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cancel, new object[] { EventArgs.Empty });
+
+                    Assert.Equal(1, asked);
+                }
+        }
+
+        [Fact]
         public void AnExportFolderThatCannotBeWrittenFailsAndKeepsThePhotos()
         {
             Done(manager.ScanSpace(CleanKind.Photo, null, null));

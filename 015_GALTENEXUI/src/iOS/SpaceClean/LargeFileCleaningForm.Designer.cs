@@ -73,6 +73,7 @@ namespace GALTENEX.UI.iOS.SpaceClean
             this.btnExportCancel.Name = "btnExportCancel";
             this.btnExportCancel.Size = new System.Drawing.Size(88, 22);
             this.btnExportCancel.Text = "Cancel";
+            this.btnExportCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // lbStatus
             // 
