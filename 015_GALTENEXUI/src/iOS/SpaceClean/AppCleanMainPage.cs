@@ -27,6 +27,7 @@ namespace GALTENEX.UI.iOS.SpaceClean
 
         //This class instance must be create after device has been connected
         private ISpaceCleanManager manager;
+        private IAsyncTask task;
 
         public event CleanKindStateChangedEventHandler CleanKindStateChanged;
         public event CleanKindProgressChangedEventHandler CleanKindProgressChanged;
@@ -73,8 +74,16 @@ namespace GALTENEX.UI.iOS.SpaceClean
             lbProgress.Visible = true;
             // OnLoadCompleted and task_ProgressChanged may arrive on a worker thread, so both
             // marshal UI work through SafeBeginInvoke.
-            ISyncTaskEvents task = manager.AppManager.Load(CleanKind.Apps, OnLoadCompleted, null);
+            task = manager.AppManager.Load(CleanKind.Apps, OnLoadCompleted, null);
             task.ProgressChanged += task_ProgressChanged;
+        }
+
+        public void Cancel()
+        {
+            if (task != null)
+            {
+                task.Cancel();
+            }
         }
 
 

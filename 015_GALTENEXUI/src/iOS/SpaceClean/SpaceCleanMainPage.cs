@@ -128,9 +128,10 @@ namespace GALTENEX.UI.iOS.SpaceClean
 		
 		private void scanPage_CancelBtnClick(object sender, EventArgs e)
 		{
-			// Assumes a junk page exists, which holds whenever the scan page was built through the
-			// All choice.
+			// Assumes both clean pages exist, which holds whenever the scan page was built through
+			// the All choice. Whichever scan is running stops.
 			jungleCleanPage.Cancel();
+			appCleanPage.Cancel();
 		}
 		
 		void scanPage_ItemRescanClick(object sender, SpaceCleanStartEventArgs args)
