@@ -207,7 +207,7 @@ namespace ZALRELIN.Device.Android
 					// Boot modes served by the adb tool get the reboot through adb.
 					case DeviceWorkingMode.NonDebugging:
 					case DeviceWorkingMode.FactoryDefault:
-					case DeviceWorkingMode.Fastboot:
+					case DeviceWorkingMode.ADB:
 						if (OnShutdowning(kind))
 						{
 							return task.ExecuteTask(AdbHelper.GetExecuteTask(rebootMode, DeviceInfo.PSN, null, null));
@@ -215,7 +215,7 @@ namespace ZALRELIN.Device.Android
 						break;
 					// These modes are sent through the fastboot helper. An empty fastboot output
 					// counts as success.
-					case DeviceWorkingMode.ADB:
+					case DeviceWorkingMode.Fastboot:
 					case DeviceWorkingMode.Download:
 						if (OnShutdowning(kind))
 						{
