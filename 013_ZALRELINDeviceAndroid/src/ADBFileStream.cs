@@ -151,8 +151,7 @@ namespace ZALRELIN.Device.Android
 			}
 			else
 			{
-				// Returns -1 instead of throwing when the pull cannot be opened.
-				return -1;
+				throw new IOException("Cannot read " + path);
 			}
 		}
 

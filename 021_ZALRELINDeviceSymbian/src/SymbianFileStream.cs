@@ -131,8 +131,7 @@ namespace ZALRELIN.Device.Symbian
                 }
                 return readCount;
             }
-            // -1 means the file data could not be read, unlike 0, which means end of data.
-            return -1;
+            throw new IOException("Cannot read " + filePath);
         }
 
         /// <summary>
