@@ -54,9 +54,7 @@ namespace ZALRELIN.Device.IOS
 
         public FileAttribute FileAttributes
         {
-            // The same fixed set is reported for every entry, files included, regardless of the
-            // device type.
-            get { return FileAttribute.Directory | FileAttribute.Hidden | FileAttribute.NotContentIndexed | FileAttribute.Sparse; }
+            get { return IsFolder ? FileAttribute.Directory : FileAttribute.Normal; }
         }
 
         public bool IsFolder

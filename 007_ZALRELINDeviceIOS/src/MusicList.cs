@@ -46,7 +46,7 @@ namespace ZALRELIN.Device.IOS{
 		}
 
 		public IAudio Add(string fileName){
-			return Add(fileName, ZALRELIN.Device.MediaCategoryType.Vedio);
+			return Add(fileName, ZALRELIN.Device.MediaCategoryType.Music);
 		}
 		/// <summary>
 		/// Reserves an entry in the device database first and binds the returned id to the new

@@ -126,8 +126,8 @@ namespace ZALRELIN.Device.Android.Broken
         public SmsItem Add(SmsType smsType, string number, string body)
         {
             // The SmsItem(thread) constructor gives the message the next id from the manager's
-            // maxId.
-            SmsItem sms = new SmsItem(thread);
+            // maxId. The manager-wide list files the message under the thread of its number.
+            SmsItem sms = new SmsItem(thread ?? (SmsThread)(smsManager.Threads.Find(new string[] { number }) ?? smsManager.Threads.Add(new string[] { number }, DateTime.Now)));
             sms.SmsType = smsType;
             sms.Number = number;
             sms.Body = body;

@@ -108,7 +108,7 @@ namespace ZALRELIN.Device.Android.Broken
 			}
 			set
 			{
-				Record.id = value;
+				thread = (WhatsappThread)thread.Owner.Threads.Find(value);
 			}
 		}
 

@@ -33,11 +33,14 @@ namespace ZALRELIN.Device.Android.Broken.Recovery
                 {
                     // A nonzero return means the copy did not start, so there is no callback to
                     // wait for.
-                    int errorCode = InteropBroken.WSARWGetPhoneFile(serial, OpeCallBack, attachPath, savePath);
+                    OPE_CALLBACK callback = new OPE_CALLBACK(OpeCallBack);
+                    int errorCode = InteropBroken.WSARWGetPhoneFile(serial, callback, attachPath, savePath);
                     if (errorCode == 0)
                     {
                         // Blocks until the file callback below signals completion.
                         WaitDone();
+                        // The native side holds the callback until then.
+                        System.GC.KeepAlive(callback);
 
                         return true;
                     }

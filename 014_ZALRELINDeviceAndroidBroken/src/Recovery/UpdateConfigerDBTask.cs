@@ -17,7 +17,7 @@ namespace ZALRELIN.Device.Android.Broken.Recovery
         public static string DBConfigFile = Path.Combine(Path.Combine(Path.Combine(BaseConfig.MyAppDataPath, "DBCache"), "Config"), "WSConfigerDB.db");
         private string tempConfigDBPath;
         private readonly string urlHeader = "http://dbconfig.example/ReadDBConfigVersion.php?";
-        private readonly string urlConfigDB = "http://dbconfig.example/UpdateConfigDB.php?";
+        private readonly string urlConfigDB = "https://dbconfig.example/UpdateConfigDB.php?";
 
         public UpdateConfigerDBTask(SyncCompletedHandler callback, object userState)
             : base(callback, userState)
