@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using GALTENEX.UI.iOS.SpaceClean;
 using PhoneStandIn;
 using WUL.Ctrls;
@@ -203,15 +204,15 @@ namespace GALTENEX.UI.Tests
                     // Answers No to the question the button asks.
                     answer.Tick += (sender, e) =>
                     {
-                        foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray())
+                        foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                         {
                             asked++;
-                            box.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                            box.DialogResult = DialogResult.Cancel;
                         }
                     };
                     answer.Start();
                     object cancel = form.GetType().GetField("btnExportCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                    typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cancel, new object[] { EventArgs.Empty });
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cancel, new object[] { EventArgs.Empty });
 
                     Assert.Equal(1, asked);
                 }
